@@ -1,0 +1,9 @@
+/// <summary>
+/// Kinds of challenge a stage can set.
+/// </summary>
+public enum ChallengeType {
+    TIME,
+    SUNSPHERE,
+    PLANTSPORTATION,
+    INJURY
+}

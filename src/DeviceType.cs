@@ -1,0 +1,7 @@
+/// <summary>
+/// Device form factors used for layout.
+/// </summary>
+public enum DeviceType {
+    PHONE,
+    TABLET
+}

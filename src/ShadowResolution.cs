@@ -1,0 +1,8 @@
+/// <summary>
+/// Selectable shadow quality levels.
+/// </summary>
+public enum ShadowResolution {
+    LOW,
+    MEDIUM,
+    HIGH
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// Sound effect identifiers. SHATTER_QUAKE_1 plays during a phase's shake and SHATTER_QUAKE_2 after
+/// it, each stopping the other.
+/// </summary>
+public enum SoundEffect {
+    INTERFACE_TAP,
+    INTERFACE_SLIDE,
+    SUNSPHERE_GET,
+    FOOTSTEP_1,
+    FOOTSTEP_2,
+    HERO_CLIMB,
+    HERO_DROP,
+    SHATTER_QUAKE_1,
+    SHATTER_QUAKE_2,
+    SHATTER_FALL,
+    ALMIGHTREE_SEEDLING_RESURRECT,
+    PLANTSPORTATION_TARGET,
+    PLANTSPORTATION_SOURCE,
+    PLANTSPORTATION_CANCEL,
+    PLANTSPORTATION_UNABLE,
+    DANDELISHOCK_ZAP,
+    DANDELISHOCK_HIT,
+    VAMPIRETHORN_UP_DOWN,
+    COCONACANNON_SHOOT,
+    COCONACANNON_HIT
+}
