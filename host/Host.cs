@@ -101,7 +101,8 @@ public static class Host
         {
             if (!string.IsNullOrEmpty(text.text))
             {
-                Engine.Print("  " + text.gameObject.name + ": " + text.text.Replace("\n", " / "));
+                string font = text.font == null ? "" : " [" + text.font.name + "]";
+                Engine.Print("  " + text.gameObject.name + font + ": " + text.text.Replace("\n", " / "));
             }
         }
     }

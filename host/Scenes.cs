@@ -9,8 +9,8 @@ public static class Scenes
     {
         { "PublisherLogo", () => { MainCamera(false); Driver<PublisherLogoActionTrigger>(); } },
         { "DeveloperLogo", () => { MainCamera(false); Driver<DeveloperLogoActionTrigger>(); } },
-        { "LanguageSetting", () => MainCamera(true) },
-        { "Cover", () => MainCamera(false) },
+        { "LanguageSetting", () => { MainCamera(true); Driver<LanguageSettingActionTrigger>(); } },
+        { "Cover", () => { MainCamera(true); Driver<CoverActionTrigger>(); } },
     };
 
     public static void Build(string name)

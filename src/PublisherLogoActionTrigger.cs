@@ -30,6 +30,9 @@ public class PublisherLogoActionTrigger : MonoBehaviour
         //-- Load Languages
         PlayerState.Instance.LoadLanguageData();
 
+        //-- Load Controls
+        ControlsState.Instance.LoadControlsData();
+
         //-- Reset Sound State
         SoundManager.Instance.ResetState();
 

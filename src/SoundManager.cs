@@ -153,7 +153,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	// Play "Sound" as normal sound.
-	public void PlayNormal (SoundEffect soundEffect, Vector3 position, float delay, int playerIndex = 0) {
+	public void PlayNormal (SoundEffect soundEffect, Vector3 position, float delay = 0F, int playerIndex = 0) {
 		if (normalSoundCounter [(int)soundEffect] < MAX_SOUND_PLAYING) {
 			// Second player's sounds are re-expressed relative to that player's camera and then
 			// placed around the main camera, so both halves hear at the same distance scale.
@@ -170,7 +170,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	// Play "Sound" as priority sound.
-	public void PlayPriority (SoundEffect soundEffect, Vector3 position, float delay, bool isLoop, int playerIndex = 0) {
+	public void PlayPriority (SoundEffect soundEffect, Vector3 position, float delay = 0F, bool isLoop = false, int playerIndex = 0) {
 		if (playerIndex == 1) {
 			position -= cameraHeroOtherTransform.position;
 			position = Camera.main.transform.position + position;
@@ -253,7 +253,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	// Play "Footstep" sound.
-	public IEnumerator PlayFootstep (Vector3 position, float delay) {
+	public IEnumerator PlayFootstep (Vector3 position, float delay = 0F) {
 		// Set before the delay so callers polling IsFootstepPlaying don't start an overlapping
 		// step.
 		isFootstepPlaying = true;
