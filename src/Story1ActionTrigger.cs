@@ -436,7 +436,7 @@ public class Story1ActionTrigger : MonoBehaviour
 			heroExpression.ChangeExpression(HeroFace.SERIOUS);
 			break;
 		case 22:
-			Transition.Instance.Fade(BLOCK_SHAKE_DELTA_ROTATION, 1.0f);
+			Transition.Instance.Fade(BLOCK_SHAKE_DELTA_ROTATION, 1.0f, false);
 			break;
 		case 23:
 			dreamLayer.SetActive(true);

@@ -103,6 +103,7 @@ namespace UnityEngine
     {
         public static int vSyncCount { get; set; }
         public static float shadowDistance { get; set; }
+        public static ShadowResolution shadowResolution { get; set; }
         public static int qualityLevel { get; private set; }
 
         public static void SetQualityLevel(int index)

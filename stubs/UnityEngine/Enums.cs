@@ -252,3 +252,14 @@ namespace UnityEngine.Rendering
         Simple = 3
     }
 }
+
+namespace UnityEngine
+{
+    public enum ShadowResolution
+    {
+        Low,
+        Medium,
+        High,
+        VeryHigh
+    }
+}
