@@ -7,7 +7,7 @@ public static class Scenes
 {
     private static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
     {
-        { "PublisherLogo", () => { MainCamera(false); Driver<PublisherLogoActionTrigger>(); } },
+        { "PublisherLogo", () => { MainCamera(false); new GameObject("SteamManager").AddComponent<SteamManager>(); Driver<PublisherLogoActionTrigger>(); } },
         { "DeveloperLogo", () => { MainCamera(false); Driver<DeveloperLogoActionTrigger>(); } },
         { "LanguageSetting", () => { MainCamera(true); Driver<LanguageSettingActionTrigger>(); } },
         { "Cover", () => { MainCamera(true); Driver<CoverActionTrigger>(); } },

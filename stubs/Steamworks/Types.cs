@@ -1,0 +1,170 @@
+// Stand-in for Steamworks.NET: the id types (users, lobbies, API calls, the app, leaderboards) and the enums the game uses.
+using System;
+
+namespace Steamworks
+{
+    // A user or a lobby; 0 is no one.
+    public struct CSteamID : IEquatable<CSteamID>
+    {
+        public static readonly CSteamID Nil = new CSteamID();
+
+        public ulong m_SteamID;
+
+        public CSteamID(ulong id)
+        {
+            m_SteamID = id;
+        }
+
+        public static bool operator ==(CSteamID x, CSteamID y)
+        {
+            return x.m_SteamID == y.m_SteamID;
+        }
+
+        public static bool operator !=(CSteamID x, CSteamID y)
+        {
+            return x.m_SteamID != y.m_SteamID;
+        }
+
+        public bool Equals(CSteamID other)
+        {
+            return m_SteamID == other.m_SteamID;
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is CSteamID id && Equals(id);
+        }
+
+        public override int GetHashCode()
+        {
+            return m_SteamID.GetHashCode();
+        }
+
+        // The decimal id, as Steam prints it (the game turns lobby ids into strings and back).
+        public override string ToString()
+        {
+            return m_SteamID.ToString();
+        }
+    }
+
+    // The handle of an asynchronous call; 0 is none.
+    public struct SteamAPICall_t : IEquatable<SteamAPICall_t>
+    {
+        public static readonly SteamAPICall_t Invalid = new SteamAPICall_t(0);
+
+        public ulong m_SteamAPICall;
+
+        public SteamAPICall_t(ulong value)
+        {
+            m_SteamAPICall = value;
+        }
+
+        public static bool operator ==(SteamAPICall_t x, SteamAPICall_t y)
+        {
+            return x.m_SteamAPICall == y.m_SteamAPICall;
+        }
+
+        public static bool operator !=(SteamAPICall_t x, SteamAPICall_t y)
+        {
+            return x.m_SteamAPICall != y.m_SteamAPICall;
+        }
+
+        public bool Equals(SteamAPICall_t other)
+        {
+            return m_SteamAPICall == other.m_SteamAPICall;
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is SteamAPICall_t call && Equals(call);
+        }
+
+        public override int GetHashCode()
+        {
+            return m_SteamAPICall.GetHashCode();
+        }
+    }
+
+    public struct AppId_t
+    {
+        public uint m_AppId;
+
+        public AppId_t(uint value)
+        {
+            m_AppId = value;
+        }
+    }
+
+    public struct CGameID
+    {
+        public ulong m_GameID;
+
+        // A plain app's game id is its app id.
+        public CGameID(AppId_t nAppID)
+        {
+            m_GameID = nAppID.m_AppId;
+        }
+    }
+
+    public struct SteamLeaderboard_t
+    {
+        public ulong m_SteamLeaderboard;
+
+        public SteamLeaderboard_t(ulong value)
+        {
+            m_SteamLeaderboard = value;
+        }
+    }
+
+    public enum EResult
+    {
+        k_EResultOK = 1,
+        k_EResultFail = 2,
+    }
+
+    public enum EChatRoomEnterResponse
+    {
+        k_EChatRoomEnterResponseSuccess = 1,
+        k_EChatRoomEnterResponseDoesntExist = 2,
+        k_EChatRoomEnterResponseFull = 4,
+    }
+
+    public enum ELobbyType
+    {
+        k_ELobbyTypePrivate = 0,
+        k_ELobbyTypePublic = 2,
+    }
+
+    public enum ELobbyComparison
+    {
+        k_ELobbyComparisonEqual = 0,
+    }
+
+    // Packets are delivered whole and in order here, whichever way they are sent.
+    public enum EP2PSend
+    {
+        k_EP2PSendUnreliable = 0,
+    }
+
+    public enum ELeaderboardSortMethod
+    {
+        k_ELeaderboardSortMethodNone = 0,
+        k_ELeaderboardSortMethodAscending = 1,
+        k_ELeaderboardSortMethodDescending = 2,
+    }
+
+    public enum ELeaderboardDisplayType
+    {
+        k_ELeaderboardDisplayTypeNone = 0,
+        k_ELeaderboardDisplayTypeNumeric = 1,
+        k_ELeaderboardDisplayTypeTimeSeconds = 2,
+        k_ELeaderboardDisplayTypeTimeMilliSeconds = 3,
+    }
+
+    public enum ELeaderboardUploadScoreMethod
+    {
+        k_ELeaderboardUploadScoreMethodNone = 0,
+        k_ELeaderboardUploadScoreMethodKeepBest = 1,
+        k_ELeaderboardUploadScoreMethodForceUpdate = 2,
+    }
+}
