@@ -14,6 +14,7 @@ public static class Scenes
         { "Story1", Story1 },
         { "DifficultySetting", () => { MainCamera(true); Driver<DifficultySettingActionTrigger>(); } },
         { "Story2", Story2 },
+        { "Menu", Menu },
         { "GalleryShow", () => { MainCamera(true); Driver<GalleryShowActionTrigger>(); } },
     };
 
@@ -51,6 +52,13 @@ public static class Scenes
         Tagged("WoodBlock", "WoodBlock", new Vector3(185f, 0f, 165f));
         Tagged("StageDecoration", "StageDecoration", new Vector3(188f, 0f, 160f));
         Driver<Story2ActionTrigger>();
+    }
+
+    private static void Menu()
+    {
+        MainCamera(false, "TitleToSelection", "IdleSelection", "SelectionToTitle", "IdleTitle", "TitleToHelp", "IdleHelp", "HelpToTitle", "TitleToOptions", "IdleOptions", "OptionsToTitle", "TitleToGallery", "IdleGallery", "GalleryToTitle", "TitleToCredits", "IdleCredits", "CreditsToTitle");
+        Hero(new Vector3(0f, 0f, 10f), "Wake", "IdleWake", "Rest", "IdleRest", "Run");
+        Driver<MenuActionTrigger>();
     }
 
     private static string[] Clips(string name, int count)

@@ -24,4 +24,26 @@ public class Constant
 	public const string ALMIGHTREE_THE_LAST_DREAMER_STORE_LINK = "http://store.steampowered.com/app/368050";
 	
 	public const string IXNOREX_WEBSITE = "http://www.ixnorex.com/";
+	
+	public const int MINUSONE = -1;
+	
+	public const int ZERO = 0;
+	
+	public const int ONE = 1;
+	
+	public const int THREE = 3;
+	
+	public const int FIVE = 5;
+	
+	public const int NINE = 9;
+	
+	public const int NINETY = 90;
+	
+	public const int ONEHUNDREDEIGHTY = 180;
+	
+	public const float POINTZEROZEROONE = 0.001f;
+	
+	public const float ONEPOINTFOUR = 1.4f;
+	
+	public const string DASH = "-";
 }

@@ -84,7 +84,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 	{
 		isEnableInput = false;
 		SoundManager.Instance.PlayNormal(SoundEffect.INTERFACE_TAP, Camera.main.transform.localPosition, 0.0f, 0);
-		yield return StartCoroutine(otherPopupInterface.TwitchYes(isAction:true));
+		yield return StartCoroutine(otherPopupInterface.TwitchYes(isExitPopup:true));
 		Application.Quit();
 		isEnableInput = true;
 	}
@@ -93,7 +93,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 	{
 		isEnableInput = false;
 		SoundManager.Instance.PlayNormal(SoundEffect.INTERFACE_TAP, Camera.main.transform.localPosition, 0.0f, 0);
-		yield return StartCoroutine(otherPopupInterface.TwitchNo(isAction:true));
+		yield return StartCoroutine(otherPopupInterface.TwitchNo(isExitPopup:true));
 		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(isInTitle:true));
 		otherPopupInterface.HideHoverCenter();
@@ -299,9 +299,9 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuInterface.FadeOutTitle());
 		menuInterface.HideHoverCenter();
 		StartCoroutine(menuInterface.ShowBlackLayer());
-		// isRei is false for a first opening and true when reopening from the lobby
+		// onlyMenu is false for a first opening and true when reopening from the lobby
 		// (LobbyToOnlineVersus).
-		yield return StartCoroutine(titlePopupInterface.ShowOnlineSpeedracePopup(menuInterface.IsInvitationShown(), isRei:false));
+		yield return StartCoroutine(titlePopupInterface.ShowOnlineSpeedracePopup(menuInterface.IsInvitationShown(), onlyMenu:false));
 		currentHoverInstanceID = titlePopupInterface.GetOnlineSpeedraceQuickGameInstanceID();
 		titlePopupInterface.ShowHoverInOnlineSpeedrace(currentHoverInstanceID);
 		isOnlineSpeedracePopupCreated = true;
@@ -387,7 +387,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		// player has backed out.
 		matchmaking.LeaveMatchmaking();
 		yield return StartCoroutine(titlePopupInterface.FadeOutLobby(true));
-		yield return StartCoroutine(titlePopupInterface.ShowOnlineSpeedracePopup(menuInterface.IsInvitationShown(), isRei:true));
+		yield return StartCoroutine(titlePopupInterface.ShowOnlineSpeedracePopup(menuInterface.IsInvitationShown(), onlyMenu:true));
 		// This reuses the hover ID stored when the popup was last used, so the previous choice
 		// stays highlighted.
 		titlePopupInterface.ShowHoverInOnlineSpeedrace(currentHoverInstanceID);

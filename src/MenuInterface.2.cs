@@ -2486,79 +2486,79 @@ public partial class MenuInterface {
 		creditsButtonScale = rateUsTransform.localScale.x;
 		creditsButtonPressedScale = creditsButtonScale * 0.94f;
 
-		// create johnRobertCysavelMusic
-		johnRobertCysavelMusic = new GameObject ("JohnRobertCysavelMusic");
+		// create ixnoRexMusic
+		ixnoRexMusic = new GameObject ("JohnRobertCysavelMusic");
 		
-		TextMesh johnRobertCysavelMusicTextMesh = johnRobertCysavelMusic.AddComponent <TextMesh> ();
-		johnRobertCysavelMusicTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont ();
-		johnRobertCysavelMusicTextMesh.anchor = TextAnchor.MiddleCenter;
-		johnRobertCysavelMusicTextMesh.alignment = TextAlignment.Center;
-		johnRobertCysavelMusicTextMesh.text = LocalizationManager.Instance.GetText ("MenuJohnRobertCysavelMusic");
-		johnRobertCysavelMusicTextMesh.color = Color.white;
+		TextMesh ixnoRexMusicTextMesh = ixnoRexMusic.AddComponent <TextMesh> ();
+		ixnoRexMusicTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont ();
+		ixnoRexMusicTextMesh.anchor = TextAnchor.MiddleCenter;
+		ixnoRexMusicTextMesh.alignment = TextAlignment.Center;
+		ixnoRexMusicTextMesh.text = LocalizationManager.Instance.GetText ("MenuJohnRobertCysavelMusic");
+		ixnoRexMusicTextMesh.color = Color.white;
 		
-		johnRobertCysavelMusic.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont ().material;
+		ixnoRexMusic.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont ().material;
 
-		johnRobertCysavelMusicTransform = johnRobertCysavelMusic.transform;
-		johnRobertCysavelMusicTransform.parent = interfaceRoot.transform;
-		johnRobertCysavelMusicTransform.localScale = Vector3.one * 0.0225f;
+		ixnoRexMusicTransform = ixnoRexMusic.transform;
+		ixnoRexMusicTransform.parent = interfaceRoot.transform;
+		ixnoRexMusicTransform.localScale = Vector3.one * 0.0225f;
 		
-		Bounds johnRobertCysavelMusicBounds = johnRobertCysavelMusicTextMesh.GetComponent <Renderer>().bounds;
-		johnRobertCysavelMusicWidth = Mathf.Abs (johnRobertCysavelMusicBounds.max.x - johnRobertCysavelMusicBounds.min.x);
-		johnRobertCysavelMusicHeight = Mathf.Abs (johnRobertCysavelMusicBounds.max.y - johnRobertCysavelMusicBounds.min.y);
+		Bounds ixnoRexMusicBounds = ixnoRexMusicTextMesh.GetComponent <Renderer>().bounds;
+		ixnoRexMusicWidth = Mathf.Abs (ixnoRexMusicBounds.max.x - ixnoRexMusicBounds.min.x);
+		ixnoRexMusicHeight = Mathf.Abs (ixnoRexMusicBounds.max.y - ixnoRexMusicBounds.min.y);
 		
-		johnRobertCysavelMusicTransform.localRotation = Quaternion.Euler (30.0f, 205.0f, 0.0f);
+		ixnoRexMusicTransform.localRotation = Quaternion.Euler (30.0f, 205.0f, 0.0f);
 		
-		BoxCollider johnRobertCysavelMusicBoxCollider = johnRobertCysavelMusic.AddComponent <BoxCollider> ();
-		johnRobertCysavelMusicBoxCollider.isTrigger = true;
-		johnRobertCysavelMusicBoxCollider.size = johnRobertCysavelMusicBoxCollider.size * 1.25f;
+		BoxCollider ixnoRexMusicBoxCollider = ixnoRexMusic.AddComponent <BoxCollider> ();
+		ixnoRexMusicBoxCollider.isTrigger = true;
+		ixnoRexMusicBoxCollider.size = ixnoRexMusicBoxCollider.size * 1.25f;
 
-		johnRobertCysavelMusicInstanceID = johnRobertCysavelMusicBoxCollider.GetInstanceID ();
+		ixnoRexMusicInstanceID = ixnoRexMusicBoxCollider.GetInstanceID ();
 		
-		johnRobertCysavelMusic.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-		johnRobertCysavelMusic.GetComponent<Renderer>().receiveShadows = false;
-		johnRobertCysavelMusic.GetComponent<Renderer>().useLightProbes = false;
-		johnRobertCysavelMusic.GetComponent<Renderer>().reflectionProbeUsage = UnityEngine.Rendering.ReflectionProbeUsage.Off;
+		ixnoRexMusic.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+		ixnoRexMusic.GetComponent<Renderer>().receiveShadows = false;
+		ixnoRexMusic.GetComponent<Renderer>().useLightProbes = false;
+		ixnoRexMusic.GetComponent<Renderer>().reflectionProbeUsage = UnityEngine.Rendering.ReflectionProbeUsage.Off;
 		
-		johnRobertCysavelMusicMaterial = johnRobertCysavelMusic.GetComponent<Renderer>().material;
-		tempColor = johnRobertCysavelMusicMaterial.color;
+		ixnoRexMusicMaterial = ixnoRexMusic.GetComponent<Renderer>().material;
+		tempColor = ixnoRexMusicMaterial.color;
 		tempColor.a = 0.0f;
-		johnRobertCysavelMusicMaterial.color = tempColor;
+		ixnoRexMusicMaterial.color = tempColor;
 		
-		johnRobertCysavelMusicInPosition = new Vector3 (-8.9975f, -3.535f, -7.0f);
-		johnRobertCysavelMusicOutPosition = new Vector3 (-8.4975f, -3.535f, -7.5f);
-		johnRobertCysavelMusicTransform.localPosition = johnRobertCysavelMusicOutPosition;
+		ixnoRexMusicInPosition = new Vector3 (-8.9975f, -3.535f, -7.0f);
+		ixnoRexMusicOutPosition = new Vector3 (-8.4975f, -3.535f, -7.5f);
+		ixnoRexMusicTransform.localPosition = ixnoRexMusicOutPosition;
 
-		johnRobertCysavelMusic.SetActive (false);
+		ixnoRexMusic.SetActive (false);
 		
-		// create johnRobertCysavelMusicOutline
-		johnRobertCysavelMusicOutline = new GameObject ("JohnRobertCysavelMusicOutline");
+		// create ixnoRexMusicOutline
+		ixnoRexMusicOutline = new GameObject ("JohnRobertCysavelMusicOutline");
 		
-		johnRobertCysavelMusicTextMesh = johnRobertCysavelMusicOutline.AddComponent <TextMesh> ();
-		johnRobertCysavelMusicTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont ();
-		johnRobertCysavelMusicTextMesh.anchor = TextAnchor.MiddleCenter;
-		johnRobertCysavelMusicTextMesh.alignment = TextAlignment.Center;
-		johnRobertCysavelMusicTextMesh.text = LocalizationManager.Instance.GetText ("MenuJohnRobertCysavelMusic");
-		johnRobertCysavelMusicTextMesh.color = new Color (0.4f, 0.4f, 0.4f);
+		ixnoRexMusicTextMesh = ixnoRexMusicOutline.AddComponent <TextMesh> ();
+		ixnoRexMusicTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont ();
+		ixnoRexMusicTextMesh.anchor = TextAnchor.MiddleCenter;
+		ixnoRexMusicTextMesh.alignment = TextAlignment.Center;
+		ixnoRexMusicTextMesh.text = LocalizationManager.Instance.GetText ("MenuJohnRobertCysavelMusic");
+		ixnoRexMusicTextMesh.color = new Color (0.4f, 0.4f, 0.4f);
 		
-		johnRobertCysavelMusicOutline.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont ().material;
+		ixnoRexMusicOutline.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont ().material;
 
-		Transform johnRobertCysavelMusicOutlineTransform = johnRobertCysavelMusicOutline.transform;
-		johnRobertCysavelMusicOutlineTransform.parent = johnRobertCysavelMusicTransform;
-		johnRobertCysavelMusicOutlineTransform.localPosition = new Vector3 (0.2f, -0.2f, 0.2f);
-		johnRobertCysavelMusicOutlineTransform.localRotation = Quaternion.identity;
-		johnRobertCysavelMusicOutlineTransform.localScale = Vector3.one;
+		Transform ixnoRexMusicOutlineTransform = ixnoRexMusicOutline.transform;
+		ixnoRexMusicOutlineTransform.parent = ixnoRexMusicTransform;
+		ixnoRexMusicOutlineTransform.localPosition = new Vector3 (0.2f, -0.2f, 0.2f);
+		ixnoRexMusicOutlineTransform.localRotation = Quaternion.identity;
+		ixnoRexMusicOutlineTransform.localScale = Vector3.one;
 		
-		johnRobertCysavelMusicOutline.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-		johnRobertCysavelMusicOutline.GetComponent<Renderer>().receiveShadows = false;
-		johnRobertCysavelMusicOutline.GetComponent<Renderer>().useLightProbes = false;
-		johnRobertCysavelMusicOutline.GetComponent<Renderer>().reflectionProbeUsage = UnityEngine.Rendering.ReflectionProbeUsage.Off;
+		ixnoRexMusicOutline.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+		ixnoRexMusicOutline.GetComponent<Renderer>().receiveShadows = false;
+		ixnoRexMusicOutline.GetComponent<Renderer>().useLightProbes = false;
+		ixnoRexMusicOutline.GetComponent<Renderer>().reflectionProbeUsage = UnityEngine.Rendering.ReflectionProbeUsage.Off;
 		
-		johnRobertCysavelMusicOutlineMaterial = johnRobertCysavelMusicOutline.GetComponent<Renderer>().material;
-		tempColor = johnRobertCysavelMusicOutlineMaterial.color;
+		ixnoRexMusicOutlineMaterial = ixnoRexMusicOutline.GetComponent<Renderer>().material;
+		tempColor = ixnoRexMusicOutlineMaterial.color;
 		tempColor.a = 0.0f;
-		johnRobertCysavelMusicOutlineMaterial.color = tempColor;
+		ixnoRexMusicOutlineMaterial.color = tempColor;
 
-		johnRobertCysavelMusicOutline.SetActive (false);
+		ixnoRexMusicOutline.SetActive (false);
 
 		// create talsazoLogoSmall
 		talsazoLogoSmall = Object.Instantiate (modifiedPlane) as GameObject;

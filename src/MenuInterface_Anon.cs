@@ -1,7 +1,4 @@
-using ControllerState;
-using MenuState;
 using UnityEngine;
-using MouseState;
 using System.Collections.Generic;
 using System;
 using Rewired;

@@ -87,6 +87,7 @@ public class StageSetting {
         challengeCount = new int[stageCount];
         challengeData = new ChallengeData[stageCount][];
         helpStageIndex = new List<int>();
+        helpCount = helpPartCount = 0;
         helpData = new HelpData[stageCount];
 
         for (int i = 0; i < stageCount; i++) {

@@ -787,12 +787,12 @@ public class TitlePopupInterface
 	}
 
 	/// <summary>
-	/// This fades in the help line, its shadow and its backing together. Pass isDelay when the
+	/// This fades in the help line, its shadow and its backing together. Pass isInTitle while the title
 	/// highlight is still moving, so the text appears after it settles.
 	/// </summary>
-	public IEnumerator ShowGameModeInfo(bool isDelay)
+	public IEnumerator ShowGameModeInfo(bool isInTitle)
 	{
-		if (isDelay)
+		if (isInTitle)
 		{
 			// Wait until hover finish placing
 			yield return new WaitForSeconds(0.6f);

@@ -164,7 +164,7 @@ namespace UnityEngine
         public static GameObject CreatePrimitive(PrimitiveType type)
         {
             GameObject go = new GameObject(type.ToString());
-            go.Attach(new MeshRenderer());
+            go.Attach(new MeshRenderer { sharedMaterial = new Material { name = "Default-Material" } });
             return go;
         }
 

@@ -117,6 +117,11 @@ namespace UnityEngine
         {
             Type type = typeof(Object).Assembly.GetType("UnityEngine." + (words[0] == "Renderer" ? "MeshRenderer" : words[0]));
             Component c = target.Attach((Component)Activator.CreateInstance(type));
+            if (c is Renderer renderer)
+            {
+                // A prefab's renderer comes with its material, shared by every copy.
+                renderer.sharedMaterial = new Material { name = target.name };
+            }
             for (int i = 1; i < words.Length; i++)
             {
                 if (c is Animation animation)
