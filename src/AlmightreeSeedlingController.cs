@@ -44,7 +44,7 @@ public class AlmightreeSeedlingController : MonoBehaviour
 
 		surroundingCell 			= new Cell[4];
 
-		if(PlayerState.Instance.gameMode == GameMode.SINGLE || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			playerIndex				= 0;
 		}

@@ -64,7 +64,7 @@ public class CameraGameplayFollow : MonoBehaviour {
         smoothTimeRotation = GAMEPLAY_SMOOTH_TIME_ROTATION;
 
         // Lock camera to correct player index.
-        if (PlayerState.Instance.gameMode == GameMode.SINGLE_ENDLESS || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
             playerIndex = 0;
         }
         else if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {

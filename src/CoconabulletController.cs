@@ -47,7 +47,7 @@ public class CoconabulletController : MonoBehaviour
 
 		flameParticle				= GetComponentInChildren<ParticleSystem>();
 
-		if(PlayerState.Instance.gameMode == GameMode.SINGLE || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			playerIndex				= 0;
 		}
@@ -228,8 +228,8 @@ public class CoconabulletController : MonoBehaviour
 			return true;
 		}
 
-		// Only NORMAL blocks let the shot pass; any other block type under it ends the flight.
-		if(GameplayState.Instance.stage.GetCellBelow(bulletTransform.position) != null && GameplayState.Instance.stage.GetCellBelow(bulletTransform.position).GetBlockType() != BlockType.NORMAL)
+		// Only PLANT cells let the shot pass; any other block type under it ends the flight.
+		if(GameplayState.Instance.stage.GetCellBelow(bulletTransform.position) != null && GameplayState.Instance.stage.GetCellBelow(bulletTransform.position).GetBlockType() != BlockType.PLANT)
 		{
 			return true;
 		}

@@ -67,7 +67,7 @@ public class CoconacannonController : MonoBehaviour
 
 		coconabulletController		= GetComponentInChildren<CoconabulletController>();
 
-		if(PlayerState.Instance.gameMode == GameMode.SINGLE || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			playerIndex				= 0;
 		}

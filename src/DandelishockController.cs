@@ -47,7 +47,7 @@ public class DandelishockController : MonoBehaviour
 		// Picks one of two idles at random so nearby plants do not move in step.
 		plantAnimation.CrossFade(Random.Range(0, 100) > 50 ? "Idle1" : "Idle2", 0.1f);
 
-		if(PlayerState.Instance.gameMode == GameMode.SINGLE || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			playerIndex				= 0;
 		}

@@ -51,7 +51,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		Cursor.visible = false;
 		Stage stage = new Stage();
 		stage.CreateStage();
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			cameraGameplayFollow = new CameraGameplayFollow[1];
 			cameraGameplayFollow[0] = Camera.main.GetComponent<CameraGameplayFollow>();
@@ -71,7 +71,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		gameplayInterface = new GameplayInterface();
 		gameplayInterface.CreateInterface();
 		BackgroundEffect backgroundEffect = new BackgroundEffect();
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			backgroundEffect.CreateEffect(Camera.main.GetComponent<Camera>(), GameObject.FindGameObjectWithTag("CameraBackground").GetComponent<Camera>());
 		}
@@ -83,7 +83,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		worldShatterController = GameObject.FindGameObjectWithTag("WorldShatterController").GetComponent<WorldShatterController>();
 		Transform[] heroTransform = null;
 		HeroStatus[] heroStatus = null;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			heroTransform = new Transform[1];
 			heroAction = new HeroAction[1];
@@ -113,7 +113,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		}
 		// In single play the undo slot stays null below stage index 3. Races always get undo
 		// managers.
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			undoManager = new UndoManager[1];
 			if (PlayerState.Instance.indexStage >= 3)
@@ -147,7 +147,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		SoundManager.Instance.ResetState();
 		GameplayState.Instance.Reset();
 		GameplayState.Instance.SetReference(stage, cameraGameplayFollow, cameraInterface, gameplayInterface, plantsportationHelper, undoManager, gameplayMusic, worldShatterController, heroTransform, heroStatus);
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			fireflyParticle = new ParticleSystem[1];
 			fireflyParticle[0] = Camera.main.GetComponentInChildren<ParticleSystem>();
@@ -163,7 +163,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		{
 			StartCoroutine(gameplayInterface.ShowHideBeginningStageNumberName());
 		}
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			isDeathScreenCalled = new bool[1];
 			gamepadAnalogDirection = new Direction[1];
@@ -195,7 +195,7 @@ public class GameplayActionTrigger : MonoBehaviour
 	private void SceneSetup()
 	{
 		Camera.main.renderingPath = RenderingPath.DeferredShading;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GraphicsEffectManager.Instance.SetEffect(Camera.main);
 			// Shadows reach as far as the main camera can see.
@@ -252,7 +252,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		{
 			HandleInputScreenInterface();
 		}
-		else if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		else if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			// Each branch returns once its screen coroutine is started. This prevents the same
 			// frame from also reading pause or move input. The "called" flags stop the coroutine
@@ -303,7 +303,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		}
 		if (ControlsManager.Instance.GetEscapeButtonDown((int)Player.FIRST) || Input.GetKeyDown(KeyCode.Escape))
 		{
-			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 			{
 				if (GameplayState.Instance.isEnableInputSideTopInterface[(int)Hero.CURRENT])
 				{
@@ -339,7 +339,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		}
 		if (ControlsManager.Instance.GetCancelButtonDown((int)Player.FIRST))
 		{
-			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 			{
 				if (GameplayState.Instance.isEnableInputSideTopInterface[(int)Hero.CURRENT])
 				{
@@ -365,7 +365,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				}
 			}
 		}
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			if (GameplayState.Instance.isEnableInputSideTopInterface[(int)Hero.CURRENT])
 			{
@@ -382,7 +382,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				}
 			}
 		}
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			// When the hero's trigger handling consumes the frame, the movement input is not read.
 			if (heroAction[(int)Hero.CURRENT].HandleTrigger())
@@ -515,7 +515,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			{
 				if (newHoverInstanceId == gameplayInterface.GetRestartStageInstanceID())
 				{
-					if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+					if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 					{
 						newHoverInstanceId = gameplayInterface.GetResumeInstanceID();
 					}
@@ -606,7 +606,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				{
 					if (!MultiplayerManager.Instance.HasOpponentData())
 					{
-						if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+						if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 						{
 							newHoverInstanceId = gameplayInterface.GetRestartStageInstanceID();
 						}
@@ -1203,7 +1203,7 @@ public class GameplayActionTrigger : MonoBehaviour
 	/// </summary>
 	private IEnumerator ShowPauseScreen()
 	{
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GameplayState.Instance.isEnableInputSideTopInterface[(int)Hero.CURRENT] = false;
 			GameplayState.Instance.isEnableInputSideBottomInterface[(int)Hero.CURRENT] = false;
@@ -1217,7 +1217,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			}
 		}
 		GameplayState.Instance.isGamePause = true;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			PauseAnimation((int)Hero.CURRENT);
 		}
@@ -1241,7 +1241,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			StartCoroutine(gameplayInterface.ShowOnlineOpponent());
 		}
 		yield return StartCoroutine(gameplayInterface.ShowPauseTitle());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			// The challenge entries are shown unlocked only when the stage has been passed before
 			// and was finished on HARD. Otherwise the locked panel is shown.
@@ -1298,7 +1298,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			StartCoroutine(gameplayInterface.HideOnlineOpponent());
 		}
 		gameplayInterface.HideHoverRight();
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] != Difficulty.HARD)
 			{
@@ -1322,7 +1322,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		// The game is unpaused only after the menu buttons are gone. Side input comes back last,
 		// after the side interface has finished showing.
 		GameplayState.Instance.isGamePause = false;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			ResumeAnimation((int)Hero.CURRENT);
 		}
@@ -1333,7 +1333,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				ResumeAnimation(i);				
 			}
 		}
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			if (!heroAction[(int)Hero.CURRENT].IsPauseWhileInMoveCellAnimation())
 			{
@@ -1352,7 +1352,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		}
 		StartCoroutine(gameplayInterface.HideBlackLayer());
 		yield return StartCoroutine(gameplayInterface.ShowSideInterface());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GameplayState.Instance.isEnableInputSideBottomInterface[(int)Hero.CURRENT] = true;
 			GameplayState.Instance.isEnableInputSideTopInterface[(int)Hero.CURRENT] = true;			
@@ -1375,14 +1375,14 @@ public class GameplayActionTrigger : MonoBehaviour
 	{
 		GameplayState.Instance.isEnableInputSideTopInterface[playerIndex] = false;
 		GameplayState.Instance.isEnableInputSideBottomInterface[playerIndex] = false;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GameplayState.Instance.isGamePause = true;
 			GameplayState.Instance.isGameUndo = true;
 			PauseAnimation(playerIndex);
 		}
 		SoundManager.Instance.PlayNormal(SoundEffect.INTERFACE_TAP, Camera.main.transform.localPosition, 0, 0);
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			Transition.Instance.Fade(FADE_UNDO_DURATION, 0f, true);
 			// The undo is applied while the screen is fully dark, which is FADE_UNDO_DURATION, 0.6
@@ -1396,7 +1396,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			yield return new WaitForSeconds(FADE_UNDO_DURATION);
 		}
 		heroAction[playerIndex].HandleUndo();
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GameplayState.Instance.isGamePause = false;
 			GameplayState.Instance.isGameUndo = false;
@@ -1431,7 +1431,7 @@ public class GameplayActionTrigger : MonoBehaviour
 	/// </summary>
 	private IEnumerator ShowDeathScreen(int playerIndex = (int)Hero.CURRENT)
 	{
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			GameplayState.Instance.isEnableInputSideTopInterface[playerIndex] = false;
 			GameplayState.Instance.isEnableInputSideBottomInterface[playerIndex] = false;
@@ -1445,7 +1445,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			}
 		}
 		StartCoroutine(gameplayMusic.CrossFadeToFall());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			AchievementReportManager.Instance.CheckFreeFall();
 		}
@@ -1458,7 +1458,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		Cursor.visible = true;
 		StartCoroutine(gameplayInterface.ShowBlackLayer());
 		yield return StartCoroutine(gameplayInterface.ShowDeathTitle());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] != Difficulty.HARD)
 			{
@@ -1486,7 +1486,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		gameplayInterface.ShowHoverInDeath();
 		// The starting hover is Restart in single play and Next in a local race. Online play uses
 		// the value returned by the interface.
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			currentHoverInstanceID = gameplayInterface.GetRestartStageInstanceID();
 		}
@@ -1554,7 +1554,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		yield return StartCoroutine(gameplayInterface.ShowAlmightreeSeedlingResurrected());
 		// Only single play shows the map, difficulty bonus and score count. Each yield waits for
 		// the previous step to finish.
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			yield return StartCoroutine(gameplayInterface.ShowMapVictory());
 			StartCoroutine(gameplayInterface.ShowDifficultyBonusScore());
@@ -1566,7 +1566,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			StartCoroutine(gameplayInterface.ShowScoreTitle());
 		}
 		yield return StartCoroutine(gameplayInterface.ShowWinTitle(false, playerIndex));
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			if (PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] == Difficulty.HARD)
 			{
@@ -1604,7 +1604,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		StartCoroutine(gameplayInterface.ShowNextStage());
 		StartCoroutine(gameplayInterface.ShowRestartStage());
 		yield return StartCoroutine(gameplayInterface.ShowExitToMenu());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			// The total is the sum of every stage's saved score. It is sent to the leaderboard
 			// only when it is 160000 or less.
@@ -1745,7 +1745,7 @@ public class GameplayActionTrigger : MonoBehaviour
 	private IEnumerator TouchRestartStage()
 	{
 		GameplayState.Instance.isEnableInputScreenInterface = false;
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			// Restarting from a death or victory screen reports true to this check. Restarting
 			// from pause reports false.
@@ -1773,11 +1773,11 @@ public class GameplayActionTrigger : MonoBehaviour
 		if (!MultiplayerManager.Instance.HasOpponentData())
 		{
 			StartCoroutine(gameplayMusic.FadeOutAll());
-			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 			{
 				AchievementReportManager.Instance.CheckIllBeBack(false);
 			}
-			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+			if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 			{
 				// Stage index 19 is the last stage and leads to the story scene. The gallery
 				// counter moves from 10 to 11 only once, because it must be exactly 10.
@@ -1867,7 +1867,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		SoundManager.Instance.PlayNormal(SoundEffect.INTERFACE_TAP, Camera.main.transform.localPosition, 0, 0);
 		yield return StartCoroutine(gameplayInterface.TwitchExitToMenu());
 		StartCoroutine(gameplayMusic.FadeOutAll());
-		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			AchievementReportManager.Instance.CheckIllBeBack(false);
 		}

@@ -87,7 +87,7 @@ public partial class GameplayInterface {
 		// to the left. Local two-player puts it top-centre and slides it straight up. For any
 		// other mode neither branch runs, and the In and Out positions keep whatever values they
 		// already had.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			mapInPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.225f, 0.915f), tempCameraInterface.GetComponent<Camera>());
 			mapOutPosition = mapInPosition + new Vector3(-0.3f, 0.3f, 0) * Screen.width;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
@@ -127,7 +127,7 @@ public partial class GameplayInterface {
 		
 		// Solo and online draw one player marker. Local race draws a blue marker and a red marker,
 		// and the arrays are sized to match.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			miniHero = new GameObject[1];
 			miniHeroTransform = new Transform[1];
 			
@@ -458,7 +458,7 @@ public partial class GameplayInterface {
 		blackLayerSide[0].GetComponent<Renderer>().material = (Material)Resources.Load("Effect/BlackLayerSide");
 		// blackLayerSideTransform is reused for both sides. After this block it refers to the
 		// second side.
-		blackLayerSideTransform = blackLayerSide[0].transform;
+		Transform blackLayerSideTransform = blackLayerSide[0].transform;
 		blackLayerSideTransform.parent = tempCameraInterface.transform;
 		blackLayerSideTransform.localPosition = MultiresolutionUtility.CalculatePosition(396, new Vector2(0.25f, 0.5f), tempCameraInterface.GetComponent<Camera>());
 		blackLayerSideTransform.localRotation = Quaternion.Euler(180, 0, 90);
@@ -496,7 +496,7 @@ public partial class GameplayInterface {
 		TextMesh beginningStageNumberTextMesh = beginningStageNumber.AddComponent<TextMesh>();
 		beginningStageNumberTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont();
 				
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			beginningStageNumberTextMesh.anchor = TextAnchor.MiddleRight;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			beginningStageNumberTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -513,7 +513,7 @@ public partial class GameplayInterface {
 		
 		// Solo and online right-align the intro titles near the right edge. Local race centres
 		// them.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			transformBeginningStageNumber.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.975f, 0.400f), tempCameraInterface.GetComponent<Camera>());
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			transformBeginningStageNumber.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.5f, 0.400f), tempCameraInterface.GetComponent<Camera>());
@@ -544,7 +544,7 @@ public partial class GameplayInterface {
 		// value kept if no mode branch matches.
 		beginningStageNumberOutlineTextMesh.anchor = TextAnchor.MiddleRight;
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			beginningStageNumberOutlineTextMesh.anchor = TextAnchor.MiddleRight;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			beginningStageNumberOutlineTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -579,7 +579,7 @@ public partial class GameplayInterface {
 		TextMesh beginningStageNameTextMesh = beginningStageName.AddComponent<TextMesh>();
 		beginningStageNameTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont();
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			beginningStageNameTextMesh.anchor = TextAnchor.MiddleRight;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			beginningStageNameTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -594,7 +594,7 @@ public partial class GameplayInterface {
 		Transform transformtBeginningStageName = beginningStageName.transform;
 		transformtBeginningStageName.parent = tempCameraInterface.transform;
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			transformtBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.975f, 0.325f), tempCameraInterface.GetComponent<Camera>());
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			transformtBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.5f, 0.325f), tempCameraInterface.GetComponent<Camera>());
@@ -622,7 +622,7 @@ public partial class GameplayInterface {
 		TextMesh beginningStageNameOutlineTextMesh = beginningStageNameOutline.AddComponent<TextMesh>();
 		beginningStageNameOutlineTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont();
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			beginningStageNameOutlineTextMesh.anchor = TextAnchor.MiddleRight;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			beginningStageNameOutlineTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -1412,7 +1412,7 @@ public partial class GameplayInterface {
 		
 		// Solo and online place the trophy like the hourglass and skull. Local race centres it a
 		// little lower.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			trophyInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(TWITCH_DURATION, 0.84f), tempCameraInterface.GetComponent<Camera>());
 			trophyOutPosition = trophyInPosition + new Vector3(0.0f, 0.3f, 0) * Screen.width;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
@@ -1429,7 +1429,7 @@ public partial class GameplayInterface {
 		victoryStageNumberTextMesh = victoryStageNumber.AddComponent<TextMesh>();
 		victoryStageNumberTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont();
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			victoryStageNumberTextMesh.anchor = TextAnchor.MiddleLeft;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			victoryStageNumberTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -1458,7 +1458,7 @@ public partial class GameplayInterface {
 		
 		// Solo and online slide the victory titles in from the left. Local race centres them and
 		// slides them down from above.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			victoryStageNumberInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.15f, 0.865f), tempCameraInterface.GetComponent<Camera>());
 			victoryStageNumberOutPosition = victoryStageNumberInPosition + new Vector3(-0.7f, 0, 0) * Screen.width;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
@@ -1475,7 +1475,7 @@ public partial class GameplayInterface {
 		victoryStageNameTextMesh = victoryStageName.AddComponent<TextMesh>();
 		victoryStageNameTextMesh.font = LocalizationManager.Instance.GetSelectedLanguageFont();
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			victoryStageNameTextMesh.anchor = TextAnchor.MiddleLeft;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			victoryStageNameTextMesh.anchor = TextAnchor.MiddleCenter;
@@ -1502,7 +1502,7 @@ public partial class GameplayInterface {
 		tempColor.a = 0.0f;
 		victoryStageNameMaterial.color = tempColor;
 		
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			victoryStageNameInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.15f, 0.815f), tempCameraInterface.GetComponent<Camera>());
 			victoryStageNameOutPosition = victoryStageNameInPosition + new Vector3(-0.7f, 0, 0) * Screen.width;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
@@ -1575,7 +1575,7 @@ public partial class GameplayInterface {
 		resumeMaterial.color = tempColor;
 	
 		// In local race the resume button sits higher, at 0.32 instead of 0.24.
-		if(PlayerState.Instance.gameMode == GameMode.PLANAR || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
 			resumeInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.975f, 0.24f), tempCameraInterface.GetComponent<Camera>());
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			resumeInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.975f, 0.32f), tempCameraInterface.GetComponent<Camera>());

@@ -309,12 +309,12 @@ public partial class GameplayInterface
         if (isInVictoryScreen)
         {
 
-            // Each type has its own comparison. DO_NOT_GET_DAMAGED needs the value strictly below
+            // Each type has its own comparison. TIME needs the value strictly below
             // the target, SUNSPHERE needs at least the target, and PLANTSPORTATION and INJURY need
             // at most the target. For example, with a target of 3, a SUNSPHERE value of 3 passes
-            // and a DO_NOT_GET_DAMAGED value of 3 fails. Any other type is never marked complete
+            // and a TIME value of 3 fails. Any other type is never marked complete
             // here.
-            if ((challengeType == ChallengeType.DO_NOT_GET_DAMAGED && currentValue < targetValue)
+            if ((challengeType == ChallengeType.TIME && currentValue < targetValue)
                 || (challengeType == ChallengeType.SUNSPHERE && currentValue >= targetValue)
                 || (challengeType == ChallengeType.PLANTSPORTATION && currentValue <= targetValue)
                 || (challengeType == ChallengeType.INJURY && currentValue <= targetValue))
@@ -333,12 +333,12 @@ public partial class GameplayInterface
                     PlayerState.Instance.challengeCompleted[PlayerState.Instance.indexStage]++;
 
                     // For Solo Play Only
-                    if (PlayerState.Instance.gameMode == PlayerState.GameMode.CAMPAIGN)
+                    if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
                     {
                         // Performs a collective achievement report.
 						AchievementReportManager.Instance.CheckTryinToBeHardcore();
 						// Both achievement checks run after the counter is raised, so they see the
-						// new count. They are only reached in CAMPAIGN mode.
+						// new count. They are only reached in SINGLE_PLAYER mode.
 						AchievementReportManager.Instance.CheckKindaHardcore();						
                     }
                 }
@@ -541,7 +541,7 @@ public partial class GameplayInterface
 		}
 
         // For Solo Play Only
-        if (PlayerState.Instance.gameMode == PlayerState.GameMode.CAMPAIGN)
+        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
         {
             // Performs a close enough achievement report.
 			AchievementReportManager.Instance.CheckCloseEnough(miniBlockCount);

@@ -244,7 +244,7 @@ public partial class GameplayInterface {
             scoreTitleTextMesh.text = LocalizationManager.Instance.GetText("GameplayNewBestScore");
             // Achievements are checked only in normal mode, after the new best has been stored, so
             // the checks see the updated scores.
-            if(PlayerState.Instance.gameMode == GameMode.NORMAL) {
+            if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER) {
                 AchievementReportManager.Instance.CheckAgileDreamer();
                 AchievementReportManager.Instance.CheckRunningSage();
             }

@@ -70,7 +70,7 @@ public partial class GameplayInterface {
 	public void MoveMiniHero(float position, int playerIndex) {
     // In these modes only marker 0 moves and playerIndex is ignored. In LOCAL_SPEEDRACE each
     // player moves their own marker.
-    if (PlayerState.Instance.gameMode == GameMode.LOCAL_ONETOWIN || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+    if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
 			miniHeroTransform[0].localPosition = new Vector3(miniHeroTransform[0].localPosition.x, miniHeroScreenRatioOffset + (-0.34f / (StageSetting.Instance.miniMapBound[PlayerState.Instance.indexStage].y - StageSetting.Instance.miniMapBound[PlayerState.Instance.indexStage].x) * (position - StageSetting.Instance.miniMapBound[PlayerState.Instance.indexStage].x)), 2);
 			
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {

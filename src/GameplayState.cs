@@ -79,11 +79,11 @@ public class GameplayState {
     }
 
     /// <summary>
-    /// Arrays hold one slot for SINGLE_PLAY and ONLINE_SPEEDRACE and two for LOCAL_SPEEDRACE. For
+    /// Arrays hold one slot for SINGLE_PLAYER and ONLINE_SPEEDRACE and two for LOCAL_SPEEDRACE. For
     /// any other mode they are left null, and indexing them throws.
     /// </summary>
     public void Initialize() {
-        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
             isEnableInputSideTopInterface = new bool[1];
             isEnableInputSideBottomInterface = new bool[1];
             currentRunDurationDelay = new float[1];

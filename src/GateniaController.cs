@@ -36,7 +36,7 @@ public class GateniaController : MonoBehaviour
 		
 		plantAnimation.CrossFade("Idle", 0.1f);
 
-		if(PlayerState.Instance.gameMode == GameMode.SINGLE || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
 			playerIndex				= 0;
 		}

@@ -87,7 +87,7 @@ public class HeroAction : MonoBehaviour {
 			currentDirection = Direction.WEST;
 		}
 		
-		if(PlayerState.Instance.gameMode == GameMode.CAMPAIGN || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
 			playerIndex = 0;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {
 			// The parent object's name must carry a 1-based player number from character 6 onward,
@@ -315,7 +315,7 @@ public class HeroAction : MonoBehaviour {
 		heroTransform.position = autoStartTargetPosition;
 	
 		if(StageSetting.Instance.isStartTired[PlayerState.Instance.indexStage]) {
-			heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.TIRED_SERIOUS : HeroFace.TIRED_SINGING);
+			heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
 			heroAnimation.CrossFade("RunTired", 0.1f);
 			yield return new WaitForSeconds(RUN_TIRED_DURATION);
 		} else if(PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
@@ -371,7 +371,7 @@ public class HeroAction : MonoBehaviour {
 	private void FinishAtStartTargetPosition() {
 		GameplayState.Instance.isAutoStartAction = false;
 		
-		if(PlayerState.Instance.gameMode == GameMode.CAMPAIGN || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
 			// Stage index 0 is the tutorial, which gets no side interface.
 			if(PlayerState.Instance.indexStage != 0) {
 				StartCoroutine(GameplayState.Instance.gameplayInterface.ShowSideInterface());
@@ -956,7 +956,7 @@ public class HeroAction : MonoBehaviour {
 		if(isEnablePlantsportationHelper && GameplayState.Instance.plantsportationHelper.IsPlantsportationSourceInPlace(heroEffectGameplay.GetPlantsportationSourcePosition())) {
 			isEnablePlantsportationHelper = false;
 			GameplayState.Instance.plantsportationHelper.HidePlantsportationHelper();
-			if(PlayerState.Instance.gameMode == GameMode.CAMPAIGN) {
+			if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER) {
 				AchievementReportManager.Instance.CheckPlantsportationForDummies();
 			}
 		}
@@ -1021,7 +1021,7 @@ public class HeroAction : MonoBehaviour {
 	private IEnumerator RunActionUnablePlantsportationSource() {
 		GameplayState.Instance.isEnableInputSideBottomInterface[playerIndex] = false;
 		
-		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.TIRED_SERIOUS : HeroFace.TIRED_SINGING);
+		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
 		
 		SoundManager.Instance.PlayNormal(SoundEffect.PLANTSPORTATION_UNABLE, heroSoundTransform.localPosition);
 		
@@ -1234,7 +1234,7 @@ public class HeroAction : MonoBehaviour {
 			yield return StartCoroutine(RunAlign(true));
 		}
 		
-		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.TIRED_SERIOUS : HeroFace.TIRED_SINGING);
+		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
 		heroAnimation.CrossFade("RunTired", 0.1f);
 		yield return new WaitForSeconds(RUN_TIRED_DURATION);
 		
@@ -1247,7 +1247,7 @@ public class HeroAction : MonoBehaviour {
 		heroEffectGameplay.ShowArmPlant();
 		yield return new WaitForSeconds(RESURRECT_DURATION);
 		
-		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.TIRED_SERIOUS : HeroFace.TIRED_SINGING);
+		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
 		heroEffectGameplay.HideArmPlant();
 		heroAnimation.CrossFade("RunIdleTired", 0.1f);
 	}
@@ -1396,7 +1396,7 @@ public class HeroAction : MonoBehaviour {
 			yield return new WaitForSeconds(0.01f);
 		}
 		
-		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.PORTRAIT_TIRED : HeroFace.MEDIUM_TIRED);
+		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.CONFUSED : HeroFace.MEDIUM_PAIN);
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
 			heroAnimation.CrossFade("RunRecoverBow", 0.1f);
 		} else {

@@ -41,7 +41,7 @@ public class HeroStatus
 	{
 		++injuryTime;
 		
-		if (PlayerState.Instance.gameMode == GameMode.STORY)
+		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
 			// Receives the running total, not the increment, and only in story mode.
 			AchievementReportManager.Instance.CheckPlantOfSteel (injuryTime);

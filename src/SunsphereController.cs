@@ -66,7 +66,7 @@ public class SunsphereController : MonoBehaviour {
         // In local speedrace the player index is parsed from an ancestor name after its first 6
         // characters, minus 1; the hierarchy depth differs by one when the parent is tagged
         // Sunrose.
-        if (PlayerState.Instance.gameMode == GameMode.STORY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
             playerIndex = 0;
         }
         else if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {
@@ -210,7 +210,7 @@ public class SunsphereController : MonoBehaviour {
                     yield return new WaitForSeconds(0.01f);
                 }
                 sphereRenderer.enabled = false;
-                if (PlayerState.Instance.gameMode == GameMode.STORY) {
+                if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER) {
                     AchievementReportManager.Instance.CheckOohShiny();
                     if (!GameplayState.Instance.gameplayInterface.IsSunsphereDockIn()) {
                         StartCoroutine(GameplayState.Instance.gameplayInterface.ShowSunsphereDock());

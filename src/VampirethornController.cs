@@ -35,7 +35,7 @@ public class VampirethornController : MonoBehaviour {
         // the same level and 9 above.
         surroundingPosition = new Vector3[26];
 
-        if (PlayerState.Instance.gameMode == GameMode.STORY || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
+        if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
             playerIndex = 0;
         }
         else if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {
