@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     private static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
     {
@@ -23,6 +23,10 @@ public static class Scenes
         if (table.TryGetValue(name, out Action build))
         {
             build();
+        }
+        else if (name.StartsWith("Stage"))
+        {
+            Stage();
         }
         else
         {

@@ -10,13 +10,14 @@ public sealed class GameRun
 {
     public string Data { get; } = Directory.CreateTempSubdirectory("game-test").FullName;
 
+    // A line "#NAME" puts the game's component NAME on a new object at that point, as a developer attaches a test component.
     public string Start(string commands, params string[] args)
     {
         var all = new List<string> { "--data", Data };
         all.AddRange(args);
         var output = new StringWriter();
         var host = new Loader().LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Game.dll")).GetType("Host");
-        host.GetMethod("Run").Invoke(null, new object[] { all.ToArray(), new StringReader(commands), output });
+        host.GetMethod("Run").Invoke(null, new object[] { all.ToArray(), new Typed(commands, host.Assembly), output });
         return output.ToString();
     }
 
@@ -52,6 +53,29 @@ public sealed class GameRun
             var manager = new Loader().LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "Game.dll")).GetType("CloudSaveManager");
             string name = (string)manager.GetField("SAVE_FILE_NAME", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
             return Path.Combine(Data, "SteamRemoteStorage", name);
+        }
+    }
+
+    private sealed class Typed : StringReader
+    {
+        private readonly Assembly game;
+
+        public Typed(string commands, Assembly game) : base(commands)
+        {
+            this.game = game;
+        }
+
+        public override string ReadLine()
+        {
+            string line = base.ReadLine();
+            if (line != null && line.StartsWith("#"))
+            {
+                Type component = game.GetType(line.Substring(1));
+                Type gameObject = component.BaseType.Assembly.GetType("UnityEngine.GameObject");
+                gameObject.GetMethod("AddComponent", new[] { typeof(Type) }).Invoke(Activator.CreateInstance(gameObject, line.Substring(1)), new object[] { component });
+                return "";
+            }
+            return line;
         }
     }
 
