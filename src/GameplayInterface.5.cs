@@ -242,7 +242,7 @@ public partial class GameplayInterface {
             PlayerState.Instance.stageScore[PlayerState.Instance.indexStage] = totalScore;
             PlayerState.Instance.stageDifficultyCompleted[PlayerState.Instance.indexStage] = PlayerState.Instance.difficulty;
             scoreTitleTextMesh.text = LocalizationManager.Instance.GetText("GameplayNewBestScore");
-            // Achievements are checked only in normal mode, after the new best has been stored, so
+            // Achievements are checked only in single player mode, after the new best has been stored, so
             // the checks see the updated scores.
             if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER) {
                 AchievementReportManager.Instance.CheckAgileDreamer();

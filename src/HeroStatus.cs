@@ -43,7 +43,7 @@ public class HeroStatus
 		
 		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
-			// Receives the running total, not the increment, and only in story mode.
+			// Receives the running total, not the increment, and only in single player mode.
 			AchievementReportManager.Instance.CheckPlantOfSteel (injuryTime);
 		}
 	}
