@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not available here): Resources.Load from the Resources folder beside the program.
 // A .txt file is a TextAsset; a blank placeholder's extension gives its kind (.prefab, .mat, .ttf, .ogg, .png).
-// A prefab lists, one a line, its components ("Animation Clip1 Clip2", "Camera orthographic"), "tag T", "layer N"
-// and "child NAME"; two more spaces of indent put a line on the child above it.
+// A prefab lists, one a line, its components ("Animation Clip1 Clip2", "Camera orthographic"), "tag T", "layer N",
+// "position X Y Z" and "child NAME" ("#" starts a comment); two more spaces of indent put a line on the child above it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,7 +84,7 @@ namespace UnityEngine
             foreach (string raw in lines)
             {
                 string line = raw.TrimStart(' ');
-                if (line.Length == 0)
+                if (line.Length == 0 || line.StartsWith("#"))
                 {
                     continue;
                 }
@@ -104,6 +104,9 @@ namespace UnityEngine
                         break;
                     case "layer":
                         target.layer = int.Parse(words[1]);
+                        break;
+                    case "position":
+                        target.transform.localPosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));
                         break;
                     default:
                         AddAssetComponent(target, words);
