@@ -43,6 +43,7 @@ public class Matchmaking : MonoBehaviour {
 	}
 	
 	private void Update () {
+		MultiplayerManager.Instance.Update();
 		if (!mActive) {
 			return;
 		}

@@ -149,6 +149,7 @@ public class OnlineMultiplayer : MonoBehaviour
 
 	void Update()
 	{
+		MultiplayerManager.Instance.Update();
 		if (!MultiplayerManager.Instance.IsInitialized())
 			return;
 		if (!MultiplayerManager.Instance.HasOpponentData())
