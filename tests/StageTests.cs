@@ -16,7 +16,7 @@ public class StageTests
     private const string CloseHelp3 = "press RightArrow\nwait 1\npress RightArrow\nwait 1\npress Return\nwait 2\n";
 
     // North along the corridor to the seedling, and the victory sequence to its screen.
-    private const string ToSeedling = "down UpArrow\nwait 4\nup UpArrow\nwait 30\nshow\n";
+    private const string ToSeedling = "down UpArrow\nwait 4\nup UpArrow\nwait 34\nshow\n";
 
     private static GameRun Player(string prefs = "")
     {
