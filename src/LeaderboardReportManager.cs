@@ -40,10 +40,10 @@ public class LeaderboardReportManager {
 	}
 
 	/// <summary>
-	/// A score reported before the board is found waits for it.
+	/// Nothing is sent without Steam; a score reported before the board is found waits for it.
 	/// </summary>
 	public void ReportScore(int score) {
-		if (!SteamManager.Initialized || leaderboardFindResult == null) {
+		if (leaderboardFindResult == null) {
 			return;
 		}
 		if (!isLeaderboardFound) {
