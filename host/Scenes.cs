@@ -28,6 +28,10 @@ public static partial class Scenes
         {
             Stage();
         }
+        else if (name.StartsWith("LocalSpeedrace"))
+        {
+            LocalSpeedrace();
+        }
         else
         {
             Engine.Print("[host] no such scene: " + name);

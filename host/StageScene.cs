@@ -33,21 +33,54 @@ public static partial class Scenes
 
     private static void Stage()
     {
+        // A designer's check for two blocks in one cell, on the one stage a single player's scene holds.
+        StageCopy(1).transform.Find("Stage").gameObject.AddComponent<DuplicateObjectChecker>();
+        Tagged("WorldShatterController", "WorldShatterController", Vector3.zero).AddComponent<WorldShatterController>();
+        Driver<GameplayActionTrigger>();
+    }
+
+    // A local race holds the stage twice; the code reads each player's index from the root's name. The second copy
+    // stands 200 further east, as the stage shatters along z.
+    private static void LocalSpeedrace()
+    {
+        StageCopy(1);
+        StageCopy(2).transform.position = new Vector3(200f, 0f, 0f);
+        Tagged("WorldShatterController", "WorldShatterController", Vector3.zero).AddComponent<WorldShatterController>();
+        Driver<GameplayActionTrigger>();
+    }
+
+    // One player's copy of the stage under the root "PlayerN", built at the origin.
+    private static GameObject StageCopy(int player)
+    {
+        bool other = player == 2;
+        GameObject root = new GameObject("Player" + player);
         // The camera stands heroDistance from the hero's start, looking down on it.
-        GameObject camera = MainCamera(false);
+        GameObject camera = other ? Tagged("CameraHeroOther", "CameraHeroOther", Vector3.zero) : MainCamera(false);
+        if (other)
+        {
+            camera.AddComponent<Camera>();
+        }
         camera.transform.position = new Vector3(4f, 7f, -5f);
         camera.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
         camera.AddComponent<CameraGameplayFollow>().heroDistance = new Vector3(0f, 6f, -6f);
         GameObject fireflies = Child(camera, "Fireflies");
         fireflies.AddComponent<ParticleSystem>();
         fireflies.AddComponent<MeshRenderer>();
-        GameObject background = Tagged("CameraBackground", "CameraBackground", camera.transform.position);
+        GameObject background = Tagged(other ? "CameraBackgroundOther" : "CameraBackground", other ? "CameraBackgroundOther" : "CameraBackground", camera.transform.position);
         background.AddComponent<Camera>();
-        background.AddComponent<CameraBackgroundRotate>();
-        Tagged("WorldShatterController", "WorldShatterController", Vector3.zero).AddComponent<WorldShatterController>();
-        Hero(new Vector3(4f, 1f, 1f), heroClips);
+        if (!other)
+        {
+            background.AddComponent<CameraBackgroundRotate>();
+        }
+        GameObject hero = Hero(new Vector3(4f, 1f, 1f), heroClips);
+        hero.tag = other ? "HeroOther" : "Hero";
+        foreach (GameObject o in new[] { camera, background, hero })
+        {
+            o.transform.SetParent(root.transform);
+        }
 
         GameObject stage = new GameObject("Stage");
+        stage.transform.SetParent(root.transform);
         Blocks(stage, "WoodBlock", woodBlocks);
         Blocks(stage, "MetalBlock", metalBlocks);
         Blocks(stage, "GarlicBlock", garlicBlocks);
@@ -86,8 +119,7 @@ public static partial class Scenes
         shooter.startDelay = 1f;
         shooter.waitDuration = 2f;
 
-        stage.AddComponent<DuplicateObjectChecker>();
-        Driver<GameplayActionTrigger>();
+        return root;
     }
 
     private static Vector3 Cell(string cell)

@@ -15,6 +15,7 @@ namespace UnityEngine
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         internal static int frameCount;
         internal static string pendingScene;
+        internal static bool buildingScene;
 
         // Where the program's lines go: scene loads, Debug.Log, and what leaves the game.
         public static TextWriter Output = Console.Out;
@@ -124,7 +125,17 @@ namespace UnityEngine
             behaviours.RemoveAll(b => b.isDestroyed);
             Application.loadedLevelName = name;
             Print("[scene] " + name);
+            // As when Unity loads a scene file: every object of the scene is in place before the first Awake.
+            buildingScene = true;
             SceneBuilder?.Invoke(name);
+            buildingScene = false;
+            foreach (MonoBehaviour b in behaviours.ToArray())
+            {
+                if (!b.isDestroyed && b.gameObject.activeInHierarchy)
+                {
+                    b.AwakeOnce();
+                }
+            }
         }
     }
 }

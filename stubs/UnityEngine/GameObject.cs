@@ -86,7 +86,7 @@ namespace UnityEngine
                 Attach(new MeshRenderer());
             }
             (c as BoxCollider)?.FitToMesh();
-            if (activeInHierarchy)
+            if (activeInHierarchy && !Engine.buildingScene)
             {
                 (c as MonoBehaviour)?.AwakeOnce();
             }
