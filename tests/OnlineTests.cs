@@ -43,4 +43,36 @@ public class OnlineTests
     {
         Assert.Contains("OnlineStatus [TinBird]: Unable to connect", Player().Start(ToOnlinePopup + "press Return\nwait 3\nshow\n", "--no-steam"));
     }
+
+    // Both at the menu's online popup: the first makes a quick game, the second joins it; both race some ten
+    // seconds after the first pressed.
+    private static string[] Race(GameRun first, string firstCommands, GameRun second, string secondCommands)
+    {
+        return GameRun.Together(Directory.CreateTempSubdirectory("steam-shared").FullName,
+            (first, ToOnlinePopup + "press Return\nwait 10\n" + firstCommands, new[] { "--steam-user", "1001" }),
+            (second, ToOnlinePopup + "wait 3\npress Return\nwait 7\n" + secondCommands, new[] { "--steam-user", "1002" }));
+    }
+
+    [Fact]
+    public void BothFinishTheLowerTimeWinsBothCountTheRoundAndNextNeedsBoth()
+    {
+        GameRun first = Player(), second = Player();
+        var outputs = Race(first, "down UpArrow\nwait 5\nup UpArrow\nwait 30\nshow\nclick NextStage\nwait 15\n",
+            second, "wait 2\ndown UpArrow\nwait 5\nup UpArrow\nwait 28\nshow\nwait 5\nclick NextStage\nwait 12\n");
+        Assert.Contains("VictoryStageName [TinBird]: You win", outputs[0]);
+        Assert.Contains("VictoryStageName [TinBird]: You lose", outputs[1]);
+        Assert.Matches("Menu Stage[0-9]+ Stage[0-9]+$", GameRun.Scenes(outputs[0]));
+        Assert.Equal(GameRun.Scenes(outputs[0]), GameRun.Scenes(outputs[1]));
+        Assert.Contains("onlineSpeedraceWin\t1", first.Prefs);
+        Assert.Contains("onlineSpeedraceRound\t1", second.Prefs);
+        Assert.Contains("onlineSpeedraceWin\t0", second.Prefs);
+    }
+
+    [Fact]
+    public void AFallSendsADeadSignalAndExitSendsQuit()
+    {
+        var outputs = Race(Player(), "down UpArrow\nwait 5\nup UpArrow\nwait 30\nshow\nclick ExitToMenu\nwait 5\n", Player(), "wait 48\nshow\n");
+        Assert.Contains("OnlineOpponentStatus [TinBird]: Shattered", outputs[0]);
+        Assert.Contains("OnlineOpponentStatus [TinBird]: Disconnected", outputs[1]);
+    }
 }
