@@ -44,6 +44,13 @@ public class StageTests
     }
 
     [Fact]
+    public void A_ABindingSavedInOptionsMovesTheHeroAfterAStart()
+    {
+        var run = Player("upSinglePlay\tQ\n");
+        Assert.Contains("Score [Monoalphabet]: 3000", run.Start(PlayStage1 + ToSeedling.Replace("UpArrow", "Q")));
+    }
+
+    [Fact]
     public void A_TestbedWalksItsRouteOntoTheSunsphere()
     {
         string output = Player().Start(PlayStage1 + "#MultiplayerTestbed\nwait 5\n");
@@ -119,7 +126,7 @@ public class StageTests
     public void H_VictoryOnTheLastStageSavesScoresChallengesAndSteamThenStory2()
     {
         var run = Player("stageCompleted\t19\ngalleryCompleted\t10\ndifficulty\t3\n");
-        string output = run.Start(ToStageSelect + Right(19) + "press Return\nwait 6\n" + ToSeedling + "wait 10\npress Return\nwait 6\n");
+        string output = run.Start(ToStageSelect + Right(19) + "press Return\nwait 6\n" + ToSeedling + "wait 10\npress Return\nwait 6\nwait 8\npress Escape\nwait 5\n");
         Assert.Contains("Score [Monoalphabet]: 8000", output);
         Assert.Contains("stageCompleted\t20\n", run.Prefs);
         Assert.Contains("stageScore19\t8000", run.Prefs);
@@ -127,6 +134,7 @@ public class StageTests
         Assert.Contains("challengeCompleted19\t3", run.Prefs);
         Assert.Contains("8000", File.ReadAllText(Path.Combine(run.Data, "SteamLeaderboards.txt")));
         Assert.Contains("achievement second_world_savior", File.ReadAllText(Path.Combine(run.Data, "SteamUserStats.txt")));
-        Assert.EndsWith("Stage20 Story2", GameRun.Scenes(output));
+        Assert.EndsWith("Stage20 Story2 Menu", GameRun.Scenes(output));
+        Assert.Contains("galleryCompleted\t11", run.Prefs);
     }
 }
