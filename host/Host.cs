@@ -51,42 +51,54 @@ public static class Host
                 continue;
             }
             string argument = words.Length > 1 ? words[1] : "";
-            switch (words[0])
+            try
             {
-                case "wait":
-                    for (int frames = (int)Math.Round(double.Parse(argument, CultureInfo.InvariantCulture) / Engine.FrameTime); frames > 0 && !Engine.QuitRequested; frames--)
-                    {
-                        Engine.Step();
-                    }
-                    break;
-                case "press":
-                    Input.Queue(Key(argument), true);
-                    Engine.Step();
-                    Input.Queue(Key(argument), false);
-                    break;
-                case "down":
-                    Input.Queue(Key(argument), true);
-                    break;
-                case "up":
-                    Input.Queue(Key(argument), false);
-                    break;
-                case "click":
-                    Click(argument);
-                    break;
-                case "show":
-                    Show();
-                    break;
-                case "quit":
-                    Engine.QuitRequested = true;
-                    break;
-                default:
-                    Engine.Print("[host] unknown command: " + line);
-                    break;
+                Execute(words[0], argument, line);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException)
+            {
+                Engine.Print("[host] cannot read: " + line);
             }
         }
         // Unity writes PlayerPrefs when the program ends.
         PlayerPrefs.Save();
         return 0;
+    }
+
+    private static void Execute(string command, string argument, string line)
+    {
+        switch (command)
+        {
+            case "wait":
+                for (int frames = (int)Math.Round(double.Parse(argument, CultureInfo.InvariantCulture) / Engine.FrameTime); frames > 0 && !Engine.QuitRequested; frames--)
+                {
+                    Engine.Step();
+                }
+                break;
+            case "press":
+                Input.Queue(Key(argument), true);
+                Engine.Step();
+                Input.Queue(Key(argument), false);
+                break;
+            case "down":
+                Input.Queue(Key(argument), true);
+                break;
+            case "up":
+                Input.Queue(Key(argument), false);
+                break;
+            case "click":
+                Click(argument);
+                break;
+            case "show":
+                Show();
+                break;
+            case "quit":
+                Engine.QuitRequested = true;
+                break;
+            default:
+                Engine.Print("[host] unknown command: " + line);
+                break;
+        }
     }
 
     private static KeyCode Key(string name)

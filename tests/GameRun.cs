@@ -28,6 +28,8 @@ public sealed class GameRun
             typed.Game = host.Assembly;
         }
         host.GetMethod("Run").Invoke(null, new object[] { all.ToArray(), commands, output });
+        // The engine reports a script's exception and goes on, as Unity does; no job here may raise one.
+        Xunit.Assert.DoesNotContain("[exception]", output.ToString());
         return output.ToString();
     }
 

@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine (not available here): Application, Screen, Time, Debug, Cursor, QualitySettings, SystemInfo, AudioSettings.
+using System;
+
 namespace UnityEngine
 {
     public static class Application
@@ -91,6 +93,12 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Engine.Print(message == null ? "Null" : message.ToString());
+        }
+
+        // As in Unity, a script's exception is reported and the game goes on.
+        public static void LogException(Exception exception)
+        {
+            Engine.Print("[exception] " + exception.GetType().Name + ": " + exception.Message + " " + exception.StackTrace?.Split('\n')[0].Trim());
         }
     }
 

@@ -139,7 +139,17 @@ namespace UnityEngine
         // Runs the routine up to its next yield.
         internal void Step()
         {
-            if (!routine.MoveNext())
+            bool more;
+            try
+            {
+                more = routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                more = false;
+            }
+            if (!more)
             {
                 done = true;
                 return;
@@ -212,7 +222,16 @@ namespace UnityEngine
             }
             if (method != null)
             {
-                object result = method.Invoke(this, null);
+                object result;
+                try
+                {
+                    result = method.Invoke(this, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogException(e.InnerException);
+                    return;
+                }
                 if (result is IEnumerator routine)
                 {
                     StartCoroutine(routine);
