@@ -25,12 +25,6 @@ public class JSONObject
         }
         catch (JsonException)
         {
-            node = null;
-        }
-        // As in the library, strict text must be an object or an array at the top.
-        if (strict && !(node is JsonObject) && !(node is JsonArray))
-        {
-            node = null;
         }
     }
 

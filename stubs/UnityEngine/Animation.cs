@@ -22,11 +22,6 @@ namespace UnityEngine
         // The clip last started, or null.
         public string playing { get; private set; }
 
-        public bool isPlaying
-        {
-            get { return playing != null; }
-        }
-
         public void AddClip(AnimationClip clip, string newName)
         {
             states.Add(new AnimationState { name = newName });

@@ -225,13 +225,6 @@ namespace UnityEngine
         ARGB32 = 5
     }
 
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3
-    }
 }
 
 namespace UnityEngine.Rendering

@@ -46,11 +46,6 @@ namespace UnityEngine
             get { return down.Count > 0; }
         }
 
-        public static bool anyKey
-        {
-            get { return held.Count > 0; }
-        }
-
         public static bool GetKey(KeyCode key)
         {
             return held.Contains(key);

@@ -15,7 +15,6 @@ namespace UnityEngine
     {
         public Color color { get; set; } = Color.white;
         public Shader shader { get; set; }
-        public Texture mainTexture { get; set; }
 
         public Material()
         {
@@ -26,7 +25,6 @@ namespace UnityEngine
             name = source.name;
             color = source.color;
             shader = source.shader;
-            mainTexture = source.mainTexture;
         }
 
         public void SetColor(string name, Color color)
@@ -62,11 +60,6 @@ namespace UnityEngine
         public void SetPixel(int x, int y, Color color)
         {
             pixels[y * width + x] = color;
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            return pixels[y * width + x];
         }
 
         public void LoadRawTextureData(byte[] data)
@@ -188,8 +181,6 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public TextAnchor anchor { get; set; } = TextAnchor.UpperLeft;
         public TextAlignment alignment { get; set; } = TextAlignment.Left;
-        public int fontSize { get; set; }
-        public float characterSize { get; set; } = 1f;
 
         internal Bounds LocalBounds()
         {
@@ -199,7 +190,7 @@ namespace UnityEngine
             {
                 longest = System.Math.Max(longest, line.Length);
             }
-            Vector3 size = new Vector3(longest * LineHeight * 0.5f, lines.Length * LineHeight, 0f) * characterSize;
+            Vector3 size = new Vector3(longest * LineHeight * 0.5f, lines.Length * LineHeight, 0f);
             int column = (int)anchor % 3;
             int row = (int)anchor / 3;
             Vector3 center = new Vector3(size.x * (0.5f - column * 0.5f), size.y * (row * 0.5f - 0.5f), 0f);

@@ -5,58 +5,31 @@ namespace UnityEngine
 {
     public struct Bounds
     {
-        private Vector3 m_Center;
-        private Vector3 m_Extents;
-
         public Bounds(Vector3 center, Vector3 size)
         {
-            m_Center = center;
-            m_Extents = size * 0.5f;
+            this.center = center;
+            this.size = size;
         }
 
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
-
-        public Vector3 size
-        {
-            get { return m_Extents * 2f; }
-            set { m_Extents = value * 0.5f; }
-        }
-
-        public Vector3 extents
-        {
-            get { return m_Extents; }
-            set { m_Extents = value; }
-        }
+        public Vector3 center { get; private set; }
+        public Vector3 size { get; private set; }
 
         public Vector3 min
         {
-            get { return m_Center - m_Extents; }
-            set { SetMinMax(value, max); }
+            get { return center - size * 0.5f; }
         }
 
         public Vector3 max
         {
-            get { return m_Center + m_Extents; }
-            set { SetMinMax(min, value); }
-        }
-
-        private void SetMinMax(Vector3 newMin, Vector3 newMax)
-        {
-            m_Extents = (newMax - newMin) * 0.5f;
-            m_Center = newMin + m_Extents;
+            get { return center + size * 0.5f; }
         }
 
         public void Encapsulate(Vector3 point)
         {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            SetMinMax(
-                new Vector3(Math.Min(lo.x, point.x), Math.Min(lo.y, point.y), Math.Min(lo.z, point.z)),
-                new Vector3(Math.Max(hi.x, point.x), Math.Max(hi.y, point.y), Math.Max(hi.z, point.z)));
+            Vector3 lo = new Vector3(Math.Min(min.x, point.x), Math.Min(min.y, point.y), Math.Min(min.z, point.z));
+            Vector3 hi = new Vector3(Math.Max(max.x, point.x), Math.Max(max.y, point.y), Math.Max(max.z, point.z));
+            center = (lo + hi) * 0.5f;
+            size = hi - lo;
         }
     }
 }

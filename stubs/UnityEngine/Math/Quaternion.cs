@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public struct Quaternion : IEquatable<Quaternion>
+    public struct Quaternion
     {
         public float x;
         public float y;
@@ -33,11 +33,6 @@ namespace UnityEngine
                 (float)(sy * cx * cz - cy * sx * sz),
                 (float)(cy * cx * sz - sy * sx * cz),
                 (float)(cy * cx * cz + sy * sx * sz));
-        }
-
-        public static Quaternion Euler(Vector3 euler)
-        {
-            return Euler(euler.x, euler.y, euler.z);
         }
 
         public Vector3 eulerAngles
@@ -76,10 +71,6 @@ namespace UnityEngine
                 }
                 const double toDeg = 180.0 / Math.PI;
                 return new Vector3(MakePositive((float)(ex * toDeg)), MakePositive((float)(ey * toDeg)), MakePositive((float)(ez * toDeg)));
-            }
-            set
-            {
-                this = Euler(value.x, value.y, value.z);
             }
         }
 
@@ -145,158 +136,28 @@ namespace UnityEngine
             return new Quaternion((float)(axis.x * s), (float)(axis.y * s), (float)(axis.z * s), (float)Math.Cos(half));
         }
 
-        public static float Dot(Quaternion a, Quaternion b)
-        {
-            return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-        }
-
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return dot > 0.999999f ? 0f : (float)(Math.Acos(dot) * 2.0 * (180.0 / Math.PI));
-        }
-
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float sign = Dot(a, b) < 0f ? -1f : 1f;
-            float u = 1f - t;
-            return Normalized(new Quaternion(
-                a.x * u + sign * b.x * t,
-                a.y * u + sign * b.y * t,
-                a.z * u + sign * b.z * t,
-                a.w * u + sign * b.w * t));
-        }
-
+        // Only turns visuals here; the shorter way round, at constant angular speed.
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
             t = Mathf.Clamp01(t);
             double dot = Dot(a, b);
-            double sign = 1.0;
-            if (dot < 0.0)
+            double sign = dot < 0.0 ? -1.0 : 1.0;
+            dot = Math.Abs(dot);
+            double wa = 1.0 - t, wb = sign * t;
+            if (dot < 0.9995)
             {
-                dot = -dot;
-                sign = -1.0;
+                double theta = Math.Acos(dot);
+                wa = Math.Sin((1.0 - t) * theta) / Math.Sin(theta);
+                wb = sign * Math.Sin(t * theta) / Math.Sin(theta);
             }
-            if (dot > 0.9995)
-            {
-                return Lerp(a, b, t);
-            }
-            double theta = Math.Acos(dot);
-            double sinTheta = Math.Sin(theta);
-            double wa = Math.Sin((1.0 - t) * theta) / sinTheta;
-            double wb = sign * Math.Sin(t * theta) / sinTheta;
-            return Normalized(new Quaternion(
-                (float)(a.x * wa + b.x * wb),
-                (float)(a.y * wa + b.y * wb),
-                (float)(a.z * wa + b.z * wb),
-                (float)(a.w * wa + b.w * wb)));
-        }
-
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
-        }
-
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-        {
-            Vector3 zAxis = forward.normalized;
-            if (zAxis.sqrMagnitude < 1e-10f)
-            {
-                return identity;
-            }
-            Vector3 xAxis = Vector3.Cross(upwards, zAxis);
-            if (xAxis.magnitude < 1e-5f)
-            {
-                // Forward and up are colinear: Unity falls back to the rotation from +Z to forward.
-                Vector3 axis = Vector3.Cross(Vector3.forward, zAxis);
-                if (axis.magnitude < 1e-5f)
-                {
-                    return zAxis.z > 0f ? identity : new Quaternion(0f, 1f, 0f, 0f);
-                }
-                float angle = (float)(Math.Acos(Mathf.Clamp(zAxis.z, -1f, 1f)) * (180.0 / Math.PI));
-                return AngleAxis(angle, axis);
-            }
-            xAxis = xAxis.normalized;
-            Vector3 yAxis = Vector3.Cross(zAxis, xAxis);
-            return FromBasis(xAxis, yAxis, zAxis);
-        }
-
-        private static Quaternion FromBasis(Vector3 c0, Vector3 c1, Vector3 c2)
-        {
-            double m00 = c0.x, m10 = c0.y, m20 = c0.z;
-            double m01 = c1.x, m11 = c1.y, m21 = c1.z;
-            double m02 = c2.x, m12 = c2.y, m22 = c2.z;
-            double trace = m00 + m11 + m22;
-            double qx, qy, qz, qw;
-            if (trace > 0.0)
-            {
-                double s = Math.Sqrt(trace + 1.0) * 2.0;
-                qw = 0.25 * s;
-                qx = (m21 - m12) / s;
-                qy = (m02 - m20) / s;
-                qz = (m10 - m01) / s;
-            }
-            else if (m00 > m11 && m00 > m22)
-            {
-                double s = Math.Sqrt(1.0 + m00 - m11 - m22) * 2.0;
-                qw = (m21 - m12) / s;
-                qx = 0.25 * s;
-                qy = (m01 + m10) / s;
-                qz = (m02 + m20) / s;
-            }
-            else if (m11 > m22)
-            {
-                double s = Math.Sqrt(1.0 + m11 - m00 - m22) * 2.0;
-                qw = (m02 - m20) / s;
-                qx = (m01 + m10) / s;
-                qy = 0.25 * s;
-                qz = (m12 + m21) / s;
-            }
-            else
-            {
-                double s = Math.Sqrt(1.0 + m22 - m00 - m11) * 2.0;
-                qw = (m10 - m01) / s;
-                qx = (m02 + m20) / s;
-                qy = (m12 + m21) / s;
-                qz = 0.25 * s;
-            }
-            return Normalized(new Quaternion((float)qx, (float)qy, (float)qz, (float)qw));
-        }
-
-        private static Quaternion Normalized(Quaternion q)
-        {
+            Quaternion q = new Quaternion((float)(a.x * wa + b.x * wb), (float)(a.y * wa + b.y * wb), (float)(a.z * wa + b.z * wb), (float)(a.w * wa + b.w * wb));
             float mag = (float)Math.Sqrt(Dot(q, q));
-            if (mag < 1e-10f)
-            {
-                return identity;
-            }
-            return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
+            return mag < 1e-10f ? identity : new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
         }
 
-        public static bool operator ==(Quaternion lhs, Quaternion rhs)
+        private static float Dot(Quaternion a, Quaternion b)
         {
-            return Dot(lhs, rhs) > 0.999999f;
-        }
-
-        public static bool operator !=(Quaternion lhs, Quaternion rhs)
-        {
-            return !(lhs == rhs);
-        }
-
-        public bool Equals(Quaternion other)
-        {
-            return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Quaternion q && Equals(q);
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
+            return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
     }
 }

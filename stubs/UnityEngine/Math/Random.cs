@@ -5,14 +5,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        private static System.Random rng = new System.Random(Environment.TickCount);
-
-        public static void InitState(int seed)
-        {
-            rng = new System.Random(seed);
-        }
-
-        public static float value => (float)rng.NextDouble();
+        private static readonly System.Random rng = new System.Random(Environment.TickCount);
 
         public static int Range(int min, int max)
         {
@@ -25,7 +18,7 @@ namespace UnityEngine
 
         public static float Range(float min, float max)
         {
-            return min + (max - min) * value;
+            return min + (max - min) * (float)rng.NextDouble();
         }
     }
 }

@@ -15,54 +15,5 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
-
-        public float xMin
-        {
-            get { return x; }
-            set
-            {
-                float oldXMax = xMax;
-                x = value;
-                width = oldXMax - x;
-            }
-        }
-
-        public float yMin
-        {
-            get { return y; }
-            set
-            {
-                float oldYMax = yMax;
-                y = value;
-                height = oldYMax - y;
-            }
-        }
-
-        public float xMax
-        {
-            get { return x + width; }
-            set { width = value - x; }
-        }
-
-        public float yMax
-        {
-            get { return y + height; }
-            set { height = value - y; }
-        }
-
-        public Vector2 center
-        {
-            get { return new Vector2(x + width / 2f, y + height / 2f); }
-            set
-            {
-                x = value.x - width / 2f;
-                y = value.y - height / 2f;
-            }
-        }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
     }
 }
