@@ -22,6 +22,13 @@ public class CoverActionTrigger : MonoBehaviour {
 
     public void Start() {
         StartCoroutine(TriggerEvent());
+
+        // DeveloperLogo applied only the cloud's language; the rest of the save comes in here, before a
+        // key chooses the next scene, and achievements saved while Steam was away are pushed to it.
+        if(SteamManager.Initialized) {
+            CloudSaveManager.Instance.LoadFromCloud();
+            AchievementReportManager.Instance.ValidateAllAchievements();
+        }
     }
 
     public void Update() {

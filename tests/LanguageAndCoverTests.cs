@@ -31,4 +31,18 @@ public class LanguageAndCoverTests
         System.IO.File.WriteAllText(run.PrefsFile, "language\t1\ngalleryCompleted\t1\n");
         Assert.EndsWith("Cover Menu", GameRun.Scenes(run.Start("wait 20\npress Mouse0\nwait 2\n")));
     }
+
+    [Fact]
+    public void ReturningPlayersCloudSaveIsAppliedAtTheCover()
+    {
+        var run = new GameRun();
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(run.CloudFile));
+        System.IO.File.WriteAllText(run.CloudFile, "{\"language\":1,\"difficulty\":2,\"galleryCompleted\":2,\"stageCompleted\":3,"
+            + "\"stageScore2\":2500,\"stageDifficultyCompleted2\":2,\"isAchievementCompleted1\":1}");
+        string output = run.Start("wait 20\npress Space\nwait 8\npress Return\nwait 4\npress RightArrow\nwait 1\npress RightArrow\nwait 1\nshow\n"
+            + "press RightArrow\nwait 1\npress Return\nwait 12\n");
+        Assert.Contains("[steam] SetAchievement ooh_shiny", output);
+        Assert.Contains("StageInfo [TinBird]: Best score: 2500 - Normal", output);
+        Assert.EndsWith("Cover Menu Stage4", GameRun.Scenes(output));
+    }
 }
