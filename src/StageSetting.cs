@@ -184,8 +184,6 @@ public class StageSetting {
                     helpData[i].SetHelpTitle(k, LocalizationManager.Instance.GetText(LocalizationKey.HELP_TITLE[i][k]));
                     stringReader.ReadLine();
                     helpData[i].SetHelpInfo(k, LocalizationManager.Instance.GetText(LocalizationKey.HELP_INFO[i][k]));
-                    // helpPartCount and helpCount are never reset, so calling this method again
-                    // adds to the earlier totals.
                     helpPartCount += 1;
                 }
                 helpStageIndex.Add(i);
