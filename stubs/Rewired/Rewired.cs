@@ -10,26 +10,17 @@ namespace Rewired
 {
     public enum ControllerType
     {
-        Keyboard,
-        Mouse,
-        Joystick,
-        Custom
+        Keyboard
     }
 
     public enum Pole
     {
-        Positive,
-        Negative
+        Positive
     }
 
-    [Flags]
     public enum ModifierKeyFlags
     {
-        None = 0,
-        Control = 1,
-        Alt = 2,
-        Shift = 4,
-        Command = 8
+        None = 0
     }
 
     public class ActionElementMap

@@ -54,11 +54,6 @@ namespace Steamworks
             }
         }
 
-        public bool IsActive()
-        {
-            return call != SteamAPICall_t.Invalid;
-        }
-
         // True when it has nothing more to wait for.
         private bool Dispatch()
         {

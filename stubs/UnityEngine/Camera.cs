@@ -76,11 +76,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        // Unity fits a new box to the mesh of the object it is added to.
-        public BoxCollider()
-        {
-        }
-
         internal void FitToMesh()
         {
             TextMesh text = GetComponent<TextMesh>();
@@ -135,11 +130,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public float distance { get; internal set; }
         public Vector3 point { get; internal set; }
-
-        public Transform transform
-        {
-            get { return collider == null ? null : collider.transform; }
-        }
     }
 
     public static class Physics

@@ -20,12 +20,6 @@ namespace UnityEngine
             get { return owner == null ? null : owner.transform; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
         public new string name
         {
             get { return owner == null ? base.name : owner.name; }
@@ -50,11 +44,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
         }
 
         public T GetComponentInChildren<T>()

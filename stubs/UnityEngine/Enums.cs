@@ -153,12 +153,7 @@ namespace UnityEngine
 
     public enum PrimitiveType
     {
-        Sphere = 0,
-        Capsule = 1,
-        Cylinder = 2,
-        Cube = 3,
-        Plane = 4,
-        Quad = 5
+        Plane = 4
     }
 
     public enum RenderingPath
@@ -166,22 +161,12 @@ namespace UnityEngine
         UsePlayerSettings = -1,
         VertexLit = 0,
         Forward = 1,
-        DeferredLighting = 2,
         DeferredShading = 3
     }
 
     public enum RenderTextureFormat
     {
-        ARGB32 = 0,
-        Depth = 1,
-        ARGBHalf = 2,
-        Shadowmap = 3,
-        RGB565 = 4,
-        ARGB4444 = 5,
-        ARGB1555 = 6,
-        Default = 7,
-        ARGB2101010 = 8,
-        DefaultHDR = 9
+        Depth = 1
     }
 
     public enum TextAlignment
@@ -206,23 +191,17 @@ namespace UnityEngine
 
     public enum AudioRolloffMode
     {
-        Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Logarithmic = 0
     }
 
     public enum QueueMode
     {
-        CompleteOthers = 0,
-        PlayNow = 2
+        CompleteOthers = 0
     }
 
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
 }
@@ -232,17 +211,13 @@ namespace UnityEngine.Rendering
     public enum ShadowCastingMode
     {
         Off = 0,
-        On = 1,
-        TwoSided = 2,
-        ShadowsOnly = 3
+        On = 1
     }
 
     public enum ReflectionProbeUsage
     {
         Off = 0,
-        BlendProbes = 1,
-        BlendProbesAndSkybox = 2,
-        Simple = 3
+        BlendProbes = 1
     }
 }
 
