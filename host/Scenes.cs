@@ -1,4 +1,4 @@
-// The start: each scene's root objects, as the scene file would have held them (see ../shared notes on scenes).
+// The start: each scene's root objects, as the Unity scene file would have held them: the camera, the scene's driver script and the objects it finds by name.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
