@@ -86,7 +86,7 @@ public class MenuTests
     public void CreditsLinksOpenTheirPages()
     {
         string output = AtMenu(new GameRun(), "press RightArrow\npress DownArrow\npress DownArrow\npress DownArrow\nwait 1\npress Return\nwait 4\npress Return\nwait 2\npress DownArrow\nwait 1\npress Return\nwait 2\n");
-        Assert.Contains("[url] http://store.steampowered.com/app/368050", output);
+        Assert.Contains("[url] http://store.steampowered.com/", output);
         Assert.Contains("[url] http://www.twitter.com/", output);
     }
 

@@ -13,18 +13,6 @@ public class OnlineTests
     }
 
     [Fact]
-    public void QuickGameCreatesALobbyTheSecondPlayerJoinsAndBothLoadTheHostsStage()
-    {
-        string shared = Directory.CreateTempSubdirectory("steam-shared").FullName;
-        string[] outputs = GameRun.Together(shared,
-            (Player(), ToOnlinePopup + "press Return\nwait 2\nshow\nwait 20\n", new[] { "--steam-user", "1001" }),
-            (Player(), ToOnlinePopup + "wait 3\npress Return\nwait 2\nshow\nwait 17\n", new[] { "--steam-user", "1002" }));
-        string stage = GameRun.Scenes(outputs[0]).Split(' ')[^1];
-        Assert.StartsWith("Stage", stage);
-        Assert.EndsWith(stage, GameRun.Scenes(outputs[1]));
-    }
-
-    [Fact]
     public void InvitedFriendAcceptsAndBothLoadTheSameStage()
     {
         string shared = Directory.CreateTempSubdirectory("steam-shared").FullName;

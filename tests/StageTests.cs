@@ -63,8 +63,12 @@ public class StageTests
     {
         var run = Player("stageCompleted\t2\nstageDifficultyCompleted1\t3\ndifficulty\t3\n");
         string output = run.Start(ToStageSelect + Right(1) + ToHelpCell + CloseHelp3 + "press Space\nwait 1\npress LeftAlt\npress LeftArrow\nwait 1\npress Space\nwait 1\n"
-            + "press UpArrow\nwait 1\npress Space\nwait 1\npress RightArrow\nwait 1\npress Space\nwait 1\npress LeftArrow\nwait 1\npress Space\nwait 1\npress Escape\nwait 2\nshow\n");
-        Assert.Contains("Plantsports: 1", output);
+            + "press UpArrow\nwait 1\npress Space\nwait 1\npress RightArrow\nwait 1\npress Space\nwait 1\npress LeftArrow\nwait 1\npress Space\nwait 1\n"
+            + "press Escape\nwait 2\nshow\npress Return\nwait 2\npress Space\nwait 1\npress UpArrow\nwait 1\npress Space\nwait 1\npress Escape\nwait 2\nshow\n");
+        // Metal refused, the garlic swapped into the marked cell north; from there it goes back into the cell it left.
+        string[] shows = output.Split("[show]");
+        Assert.Contains("Plantsports: 1", shows[1]);
+        Assert.Contains("Plantsports: 2", shows[2]);
     }
 
     [Fact]
