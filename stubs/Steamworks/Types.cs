@@ -1,44 +1,10 @@
 // Stand-in for Steamworks.NET: the id types (users, lobbies, API calls, the app, leaderboards) and the enums the game uses.
-using System;
-
 namespace Steamworks
 {
-    // A user or a lobby; 0 is no one.
-    public struct CSteamID : IEquatable<CSteamID>
+    // A user or a lobby; 0 is no one. Equal when their ids are.
+    public record struct CSteamID(ulong m_SteamID)
     {
         public static readonly CSteamID Nil = new CSteamID();
-
-        public ulong m_SteamID;
-
-        public CSteamID(ulong id)
-        {
-            m_SteamID = id;
-        }
-
-        public static bool operator ==(CSteamID x, CSteamID y)
-        {
-            return x.m_SteamID == y.m_SteamID;
-        }
-
-        public static bool operator !=(CSteamID x, CSteamID y)
-        {
-            return x.m_SteamID != y.m_SteamID;
-        }
-
-        public bool Equals(CSteamID other)
-        {
-            return m_SteamID == other.m_SteamID;
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is CSteamID id && Equals(id);
-        }
-
-        public override int GetHashCode()
-        {
-            return m_SteamID.GetHashCode();
-        }
 
         // The decimal id, as Steam prints it (the game turns lobby ids into strings and back).
         public override string ToString()
@@ -48,41 +14,9 @@ namespace Steamworks
     }
 
     // The handle of an asynchronous call; 0 is none.
-    public struct SteamAPICall_t : IEquatable<SteamAPICall_t>
+    public record struct SteamAPICall_t(ulong m_SteamAPICall)
     {
         public static readonly SteamAPICall_t Invalid = new SteamAPICall_t(0);
-
-        public ulong m_SteamAPICall;
-
-        public SteamAPICall_t(ulong value)
-        {
-            m_SteamAPICall = value;
-        }
-
-        public static bool operator ==(SteamAPICall_t x, SteamAPICall_t y)
-        {
-            return x.m_SteamAPICall == y.m_SteamAPICall;
-        }
-
-        public static bool operator !=(SteamAPICall_t x, SteamAPICall_t y)
-        {
-            return x.m_SteamAPICall != y.m_SteamAPICall;
-        }
-
-        public bool Equals(SteamAPICall_t other)
-        {
-            return m_SteamAPICall == other.m_SteamAPICall;
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is SteamAPICall_t call && Equals(call);
-        }
-
-        public override int GetHashCode()
-        {
-            return m_SteamAPICall.GetHashCode();
-        }
     }
 
     public struct AppId_t
