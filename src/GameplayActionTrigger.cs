@@ -548,7 +548,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			}
 			else if (isInDeath)
 			{
-				if (newHoverInstanceId == gameplayInterface.GetRestartStageInstanceID())
+				if (newHoverInstanceId == gameplayInterface.GetRestartStageInstanceID() && PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE)
 				{
 					newHoverInstanceId = gameplayInterface.GetNextStageInstanceID();
 				}
@@ -814,6 +814,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				// vertical 0.7 and horizontal 0.6 give upper-first true, so the hero prefers NORTH
 				// before EAST while the stick stays in that quadrant.
 				GameplayState.Instance.isUpperDiagonalFirst[playerIndex] = ControlsManager.Instance.GetVerticalAxis(playerIndex) > ControlsManager.Instance.GetHorizontalAxis(playerIndex);
+				GameplayState.Instance.isCurrentUpperDiagonal[playerIndex] = GameplayState.Instance.isUpperDiagonalFirst[playerIndex];
 				isFirstTouchDiagonal[playerIndex] = false;
 			}
 			GameplayState.Instance.isRunDiagonal[playerIndex] = true;
@@ -828,6 +829,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				// compare magnitudes. For example, 0.6 against -0.8 compares 0.6 with 0.8, which
 				// makes upper-first false.
 				GameplayState.Instance.isUpperDiagonalFirst[playerIndex] = ControlsManager.Instance.GetVerticalAxis(playerIndex) > ControlsManager.Instance.GetHorizontalAxis(playerIndex) * -1.0f;
+				GameplayState.Instance.isCurrentUpperDiagonal[playerIndex] = GameplayState.Instance.isUpperDiagonalFirst[playerIndex];
 				isFirstTouchDiagonal[playerIndex] = false;
 			}
 			GameplayState.Instance.isRunDiagonal[playerIndex] = true;
@@ -841,6 +843,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				// For SOUTH_EAST the upper choice is EAST, so it is preferred when the horizontal
 				// magnitude exceeds the vertical magnitude.
 				GameplayState.Instance.isUpperDiagonalFirst[playerIndex] = ControlsManager.Instance.GetVerticalAxis(playerIndex) * -1.0f < ControlsManager.Instance.GetHorizontalAxis(playerIndex);
+				GameplayState.Instance.isCurrentUpperDiagonal[playerIndex] = GameplayState.Instance.isUpperDiagonalFirst[playerIndex];
 				isFirstTouchDiagonal[playerIndex] = false;
 			}
 			GameplayState.Instance.isRunDiagonal[playerIndex] = true;
@@ -855,6 +858,7 @@ public class GameplayActionTrigger : MonoBehaviour
 				// example, -0.6 vertical against -0.8 horizontal gives true, which makes WEST the
 				// upper choice.
 				GameplayState.Instance.isUpperDiagonalFirst[playerIndex] = ControlsManager.Instance.GetVerticalAxis(playerIndex) > ControlsManager.Instance.GetHorizontalAxis(playerIndex);
+				GameplayState.Instance.isCurrentUpperDiagonal[playerIndex] = GameplayState.Instance.isUpperDiagonalFirst[playerIndex];
 				isFirstTouchDiagonal[playerIndex] = false;
 			}
 			GameplayState.Instance.isRunDiagonal[playerIndex] = true;
