@@ -459,6 +459,18 @@ public partial class GameplayInterface {
 		tempColor.a = 0;
 		toContinueMaterial.color = tempColor;
 		
+		toContinueCollider.enabled = false;
+		
+		helpTitle.SetActive (false);
+		for (int i = 0; i < StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount (); i++) {
+			helpImage [i].SetActive (false);
+		}
+		helpInfo.SetActive (false);
+		
+		swipeArrowLeft.SetActive (false);
+		swipeArrowRight.SetActive (false);
+		toContinue.SetActive (false);
+		
 		// Resets to the first page so the next ShowHelp starts aligned with the text it sets.
 		currentAlignIndex = 0;
 	}
