@@ -214,9 +214,9 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			// The loop polls about every hundredth of a second. GetKeyDown is only true on the
+			// The loop polls once every frame. GetKeyDown is only true on the
 			// frame of the press, so each pass checks that frame.
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		moveUpKeyCodeTemp[index] = newKeyCode;
 
@@ -242,7 +242,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		moveRightKeyCodeTemp[index] = newKeyCode;
 
@@ -268,7 +268,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		moveDownKeyCodeTemp[index] = newKeyCode;
 
@@ -294,7 +294,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		moveLeftKeyCodeTemp[index] = newKeyCode;
 
@@ -320,7 +320,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		plantsportationKeyCodeTemp[index] = newKeyCode;
 
@@ -346,7 +346,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		plantsportationCancelKeyCodeTemp[index] = newKeyCode;
 
@@ -372,7 +372,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					}
 				}
 			}
-			yield return new WaitForSeconds(0.01F);
+			yield return null;
 		}
 		plantsportationUndoKeyCodeTemp[index] = newKeyCode;
 
