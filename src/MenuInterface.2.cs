@@ -898,7 +898,7 @@ public partial class MenuInterface {
 					helpImageTransform.parent = helpRoot.transform;
 					// Each help page is HELP_GALLERY_DISTANCE further along x under helpRoot, so
 					// moving the root by that distance pages one image.
-					helpImageTransform.localPosition = new Vector3 (Constant.ZERO + helpDataInstance * HELP_GALLERY_DISTANCE, Constant.FIVE, 0.2f);
+					helpImageTransform.localPosition = new Vector3 (Constant.ZERO + helpDataInstance * HELP_GALLERY_DISTANCE, Constant.ZERO, 0.2f);
 					helpImageTransform.localRotation = Quaternion.Euler (Constant.ONEHUNDREDEIGHTY, Constant.ZERO, Constant.NINETY);
 					helpImageTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference (MultiresolutionUtility.ScreenReference.WIDTH, 0.55f, 0.55f, 1.0f);
 					
