@@ -491,8 +491,9 @@ public class MultiplayerManager
                         {
                             LobbyEnter_t lobbyEnter = (LobbyEnter_t)Marshal.PtrToStructure(lobbyEnterData, typeof(LobbyEnter_t));
                             // The join outcome is not checked: the lobby is left whenever the
-                            // result can be read.
-                            SteamMatchmaking.LeaveLobby(new CSteamID(lobbyEnter.m_ulSteamIDLobby));
+                            // result can be read, unless it is the lobby currently joined or being joined.
+                            if(!((IsLobbyJoined() || IsJoiningLobby()) && mLobbyID.m_SteamID == lobbyEnter.m_ulSteamIDLobby))
+                                SteamMatchmaking.LeaveLobby(new CSteamID(lobbyEnter.m_ulSteamIDLobby));
                         }
                         catch(System.Exception) { }
                     }
@@ -934,7 +935,7 @@ public class MultiplayerManager
         if(IsSearchingForLobby() || IsJoiningLobby() || IsCreatingLobby())
             return;
 
-        if(lobby != null)
+        if(lobby != null && !IsLobbyJoined())
         {
             try
             {
