@@ -352,7 +352,7 @@ public class OnlineMultiplayer : MonoBehaviour
 					// does moving against the reported direction on the x or z axis.
 					bool collide = (this.mInput == 0);
 					Direction previousInput = PacketPosition.ByteToDirection(this.mInput);
-					if (!collide && this.CanOtherRun(currCell, previousInput))
+					if (!collide && !this.CanOtherRun(currCell, previousInput))
 						collide = true;
 					if (!collide && previousInput == Direction.EAST && currCell.x < prevCell.x)
 						collide = true;
