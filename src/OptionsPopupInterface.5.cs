@@ -215,6 +215,9 @@ public partial class OptionsPopupInterface {
         graphicsCreaseShadingOn.SetActive(false);
         graphicsCreaseShadingOff.SetActive(false);
         graphicsShadowResolutionTitle.SetActive(false);
+        graphicsShadowResolutionHigh.SetActive(false);
+        graphicsShadowResolutionMedium.SetActive(false);
+        graphicsShadowResolutionLow.SetActive(false);
         graphicsAmbientOcclusionTitle.SetActive(false);
         graphicsAmbientOcclusionOn.SetActive(false);
         graphicsAmbientOcclusionOff.SetActive(false);
