@@ -487,14 +487,16 @@ public class OtherPopupInterface
 
     /// <summary>
     /// It must run as a coroutine. Objects are activated before the fade so the first frame already
-    /// draws them at alpha 0. The button texts are not reset here, so after a save-conflict popup
-    /// the yes and no buttons keep the cloud/local labels.
+    /// draws them at alpha 0. The button texts are set back to the exit labels here, since a
+    /// save-conflict popup may have replaced them.
     /// </summary>
     public IEnumerator ShowExitPopup(string titleString, string descriptionString)
     {
         isPopupCreated = true;
         titleTextMesh.text = titleString;
         descriptionTextMesh.text = descriptionString;
+        yesTextMesh.text = LocalizationManager.Instance.GetText("ExitYes");
+        noTextMesh.text = LocalizationManager.Instance.GetText("ExitNo");
         blackLayer.SetActive(true);
         title.SetActive(true);
         description.SetActive(true);
