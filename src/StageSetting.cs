@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -102,7 +103,7 @@ public class StageSetting {
             StringTokenizer tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
             // X and Z get 200 added while Y does not; for example, a line of 10|5|12 gives (210,
             // 5, 212).
-            stageBound[i] = new Vector3(float.Parse(tokenizer.nextToken()) + 200, float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()) + 200);
+            stageBound[i] = new Vector3(float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture) + 200, float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture) + 200);
             stringReader.ReadLine();
             string direction = stringReader.ReadLine();
             // Any value other than NORTH, EAST or SOUTH maps to 3, so a typo silently becomes the
@@ -116,13 +117,13 @@ public class StageSetting {
             stringReader.ReadLine();
             tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
             // Y is raised by 1, so for a line of 3|0|4 the target is (3, 1, 4).
-            heroAutoStartTargetPosition[i] = new Vector3(float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()) + 1, float.Parse(tokenizer.nextToken()));
+            heroAutoStartTargetPosition[i] = new Vector3(float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture) + 1, float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture));
             stringReader.ReadLine();
             tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
-            cameraVictoryRotation[i] = new Vector3(float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()));
+            cameraVictoryRotation[i] = new Vector3(float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture));
             stringReader.ReadLine();
             tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
-            miniMapBound[i] = new Vector2(float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()));
+            miniMapBound[i] = new Vector2(float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture));
             stringReader.ReadLine();
             shatteringPhaseCount[i] = int.Parse(stringReader.ReadLine());
             miniBlockShatteringIndex[i] = new Vector2[shatteringPhaseCount[i]][];
@@ -137,7 +138,7 @@ public class StageSetting {
                 int k = 0;
                 while (tokenizer.hasMoreTokens()) {
                     StringTokenizer tokenizer2 = new StringTokenizer(tokenizer.nextToken(), " ");
-                    miniBlockShatteringIndex[i][j][k++] = new Vector2(float.Parse(tokenizer2.nextToken()), float.Parse(tokenizer2.nextToken()));
+                    miniBlockShatteringIndex[i][j][k++] = new Vector2(float.Parse(tokenizer2.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer2.nextToken(), CultureInfo.InvariantCulture));
                 }
             }
             stringReader.ReadLine();
@@ -153,8 +154,8 @@ public class StageSetting {
                 // line per shattering phase.
                 tokenizer.nextToken();
                 shatteringBlockBound[i][j] = int.Parse(tokenizer.nextToken());
-                shatteringActiveTime[i][j] = float.Parse(tokenizer.nextToken());
-                shatteringShakeTime[i][j] = float.Parse(tokenizer.nextToken());
+                shatteringActiveTime[i][j] = float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture);
+                shatteringShakeTime[i][j] = float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture);
             }
             stringReader.ReadLine();
             challengeCount[i] = int.Parse(stringReader.ReadLine());
@@ -175,7 +176,7 @@ public class StageSetting {
             if (stageType.Equals("HELP")) {
                 tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
                 int partCount = int.Parse(tokenizer.nextToken());
-                Vector3 rotation = new Vector3(float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()), float.Parse(tokenizer.nextToken()));
+                Vector3 rotation = new Vector3(float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture), float.Parse(tokenizer.nextToken(), CultureInfo.InvariantCulture));
                 helpData[i] = new HelpData(partCount, rotation);
                 // Help text comes from localization keys indexed by stage and part, and the two
                 // lines skipped per part are not used.
