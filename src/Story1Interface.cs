@@ -163,7 +163,7 @@ public class Story1Interface {
 			// Get string value and split it
 			temp = new StringTokenizer(stringReader.ReadLine(), "\t");
 			
-			subtitleTime[i] = float.Parse(temp.nextToken());
+			subtitleTime[i] = float.Parse(temp.nextToken(), System.Globalization.CultureInfo.InvariantCulture);
 			// The second field is read only to advance past it.
 			temp.nextToken(); // We do not need this value now
 			subtitleString[i] = LocalizationManager.Instance.GetText(LocalizationKey.STORY_1_SUBTITLE[i]);
