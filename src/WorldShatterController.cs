@@ -203,6 +203,9 @@ public class WorldShatterController : MonoBehaviour {
                     foreach (Cell objectCell in shatteringObjectCell) {
                         StartCoroutine(Shatter(objectCell.GetTransform(), objectCell));
                     }
+                    foreach (Transform objectTransform in shatteringObject) {
+                        StartCoroutine(Shatter(objectTransform));
+                    }
                 }
                 else {
                     foreach(Transform objectTransform in shatteringObject) {
