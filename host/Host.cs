@@ -15,8 +15,6 @@ public static class Host
 
     public static int Run(string[] args, TextReader input, TextWriter output)
     {
-        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         Engine.Output = output;
         Engine.DataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".puzzle-game");
         SteamManager.Initialized = true;

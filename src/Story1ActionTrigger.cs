@@ -242,7 +242,7 @@ public class Story1ActionTrigger : MonoBehaviour
 		
 		for (int i = 0; i < maxEventCounter; i++)
 		{
-			eventTime[i] = float.Parse(new StringTokenizer(stringReader.ReadLine(), "\t").nextToken());
+			eventTime[i] = float.Parse(new StringTokenizer(stringReader.ReadLine(), "\t").nextToken(), System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 	

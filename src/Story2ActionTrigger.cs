@@ -141,7 +141,7 @@ public class Story2ActionTrigger : MonoBehaviour {
         maxEventCounter = int.Parse(eventTimeData.ReadLine());
         eventTime = new float[maxEventCounter];
         for (int i = 0; i < maxEventCounter; i++) {
-            eventTime[i] = float.Parse(new StringTokenizer(eventTimeData.ReadLine(), "\t").nextToken());
+            eventTime[i] = float.Parse(new StringTokenizer(eventTimeData.ReadLine(), "\t").nextToken(), System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 

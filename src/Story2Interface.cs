@@ -244,7 +244,7 @@ public class Story2Interface
 		for (var i = 0; i < maxSubtitleCounter; i++)
 		{
 			StringTokenizer stringTokenizer = new StringTokenizer(stringReader.ReadLine(), "\t");
-			subtitleTime[i] = float.Parse(stringTokenizer.nextToken());
+			subtitleTime[i] = float.Parse(stringTokenizer.nextToken(), System.Globalization.CultureInfo.InvariantCulture);
 			stringTokenizer.nextToken();
 			subtitleString[i] = LocalizationManager.Instance.GetText(LocalizationKey.STORY_2_SUBTITLE[i]);
 		}

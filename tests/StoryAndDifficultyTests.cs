@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -29,6 +30,21 @@ public class StoryAndDifficultyTests
         var run = NewPlayer("difficulty\t2\n");
         Assert.EndsWith("Cover Story1 Menu", GameRun.Scenes(run.Start(ToStory1 + "wait 60\n")));
         Assert.Contains("galleryCompleted\t1", run.Prefs);
+
+        // The same on a machine whose numbers are written with a decimal comma: the story's times still read as written.
+        var before = CultureInfo.CurrentCulture;
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = comma;
+        try
+        {
+            Assert.EndsWith("Cover Story1 Menu", GameRun.Scenes(NewPlayer("difficulty\t2\n").Start(ToStory1 + "wait 60\n")));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 
     [Fact]

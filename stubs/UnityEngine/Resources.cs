@@ -4,6 +4,7 @@
 // "position X Y Z" and "child NAME" ("#" starts a comment); two more spaces of indent put a line on the child above it.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -106,7 +107,7 @@ namespace UnityEngine
                         target.layer = int.Parse(words[1]);
                         break;
                     case "position":
-                        target.transform.localPosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));
+                        target.transform.localPosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture));
                         break;
                     default:
                         AddAssetComponent(target, words);
