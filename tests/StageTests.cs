@@ -119,11 +119,12 @@ public class StageTests
     [Fact]
     public void G_TheWorldShattersUnderAWaitingHero()
     {
-        string output = Player().Start(PlayStage1 + "wait 30\nshow\npress Return\nwait 3\n");
+        string output = Player().Start(PlayStage1 + "wait 30\nshow\npress Return\nwait 8\npress Return\nwait 30\npress UpArrow\nwait 1\npress Return\nwait 3\n");
         Assert.Contains("GameOver [TinBird]: Game over", output);
         Assert.Contains("Restart stage", output);
         Assert.Contains("Exit to menu", output);
-        Assert.EndsWith("Stage1 Stage1", GameRun.Scenes(output));
+        // Up from Restart stays there, as a single player's death screen has no next stage.
+        Assert.EndsWith("Stage1 Stage1 Stage1", GameRun.Scenes(output));
     }
 
     [Fact]
