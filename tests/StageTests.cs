@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Jobs a-h of playing a stage, from the program's start. The generic stage (host/StageScene.cs): the hero walks to (4,1,3);
+// Playing a stage, from the program's start. The generic stage (host/StageScene.cs): the hero walks to (4,1,3);
 // the corridor runs north to the seedling; a row west and east of the start; help cells at (4,0,3) (tutorial) and (4,0,5).
 public class StageTests
 {
@@ -31,7 +31,7 @@ public class StageTests
     }
 
     [Fact]
-    public void A_DirectionKeysTurnRunClimbAndDropToTheSeedling()
+    public void DirectionKeysTurnRunClimbAndDropToTheSeedling()
     {
         var run = Player();
         string output = run.Start(PlayStage1 + "down LeftArrow\nwait 1.5\nup LeftArrow\ndown UpArrow\nwait 3\nup UpArrow\n"
@@ -44,14 +44,14 @@ public class StageTests
     }
 
     [Fact]
-    public void A_ABindingSavedInOptionsMovesTheHeroAfterAStart()
+    public void ABindingSavedInOptionsMovesTheHeroAfterAStart()
     {
         var run = Player("upSinglePlay\tQ\n");
         Assert.Contains("Score [Monoalphabet]: 3000", run.Start(PlayStage1 + ToSeedling.Replace("UpArrow", "Q")));
     }
 
     [Fact]
-    public void A_TestbedWalksItsRouteOntoTheSunsphere()
+    public void TestbedWalksItsRouteOntoTheSunsphere()
     {
         string output = Player().Start(PlayStage1 + "#MultiplayerTestbed\nwait 5\n");
         Assert.Contains("INdex 5", output);
@@ -59,7 +59,7 @@ public class StageTests
     }
 
     [Fact]
-    public void B_PlantsportationMarksCancelsRefusesMetalAndMovesGarlic()
+    public void PlantsportationMarksCancelsRefusesMetalAndMovesGarlic()
     {
         var run = Player("stageCompleted\t2\nstageDifficultyCompleted1\t3\ndifficulty\t3\n");
         string output = run.Start(ToStageSelect + Right(1) + ToHelpCell + CloseHelp3 + "press Space\nwait 1\npress LeftAlt\npress LeftArrow\nwait 1\npress Space\nwait 1\n"
@@ -72,7 +72,7 @@ public class StageTests
     }
 
     [Fact]
-    public void C_UndoTakesBackThePlantsportationThatBlockedTheWay()
+    public void UndoTakesBackThePlantsportationThatBlockedTheWay()
     {
         var run = Player("stageCompleted\t3\n");
         string blocked = ToStageSelect + Right(3) + ToHelpCell + CloseHelp3 + "press Space\nwait 1\npress LeftArrow\nwait 1\npress Space\nwait 1\n";
@@ -81,7 +81,7 @@ public class StageTests
     }
 
     [Fact]
-    public void D_PauseResumesRestartsAndExits()
+    public void PauseResumesRestartsAndExits()
     {
         string output = Player().Start(PlayStage1 + "press Escape\nwait 2\nshow\npress Return\nwait 2\nshow\npress Escape\nwait 2\nclick RestartStage\nwait 11\n"
             + "press Return\nwait 2\npress Escape\nwait 2\npress DownArrow\npress DownArrow\npress Return\nwait 3\n");
@@ -93,7 +93,7 @@ public class StageTests
     }
 
     [Fact]
-    public void E_HelpPagesAndClosingRaisesHelpCompleted()
+    public void HelpPagesAndClosingRaisesHelpCompleted()
     {
         var run = Player("stageCompleted\t1\n");
         string output = run.Start(ToStageSelect + Right(1) + ToHelpCell + "show\npress RightArrow\nwait 1\nshow\npress LeftArrow\nwait 1\nshow\n"
@@ -107,7 +107,7 @@ public class StageTests
     }
 
     [Fact]
-    public void F_SunspheresCollectedPlantsStunAndDazeTheHero()
+    public void SunspheresCollectedPlantsStunAndDazeTheHero()
     {
         var run = Player("stageCompleted\t1\nstageDifficultyCompleted0\t3\ndifficulty\t3\n");
         string output = run.Start(PlayStage1 + "down RightArrow\nwait 2\nup RightArrow\nwait 6\npress Escape\nwait 2\nshow\n");
@@ -117,7 +117,7 @@ public class StageTests
     }
 
     [Fact]
-    public void G_TheWorldShattersUnderAWaitingHero()
+    public void TheWorldShattersUnderAWaitingHero()
     {
         string output = Player().Start(PlayStage1 + "wait 30\nshow\npress Return\nwait 8\npress Return\nwait 30\npress UpArrow\nwait 1\npress Return\nwait 3\n");
         Assert.Contains("GameOver [TinBird]: Game over", output);
@@ -128,7 +128,7 @@ public class StageTests
     }
 
     [Fact]
-    public void H_VictoryOnTheLastStageSavesScoresChallengesAndSteamThenStory2()
+    public void VictoryOnTheLastStageSavesScoresChallengesAndSteamThenStory2()
     {
         var run = Player("stageCompleted\t19\ngalleryCompleted\t10\ndifficulty\t3\n");
         string output = run.Start(ToStageSelect + Right(19) + "press Return\nwait 6\n" + ToSeedling + "wait 10\npress Return\nwait 6\nwait 8\npress Escape\nwait 5\n");
