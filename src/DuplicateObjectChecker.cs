@@ -15,48 +15,48 @@ public class DuplicateObjectChecker : UnityEngine.MonoBehaviour
 		{
 			// Positions are rounded to whole units, so 2.4 and 1.6 both land on cell 2 and count
 			// as the same spot.
-			int num = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.x);
-			int num2 = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.y);
-			int num3 = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.z);
-			if (!this.duplicateSet.Contains(new UnityEngine.Vector3((float)num, (float)num2, (float)num3)))
+			int x = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.x);
+			int y = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.y);
+			int z = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.z);
+			if (!this.duplicateSet.Contains(new UnityEngine.Vector3(x, y, z)))
 			{
-				this.duplicateSet.Add(new UnityEngine.Vector3((float)num, (float)num2, (float)num3));
+				this.duplicateSet.Add(new UnityEngine.Vector3(x, y, z));
 			}
 			else
 			{
 				// Only the second and later objects in a cell are logged, under the tag of the
 				// object found later.
-				UnityEngine.Debug.Log("Duplicates metal block on (" + num + " ," + num2 + " ," + num3 + ")");
+				UnityEngine.Debug.Log("Duplicates metal block on (" + x + " ," + y + " ," + z + ")");
 			}
 		}
 		array = UnityEngine.GameObject.FindGameObjectsWithTag("WoodBlock");
-		foreach (UnityEngine.GameObject gameObject2 in array)
+		foreach (UnityEngine.GameObject gameObject in array)
 		{
-			int num4 = UnityEngine.Mathf.RoundToInt(gameObject2.transform.localPosition.x);
-			int num5 = UnityEngine.Mathf.RoundToInt(gameObject2.transform.localPosition.y);
-			int num6 = UnityEngine.Mathf.RoundToInt(gameObject2.transform.localPosition.z);
-			if (!this.duplicateSet.Contains(new UnityEngine.Vector3((float)num4, (float)num5, (float)num6)))
+			int x = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.x);
+			int y = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.y);
+			int z = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.z);
+			if (!this.duplicateSet.Contains(new UnityEngine.Vector3(x, y, z)))
 			{
-				this.duplicateSet.Add(new UnityEngine.Vector3((float)num4, (float)num5, (float)num6));
+				this.duplicateSet.Add(new UnityEngine.Vector3(x, y, z));
 			}
 			else
 			{
-				UnityEngine.Debug.Log("Duplicates wood block on (" + num4 + " ," + num5 + " ," + num6 + ")");
+				UnityEngine.Debug.Log("Duplicates wood block on (" + x + " ," + y + " ," + z + ")");
 			}
 		}
 		array = UnityEngine.GameObject.FindGameObjectsWithTag("StageDecoration");
-		foreach (UnityEngine.GameObject gameObject3 in array)
+		foreach (UnityEngine.GameObject gameObject in array)
 		{
-			int num7 = UnityEngine.Mathf.RoundToInt(gameObject3.transform.localPosition.x);
-			int num8 = UnityEngine.Mathf.RoundToInt(gameObject3.transform.localPosition.y);
-			int num9 = UnityEngine.Mathf.RoundToInt(gameObject3.transform.localPosition.z);
-			if (!this.duplicateSet.Contains(new UnityEngine.Vector3((float)num7, (float)num8, (float)num9)))
+			int x = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.x);
+			int y = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.y);
+			int z = UnityEngine.Mathf.RoundToInt(gameObject.transform.localPosition.z);
+			if (!this.duplicateSet.Contains(new UnityEngine.Vector3(x, y, z)))
 			{
-				this.duplicateSet.Add(new UnityEngine.Vector3((float)num7, (float)num8, (float)num9));
+				this.duplicateSet.Add(new UnityEngine.Vector3(x, y, z));
 			}
 			else
 			{
-				UnityEngine.Debug.Log("Duplicates decoration on (" + num7 + " ," + num8 + " ," + num9 + ")");
+				UnityEngine.Debug.Log("Duplicates decoration on (" + x + " ," + y + " ," + z + ")");
 			}
 		}
 	}
