@@ -56,7 +56,7 @@ public class Matchmaking : MonoBehaviour {
 		if (mDelayTimer > 0.0f) {
 			mDelayTimer -= Time.deltaTime;
 		}
-		bool flag = false;
+		bool isRetryOffered = false;
 		string text = null;
 		if (!MultiplayerManager.Instance.IsLobbyJoined()) {
 			// mDelayTimer keeps each status message on screen for at least DELAY_DURATION (1.5 s)
@@ -85,7 +85,7 @@ public class Matchmaking : MonoBehaviour {
 					mCreating = false;
 					// Retry is offered only for random matchmaking; invite flows fail without it.
 					if (!mInvited && !mInviting) {
-						flag = true;
+						isRetryOffered = true;
 					}
 				}
 			}
@@ -105,10 +105,10 @@ public class Matchmaking : MonoBehaviour {
 				mCreating = false;
 			}
 			
-			// Runs on every tick while in a lobby, so the opponent check keeps refreshing; flag2
-			// false means the opponent is no longer seen even though opponent data may still be
-			// held.
-			bool flag2 = MultiplayerManager.Instance.FindOpponentInLobby();
+			// Runs on every tick while in a lobby, so the opponent check keeps refreshing;
+			// isOpponentFound false means the opponent is no longer seen even though opponent data
+			// may still be held.
+			bool isOpponentFound = MultiplayerManager.Instance.FindOpponentInLobby();
 			if (!MultiplayerManager.Instance.HasOpponentData()) {
 				if (!MultiplayerManager.Instance.IsGameHost()) {
 					if (mInvited || mInviting) {
@@ -144,7 +144,7 @@ public class Matchmaking : MonoBehaviour {
 					text = LocalizationManager.Instance.GetText("OnlineLobbyEstablishConnection");
 					mWaiting = true;
 				}
-				if (flag2) {
+				if (isOpponentFound) {
 					mAloneTimer = ALONE_DURATION;
 				} else {
 					mAloneTimer -= Time.deltaTime;
@@ -177,10 +177,10 @@ public class Matchmaking : MonoBehaviour {
 					}
 				}
 				if (mWaiting) {
-					bool flag3 = false;
+					bool isStageAgreed = false;
 					if (MultiplayerManager.Instance.IsGameHost()) {
 						if (mResponse != null) {
-							flag3 = mResponse[0];
+							isStageAgreed = mResponse[0];
 						} else {
 							// The host picks the stage once; while mResponse is non-null no new
 							// stage packet is sent, and the race starts only when mResponse[0]
@@ -191,21 +191,21 @@ public class Matchmaking : MonoBehaviour {
 							}
 						}
 					} else {
-						NetworkPacket[] array = MultiplayerManager.Instance.ReadReceivedPackets();
+						NetworkPacket[] packets = MultiplayerManager.Instance.ReadReceivedPackets();
 						// Packets are applied only until a stage is known, so a later PacketStage
 						// in the same batch overwrites an earlier one, but nothing arrives after
 						// the first accepted batch.
-						if (array != null && MultiplayerManager.Instance.GetNextStage() < 0) {
-							for (int i = 0; i < array.Length; i++) {
-								PacketStage packetStage = array[i] as PacketStage;
+						if (packets != null && MultiplayerManager.Instance.GetNextStage() < 0) {
+							for (int i = 0; i < packets.Length; i++) {
+								PacketStage packetStage = packets[i] as PacketStage;
 								if (packetStage != null) {
 									MultiplayerManager.Instance.SetNextStage(packetStage);
 								}
 							}
 						}
-						flag3 = MultiplayerManager.Instance.GetNextStage() >= 0;
+						isStageAgreed = MultiplayerManager.Instance.GetNextStage() >= 0;
 					}
-					if (flag3) {
+					if (isStageAgreed) {
 						mWaiting = false;
 						mPlaying = true;
 						PlayerState.Instance.gameMode = GameMode.ONLINE_SPEEDRACE;
@@ -225,7 +225,7 @@ public class Matchmaking : MonoBehaviour {
 				MenuActionTrigger component = gameObject.GetComponent<MenuActionTrigger>();
 				if (component != null && component.GetInterface() != null) {
 					component.GetInterface().SetLobbyStatus(text);
-					if (flag) {
+					if (isRetryOffered) {
 						component.GetInterface().ShowLobbyRetry();
 					} else {
 						component.GetInterface().HideLobbyRetry();
