@@ -608,16 +608,16 @@ public class OnlineMultiplayer : MonoBehaviour
 		bool validity = GameplayState.Instance.stage.IsValidRun(cell, direction);
 		if (this.mCells != null)
 		{
-			bool flag = false;
+			bool isAlongSpeed = false;
 			if (this.mSpeed.x < 0.0f && direction == Direction.WEST)
-				flag = true;
+				isAlongSpeed = true;
 			else if (this.mSpeed.x >= 0.0f && direction == Direction.EAST)
-				flag = true;
+				isAlongSpeed = true;
 			else if (this.mSpeed.z < 0.0f && direction == Direction.SOUTH)
-				flag = true;
+				isAlongSpeed = true;
 			else if (this.mSpeed.z >= 0.0f && direction == Direction.NORTH)
-				flag = true;
-			if (flag)
+				isAlongSpeed = true;
+			if (isAlongSpeed)
 			{
 				int secondary = -1;
 				int tertiary = -1;
