@@ -871,7 +871,7 @@ public partial class GameplayInterface {
 			toContinueTransform.localRotation = Quaternion.identity;
 			// A zero z scale flattens the text and its collider to the screen plane.
 			toContinueTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.00275f, 0.00275f, 0f);
-			toContinueCollider = (BoxCollider)toContinue.AddComponent<BoxCollider>();
+			toContinueCollider = toContinue.AddComponent<BoxCollider>();
 			toContinueCollider.isTrigger = true;
 			// The collider is enlarged so the touch area exceeds the drawn text. It stays disabled
 			// until the help pages are shown, so it cannot be hit while hidden.
@@ -1555,7 +1555,7 @@ public partial class GameplayInterface {
 		
 		resumeTransform.localRotation = Quaternion.identity;
 		
-		BoxCollider resumeCollider = (BoxCollider)resume.AddComponent<BoxCollider>();
+		BoxCollider resumeCollider = resume.AddComponent<BoxCollider>();
 		resumeCollider.isTrigger = true;
 		// As with the help prompt, the trigger collider is enlarged beyond the text bounds to make
 		// the button easier to hit.
@@ -1605,7 +1605,7 @@ public partial class GameplayInterface {
 		
 		restartStageTransform.localRotation = Quaternion.identity;
 		
-		BoxCollider restartStageCollider = (BoxCollider)restartStage.AddComponent<BoxCollider>();
+		BoxCollider restartStageCollider = restartStage.AddComponent<BoxCollider>();
 		restartStageCollider.isTrigger = true;
 		restartStageCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
 		restartStageInstanceID = restartStageCollider.GetInstanceID();
@@ -1646,7 +1646,7 @@ public partial class GameplayInterface {
 		
 		exitToMenuTransform.localRotation = Quaternion.identity;
 		
-		BoxCollider exitToMenuCollider = (BoxCollider)exitToMenu.AddComponent<BoxCollider>();
+		BoxCollider exitToMenuCollider = exitToMenu.AddComponent<BoxCollider>();
 		exitToMenuCollider.isTrigger = true;
 		exitToMenuCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
 		exitToMenuInstanceID = exitToMenuCollider.GetInstanceID();
@@ -1688,7 +1688,7 @@ public partial class GameplayInterface {
 		
 		nextStageTransform.localRotation = Quaternion.identity;
 		
-		BoxCollider nextStageCollider = (BoxCollider)nextStage.AddComponent<BoxCollider>();
+		BoxCollider nextStageCollider = nextStage.AddComponent<BoxCollider>();
 		nextStageCollider.isTrigger = true;
 		nextStageCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
 		nextStageInstanceID = nextStageCollider.GetInstanceID();

@@ -81,7 +81,7 @@ public class Story1Interface {
 		skipInPosition = MultiresolutionUtility.CalculatePosition(2.0f, new Vector2(0.02f, 0.945f), cameraInterfaceReference.GetComponent<Camera>());
 		// The start point lies 0.2 screen widths to the left of the final spot, so the label
 		// slides in from off the left edge.
-		skipOutPosition = skipInPosition + new Vector3(-0.2f, 0.0f, 0.0f) * (float)Screen.width;
+		skipOutPosition = skipInPosition + new Vector3(-0.2f, 0.0f, 0.0f) * Screen.width;
 		skipTransform.localPosition = skipOutPosition;
 		skip.SetActive(false);
 		

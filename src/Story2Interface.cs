@@ -61,7 +61,7 @@ public class Story2Interface
 		GameObject planePrefab = (GameObject)Resources.Load("Geometry/ModifiedPlane");
 		GameObject cameraInterface = GameObject.FindGameObjectWithTag("CameraInterface");
 
-		skipButtonScale = ((float)Screen.height) * 0.015f;
+		skipButtonScale = Screen.height * 0.015f;
 		// Provisional only; replaced once the skip transform's scale is known.
 		skipButtonPressedScale = skipButtonScale * 0.9f;
 
@@ -97,7 +97,7 @@ public class Story2Interface
 		skipInPosition = MultiresolutionUtility.CalculatePosition(2f, new Vector2(0.02f, 0.945f), cameraInterface.GetComponent<Camera>());
 		// Offset is a fifth of the screen width to the left, scaled in pixels, so the button
 		// starts fully off-screen and slides in from the left.
-		skipOutPosition = skipInPosition + new Vector3(-0.2f, 0f, 0f) * (float)Screen.width;
+		skipOutPosition = skipInPosition + new Vector3(-0.2f, 0f, 0f) * Screen.width;
 		skipTransform.localPosition = skipOutPosition;
 		// Hidden and fully transparent until ShowSkip runs; the outline starts the same way so
 		// both fade in together.
