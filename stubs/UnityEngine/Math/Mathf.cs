@@ -42,24 +42,16 @@ namespace UnityEngine
             return length - Math.Abs(t - length);
         }
 
+        // A critically damped spring pulling towards the target, solved exactly over one frame:
+        // x(t) = (x0 + (v0 + w x0) t) e^(-w t), with w = 2 / smoothTime.
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
-            float deltaTime = Time.deltaTime;
-            smoothTime = Max(0.0001f, smoothTime);
-            float omega = 2f / smoothTime;
-            float x = omega * deltaTime;
-            float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-            float change = current - target;
-            float originalTo = target;
-            float temp = (currentVelocity + omega * change) * deltaTime;
-            currentVelocity = (currentVelocity - omega * temp) * exp;
-            float output = current - change + (change + temp) * exp;
-            if (originalTo - current > 0f == output > originalTo)
-            {
-                output = originalTo;
-                currentVelocity = (output - originalTo) / deltaTime;
-            }
-            return output;
+            float omega = 2f / Max(0.0001f, smoothTime);
+            float offset = current - target;
+            float push = (currentVelocity + omega * offset) * Time.deltaTime;
+            float decay = (float)Math.Exp(-omega * Time.deltaTime);
+            currentVelocity = (currentVelocity - omega * push) * decay;
+            return target + (offset + push) * decay;
         }
 
         // The short way round: the target is taken within half a turn of the current angle.
