@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    private static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
+    private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>
     {
         { "PublisherLogo", () => { MainCamera(false); new GameObject("SteamManager").AddComponent<SteamManager>(); Driver<PublisherLogoActionTrigger>(); } },
         { "DeveloperLogo", () => { MainCamera(false); Driver<DeveloperLogoActionTrigger>(); } },
@@ -20,7 +20,7 @@ public static partial class Scenes
 
     public static void Build(string name)
     {
-        if (table.TryGetValue(name, out Action build))
+        if (builders.TryGetValue(name, out Action build))
         {
             build();
         }

@@ -44,7 +44,7 @@ public static partial class Scenes
     private static void LocalSpeedrace()
     {
         StageCopy(1);
-        StageCopy(2).transform.position = new Vector3(200f, 0f, 0f);
+        StageCopy(2).transform.position = new Vector3(Constant.LOCAL_VERSUS_OFFSET, 0f, 0f);
         Tagged("WorldShatterController", "WorldShatterController", Vector3.zero).AddComponent<WorldShatterController>();
         Driver<GameplayActionTrigger>();
     }

@@ -140,7 +140,7 @@ namespace Rewired
 
         public class PlayerHelper
         {
-            private readonly Player[] list = { new Player(), new Player() };
+            private readonly Player[] players = { new Player(), new Player() };
 
             internal PlayerHelper()
             {
@@ -157,7 +157,7 @@ namespace Rewired
                         }
                         for (int i = 2; i < words.Length; i++)
                         {
-                            list[int.Parse(words[0])].keyboard.elements.Add(new ActionElementMap { id = elementId++, actionId = ActionId(words[1]), keyCode = (KeyCode)Enum.Parse(typeof(KeyCode), words[i]) });
+                            players[int.Parse(words[0])].keyboard.elements.Add(new ActionElementMap { id = elementId++, actionId = ActionId(words[1]), keyCode = (KeyCode)Enum.Parse(typeof(KeyCode), words[i]) });
                         }
                     }
                 }
@@ -165,7 +165,7 @@ namespace Rewired
 
             public Player GetPlayer(int playerId)
             {
-                return list[playerId];
+                return players[playerId];
             }
         }
     }

@@ -37,7 +37,7 @@ namespace Steamworks
                 ulong id = 0;
                 SteamClient.Locked(() =>
                 {
-                    id = LobbyBase + (ulong)(DateTime.UtcNow.Ticks / 10 % 0x1000000000000);
+                    id = LobbyBase + (ulong)(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMicrosecond % 0x1000000000000);
                     while (File.Exists(PathOf(id)))
                     {
                         id++;

@@ -11,7 +11,7 @@ namespace Steamworks
         private static readonly HashSet<string> unlocked = new HashSet<string>();
 
         // An "achievement NAME" line each.
-        private static string FilePath
+        private static string AchievementsPath
         {
             get { return Path.Combine(Engine.DataDir, "SteamUserStats.txt"); }
         }
@@ -32,9 +32,9 @@ namespace Steamworks
         public static bool ResetAllStats(bool bAchievementsToo)
         {
             unlocked.Clear();
-            if (File.Exists(FilePath))
+            if (File.Exists(AchievementsPath))
             {
-                File.Delete(FilePath);
+                File.Delete(AchievementsPath);
             }
             Engine.Print("[steam] ResetAllStats");
             return true;
@@ -51,7 +51,7 @@ namespace Steamworks
         // Writes the achievements set, then UserStatsStored_t follows from the pump.
         public static bool StoreStats()
         {
-            List<string> lines = new List<string>(File.Exists(FilePath) ? File.ReadAllLines(FilePath) : new string[0]);
+            List<string> lines = new List<string>(File.Exists(AchievementsPath) ? File.ReadAllLines(AchievementsPath) : new string[0]);
             foreach (string name in unlocked)
             {
                 if (!lines.Contains("achievement " + name))
@@ -60,7 +60,7 @@ namespace Steamworks
                 }
             }
             unlocked.Clear();
-            File.WriteAllLines(FilePath, lines);
+            File.WriteAllLines(AchievementsPath, lines);
             Engine.Print("[steam] StoreStats");
             SteamClient.Post(new UserStatsStored_t { m_nGameID = SteamClient.AppId, m_eResult = EResult.k_EResultOK });
             return true;
@@ -98,10 +98,10 @@ namespace Steamworks
                 }
                 string[] board = boards[index];
                 bool ascending = board[1] == ((int)ELeaderboardSortMethod.k_ELeaderboardSortMethodAscending).ToString();
-                bool had = int.TryParse(board[3], out int best);
+                bool hadBest = int.TryParse(board[3], out int best);
                 bool force = eLeaderboardUploadScoreMethod == ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodForceUpdate;
-                bool keep = !had || force || (ascending ? nScore < best : nScore > best);
-                if (keep && (!had || nScore != best))
+                bool keep = !hadBest || force || (ascending ? nScore < best : nScore > best);
+                if (keep && (!hadBest || nScore != best))
                 {
                     board[3] = nScore.ToString();
                     WriteBoards(boards);

@@ -15,7 +15,7 @@ namespace Steamworks
 
         public static bool IsAPICallCompleted(SteamAPICall_t hSteamAPICall, out bool pbFailed)
         {
-            return SteamClient.Result(hSteamAPICall, out object result, out pbFailed);
+            return SteamClient.Result(hSteamAPICall, out _, out pbFailed);
         }
 
         // Writes the result struct into the buffer; false while the call runs, or when the buffer or the expected callback is not the result's.
