@@ -28,7 +28,7 @@ public partial class GameplayInterface {
 		// Euler(180, 0, 90) is the orientation every textured quad in this method uses so that it
 		// faces the interface camera. Text meshes use identity rotation instead.
 		sunsphereDockTransform.localRotation = Quaternion.Euler(180, 0, 90);
-		sunsphereDockTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, MOVE_HOVER_DURATION, 0.1f, 1.0f);
+		sunsphereDockTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.05f, 0.1f, 1.0f);
 		
 		sunsphereDock.layer = TagLibrary.LAYER_INTERFACE;
 		
@@ -141,7 +141,7 @@ public partial class GameplayInterface {
 			miniHeroScreenRatioOffset = 0.19f;
 			miniHeroTransform[0].localPosition = new Vector3(0, miniHeroScreenRatioOffset, 2);
 			miniHeroTransform[0].localRotation = Quaternion.identity;
-			miniHeroTransform[0].localScale = Vector3.one * MOVE_HOVER_DURATION;
+			miniHeroTransform[0].localScale = Vector3.one * 0.05f;
 			
 			miniHero[0].layer = TagLibrary.LAYER_INTERFACE;
 			
@@ -161,7 +161,7 @@ public partial class GameplayInterface {
 			miniHeroScreenRatioOffset = 0.19f;
 			miniHeroTransform[0].localPosition = new Vector3(0, miniHeroScreenRatioOffset, 2);
 			miniHeroTransform[0].localRotation = Quaternion.identity;
-			miniHeroTransform[0].localScale = Vector3.one * MOVE_HOVER_DURATION;
+			miniHeroTransform[0].localScale = Vector3.one * 0.05f;
 			
 			miniHero[0].layer = TagLibrary.LAYER_INTERFACE;
 			
@@ -178,7 +178,7 @@ public partial class GameplayInterface {
 			// share a depth when they overlap.
 			miniHeroTransform[1].localPosition = new Vector3(0, miniHeroScreenRatioOffset, 2.1f);
 			miniHeroTransform[1].localRotation = Quaternion.identity;
-			miniHeroTransform[1].localScale = Vector3.one * MOVE_HOVER_DURATION;
+			miniHeroTransform[1].localScale = Vector3.one * 0.05f;
 			
 			miniHero[1].layer = TagLibrary.LAYER_INTERFACE;
 			
@@ -679,9 +679,8 @@ public partial class GameplayInterface {
 		additionalHelpMaterial.color = tempColor;
 		
 		additionalHelpInPosition = MultiresolutionUtility.CalculatePosition(396, new Vector2(0.975f, 0.175f), tempCameraInterface.GetComponent<Camera>());
-		// The help text slides in from the right. Its horizontal offset uses
-		// HOLD_UNLOCK_PADLOCK_DURATION as the fraction of screen width.
-		additionalHelpOutPosition = additionalHelpInPosition + new Vector3(HOLD_UNLOCK_PADLOCK_DURATION, 0, 0) * Screen.width;
+		// The help text slides in from the right, 0.6 of the screen width away.
+		additionalHelpOutPosition = additionalHelpInPosition + new Vector3(0.6f, 0, 0) * Screen.width;
 		additionalHelpTransform.localPosition = additionalHelpOutPosition;
 		
 		additionalHelp.SetActive(false);
@@ -774,7 +773,7 @@ public partial class GameplayInterface {
 				// is done by moving helpRoot, not the individual pages.
 				transformHelpImage.localPosition = new Vector3(0 + i * HELP_DISTANCE, 10, 180);
 				transformHelpImage.localRotation = Quaternion.Euler(180, 0, 90);
-				transformHelpImage.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, EXIT_TO_MENU_DURATION, EXIT_TO_MENU_DURATION, 1.0f);
+				transformHelpImage.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.55f, 0.55f, 1.0f);
 				
 				helpImage[i].layer = TagLibrary.LAYER_INTERFACE;
 				
@@ -875,7 +874,7 @@ public partial class GameplayInterface {
 			toContinueCollider.isTrigger = true;
 			// The collider is enlarged so the touch area exceeds the drawn text. It stays disabled
 			// until the help pages are shown, so it cannot be hit while hidden.
-			toContinueCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
+			toContinueCollider.size *= 1.25f;
 			toContinueCollider.enabled = false;
 			// Hits are matched against this instance ID, not against the object name.
 			toContinueInstanceID = toContinueCollider.GetInstanceID();
@@ -938,7 +937,7 @@ public partial class GameplayInterface {
 		hourglassTransform = hourglass.transform;
 		hourglassTransform.parent = tempCameraInterface.transform;
 		hourglassTransform.localRotation = Quaternion.Euler(15f, 160f, 0f);
-		hourglassTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, TWITCH_DURATION, TWITCH_DURATION, TWITCH_DURATION);
+		hourglassTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, 0.08f, 0.08f, 0.08f);
 		
 		// GetComponentsInChildren<Transform> includes the root itself and, by default, only active
 		// children. Children that start inactive keep their own layer.
@@ -946,7 +945,7 @@ public partial class GameplayInterface {
 			childHourglassTransform.gameObject.layer = TagLibrary.LAYER_INTERFACE;
 		}
 		
-		hourglassInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(TWITCH_DURATION, 0.84f), tempCameraInterface.GetComponent<Camera>());
+		hourglassInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.08f, 0.84f), tempCameraInterface.GetComponent<Camera>());
 		hourglassOutPosition = hourglassInPosition + new Vector3(0.0f, 0.3f, 0) * Screen.width;
 		hourglassTransform.localPosition = hourglassOutPosition;
 		
@@ -965,7 +964,7 @@ public partial class GameplayInterface {
 			childPadlockTransform.gameObject.layer = TagLibrary.LAYER_INTERFACE;
 		}
 		
-		padlockInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(TWITCH_DURATION, 0.58f), tempCameraInterface.GetComponent<Camera>());
+		padlockInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.08f, 0.58f), tempCameraInterface.GetComponent<Camera>());
 		// The padlock and the two challenge labels slide in from the left, by 70 % of screen
 		// width.
 		padlockOutPosition = padlockInPosition + new Vector3(-0.7f, 0, 0) * Screen.width;
@@ -1065,7 +1064,7 @@ public partial class GameplayInterface {
 			challengeCheckboxTransform[i] = challengeCheckbox[i].transform;
 			challengeCheckboxTransform[i].parent = tempCameraInterface.transform;
 			challengeCheckboxTransform[i].localRotation = Quaternion.Euler(180, 0, 90);
-			challengeCheckboxTransform[i].localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.HEIGHT, TWITCH_DURATION, TWITCH_DURATION, TWITCH_DURATION);
+			challengeCheckboxTransform[i].localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.HEIGHT, 0.08f, 0.08f, 0.08f);
 			challengeCheckboxTransform[i].localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.HEIGHT, 0.075f, 0.075f, 0.075f);
 			
 			challengeCheckbox[i].layer = TagLibrary.LAYER_INTERFACE;
@@ -1087,7 +1086,7 @@ public partial class GameplayInterface {
 			// Each challenge row sits 0.1075 of screen height below the one before it. Checkbox,
 			// title and info for row i share the same vertical step.
 			challengeCheckboxInPosition[i] = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.09f, 0.57f - 0.11f * i), tempCameraInterface.GetComponent<Camera>());
-			challengeCheckboxInPosition[i] = MultiresolutionUtility.CalculatePosition(380, new Vector2(TWITCH_DURATION, HOLD_UNLOCK_PADLOCK_DURATION - 0.1075f * i), tempCameraInterface.GetComponent<Camera>());
+			challengeCheckboxInPosition[i] = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.08f, 0.6f - 0.1075f * i), tempCameraInterface.GetComponent<Camera>());
 			// The challenge rows slide further out (80 % of screen width) than the other left-hand
 			// labels (70 %).
 			challengeCheckboxOutPosition[i] = challengeCheckboxInPosition[i] + new Vector3(-0.8f, 0, 0) * Screen.width;
@@ -1121,7 +1120,7 @@ public partial class GameplayInterface {
 			tempColor.a = 0.0f;
 			challengeTitleMaterial[i].color = tempColor;
 			
-			challengeTitleInPosition[i] = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.12f, HOLD_UNLOCK_PADLOCK_DURATION - 0.1075f * i), tempCameraInterface.GetComponent<Camera>());
+			challengeTitleInPosition[i] = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.12f, 0.6f - 0.1075f * i), tempCameraInterface.GetComponent<Camera>());
 			challengeTitleOutPosition[i] = challengeTitleInPosition[i] + new Vector3(-0.8f, 0, 0) * Screen.width;
 			challengeTitleTransform[i].localPosition = challengeTitleOutPosition[i];
 			
@@ -1200,13 +1199,13 @@ public partial class GameplayInterface {
 		skullTransform = skull.transform;
 		skullTransform.parent = tempCameraInterface.transform;
 		skullTransform.localRotation = Quaternion.Euler(12f, 160f, 0f);
-		skullTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, TWITCH_DURATION, TWITCH_DURATION, TWITCH_DURATION);
+		skullTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, 0.08f, 0.08f, 0.08f);
 		
 		foreach(Transform childSkullTransform in skull.GetComponentsInChildren<Transform>()){
 			childSkullTransform.gameObject.layer = TagLibrary.LAYER_INTERFACE;
 		}
 		
-		skullInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(TWITCH_DURATION, 0.84f), tempCameraInterface.GetComponent<Camera>());
+		skullInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.08f, 0.84f), tempCameraInterface.GetComponent<Camera>());
 		skullOutPosition = skullInPosition + new Vector3(0.0f, 0.3f, 0) * Screen.width;
 		skullTransform.localPosition = skullOutPosition;
 		
@@ -1218,16 +1217,16 @@ public partial class GameplayInterface {
 		almightreeMiniTransform = almightreeMini.transform;
 		almightreeMiniTransform.parent = tempCameraInterface.transform;
 		almightreeMiniTransform.localRotation = Quaternion.Euler(330f, 0f, 0f);
-		almightreeMiniTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, MOVE_HOVER_DURATION, MOVE_HOVER_DURATION, MOVE_HOVER_DURATION);
+		almightreeMiniTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, 0.05f, 0.05f, 0.05f);
 		
 		foreach(Transform childAlmightreeMiniTransform in almightreeMini.GetComponentsInChildren<Transform>()){
 			childAlmightreeMiniTransform.gameObject.layer = TagLibrary.LAYER_INTERFACE;
 		}
 		
 		almightreeMiniInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.5f, 0.5f), tempCameraInterface.GetComponent<Camera>());
-		// The tree's out position is above its in position by HOLD_UNLOCK_PADLOCK_DURATION ×
-		// screen width, so it drops in from above.
-		almightreeMiniOutPosition = almightreeMiniInPosition + new Vector3(0.0f, HOLD_UNLOCK_PADLOCK_DURATION, 0) * Screen.width;
+		// The tree's out position is above its in position by 0.6 × screen width, so it drops
+		// in from above.
+		almightreeMiniOutPosition = almightreeMiniInPosition + new Vector3(0.0f, 0.6f, 0) * Screen.width;
 		almightreeMiniTransform.localPosition = almightreeMiniOutPosition;
 		
 		almightreeMini.SetActive(false);
@@ -1359,7 +1358,7 @@ public partial class GameplayInterface {
 		scoreTitleMaterial.color = tempColor;
 		
 		scoreTitleInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.825f, 0.65f), tempCameraInterface.GetComponent<Camera>());
-		scoreTitleOutPosition = scoreTitleInPosition + new Vector3(HOLD_UNLOCK_PADLOCK_DURATION, 0, 0) * Screen.width;
+		scoreTitleOutPosition = scoreTitleInPosition + new Vector3(0.6f, 0, 0) * Screen.width;
 		scoreTitleTransform.localPosition = scoreTitleOutPosition;
 		
 		scoreTitle.SetActive(false);
@@ -1404,7 +1403,7 @@ public partial class GameplayInterface {
 		trophyTransform = trophy.transform;
 		trophyTransform.parent = tempCameraInterface.transform;
 		trophyTransform.localRotation = Quaternion.Euler(15f, 180f, 0f);
-		trophyTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, TWITCH_DURATION, TWITCH_DURATION, TWITCH_DURATION);
+		trophyTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReferenceDepthIncluded(MultiresolutionUtility.ScreenReference.WIDTH, 0.08f, 0.08f, 0.08f);
 		
 		foreach(Transform childTrophyTransform in trophy.GetComponentsInChildren<Transform>()){
 			childTrophyTransform.gameObject.layer = TagLibrary.LAYER_INTERFACE;
@@ -1413,7 +1412,7 @@ public partial class GameplayInterface {
 		// Solo and online place the trophy like the hourglass and skull. Local race centres it a
 		// little lower.
 		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
-			trophyInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(TWITCH_DURATION, 0.84f), tempCameraInterface.GetComponent<Camera>());
+			trophyInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.08f, 0.84f), tempCameraInterface.GetComponent<Camera>());
 			trophyOutPosition = trophyInPosition + new Vector3(0.0f, 0.3f, 0) * Screen.width;
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
 			trophyInPosition = MultiresolutionUtility.CalculatePosition(200, new Vector2(0.5f, 0.8f), tempCameraInterface.GetComponent<Camera>());
@@ -1559,7 +1558,7 @@ public partial class GameplayInterface {
 		resumeCollider.isTrigger = true;
 		// As with the help prompt, the trigger collider is enlarged beyond the text bounds to make
 		// the button easier to hit.
-		resumeCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
+		resumeCollider.size *= 1.25f;
 		resumeInstanceID = resumeCollider.GetInstanceID();
 		
 		resume.layer = TagLibrary.LAYER_INTERFACE;
@@ -1607,7 +1606,7 @@ public partial class GameplayInterface {
 		
 		BoxCollider restartStageCollider = restartStage.AddComponent<BoxCollider>();
 		restartStageCollider.isTrigger = true;
-		restartStageCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
+		restartStageCollider.size *= 1.25f;
 		restartStageInstanceID = restartStageCollider.GetInstanceID();
 		
 		restartStage.layer = TagLibrary.LAYER_INTERFACE;
@@ -1648,7 +1647,7 @@ public partial class GameplayInterface {
 		
 		BoxCollider exitToMenuCollider = exitToMenu.AddComponent<BoxCollider>();
 		exitToMenuCollider.isTrigger = true;
-		exitToMenuCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
+		exitToMenuCollider.size *= 1.25f;
 		exitToMenuInstanceID = exitToMenuCollider.GetInstanceID();
 
 		exitToMenu.layer = TagLibrary.LAYER_INTERFACE;
@@ -1663,7 +1662,7 @@ public partial class GameplayInterface {
 		tempColor.a = 0.0f;
 		exitToMenuMaterial.color = tempColor;
 		
-		exitToMenuInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.975f, TWITCH_DURATION), tempCameraInterface.GetComponent<Camera>());
+		exitToMenuInPosition = MultiresolutionUtility.CalculatePosition(380, new Vector2(0.975f, 0.08f), tempCameraInterface.GetComponent<Camera>());
 		exitToMenuOutPosition = exitToMenuInPosition + new Vector3(0.4f, 0, 0) * Screen.width;
 		exitToMenuTransform.localPosition = exitToMenuOutPosition;
 		
@@ -1690,7 +1689,7 @@ public partial class GameplayInterface {
 		
 		BoxCollider nextStageCollider = nextStage.AddComponent<BoxCollider>();
 		nextStageCollider.isTrigger = true;
-		nextStageCollider.size *= BEGINNING_STAGE_NUMBER_NAME_HOLD_DURATION;
+		nextStageCollider.size *= 1.25f;
 		nextStageInstanceID = nextStageCollider.GetInstanceID();
 		
 		nextStage.layer = TagLibrary.LAYER_INTERFACE;

@@ -558,7 +558,7 @@ public partial class GameplayInterface {
         float targetHeightMiniBlockSmall1 = sourceHeightMiniBlockSmall1 + Random.Range(0.2f, 0.3f);
         float targetHeightMiniBlockSmall2 = sourceHeightMiniBlockSmall2 + Random.Range(0.15f, 0.25f);
         float targetHeightMiniBlockSmall3 = sourceHeightMiniBlockSmall3 + Random.Range(0.1f, 0.2f);
-        float targetHeightMiniBlockSmall4 = sourceHeightMiniBlockSmall4 + Random.Range(MOVE_HOVER_DURATION, 0.15f);
+        float targetHeightMiniBlockSmall4 = sourceHeightMiniBlockSmall4 + Random.Range(0.05f, 0.15f);
 
         // Each tile falls for a random 0.8–1.6 s, so tiles triggered together still land out of
         // step.

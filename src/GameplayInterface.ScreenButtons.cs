@@ -25,8 +25,8 @@ public partial class GameplayInterface {
 		float sourceHeightMiniBlockSmall = fallRandomMiniBlockTransform[index].localPosition.x;
 		float targetHeightMiniBlockSmall = sourceHeightMiniBlockSmall + UnityEngine.Random.Range(0.2f, 0.5f);
 
-    // The duration is random. Its upper bound is UNLOCK_PADLOCK_DURATION.
-    float fallDuration = UnityEngine.Random.Range(0.5f, UNLOCK_PADLOCK_DURATION);
+    // The duration is random, between 0.5 and 1.5 seconds.
+    float fallDuration = UnityEngine.Random.Range(0.5f, 1.5f);
 		// t grows by deltaTime / fallDuration each step, so the last step stays below 1. The snap
 		// after the loop sets the exact end state.
 		for (float t = 0; t < 1; t += Time.deltaTime * (1 / fallDuration)) {

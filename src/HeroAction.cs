@@ -340,9 +340,8 @@ public class HeroAction : MonoBehaviour {
 					
 					float start = Time.time;
 					// The wait screen is always held for at least this long, even if the opponent
-					// turns ready at once. The dizzy duration constant is reused here as that
-					// minimum.
-					yield return new WaitForSeconds(RUN_DIZZY_DURATION);
+					// turns ready at once.
+					yield return new WaitForSeconds(1.5f);
 					// The 30 s limit counts from `start`, so it includes the 1.5 s minimum above.
 					while(!multiplayer.IsGameReady() && (Time.time - start) < 30f) {
 						yield return new WaitForSeconds(0.0999999940395355f);

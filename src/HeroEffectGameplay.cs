@@ -449,13 +449,13 @@ public class HeroEffectGameplay {
 	public void ShowArmPlant() {
 		// AURA_SCALE_HIDE_DURATION, 0.1 s, is used as the cross-fade time for both Grow and
 		// Shrink.
-		armPlant1Animation.CrossFade("Grow", AURA_SCALE_HIDE_DURATION);
-		armPlant2Animation.CrossFade("Grow", AURA_SCALE_HIDE_DURATION);
+		armPlant1Animation.CrossFade("Grow", 0.1f);
+		armPlant2Animation.CrossFade("Grow", 0.1f);
 	}
 	
 	public void HideArmPlant() {
-		armPlant1Animation.CrossFade("Shrink", AURA_SCALE_HIDE_DURATION);
-		armPlant2Animation.CrossFade("Shrink", AURA_SCALE_HIDE_DURATION);
+		armPlant1Animation.CrossFade("Shrink", 0.1f);
+		armPlant2Animation.CrossFade("Shrink", 0.1f);
 	}
 
 	public Vector3 GetPlantsportationTargetPosition() {

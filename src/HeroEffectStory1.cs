@@ -323,15 +323,15 @@ public class HeroEffectStory1
 	{
 		// Cross-fades rather than playing outright so a running Shrink blends into Grow instead of
 		// snapping.
-		armPlant1Animation.CrossFade ("Grow", AURA_SCALE_HIDE_DURATION);
-		armPlant2Animation.CrossFade ("Grow", AURA_SCALE_HIDE_DURATION);
+		armPlant1Animation.CrossFade ("Grow", 0.1f);
+		armPlant2Animation.CrossFade ("Grow", 0.1f);
 	}
 	#endregion ShowArmPlant
 	#region HideArmPlant
 	public void HideArmPlant ()
 	{
-		armPlant1Animation.CrossFade ("Shrink", AURA_SCALE_HIDE_DURATION);
-		armPlant2Animation.CrossFade ("Shrink", AURA_SCALE_HIDE_DURATION);
+		armPlant1Animation.CrossFade ("Shrink", 0.1f);
+		armPlant2Animation.CrossFade ("Shrink", 0.1f);
 	}
 	#endregion HideArmPlant
 	#endregion HeroEffectStory1

@@ -1073,7 +1073,7 @@ public partial class MenuInterface {
 		
 		// The back button's in position is taken from a viewport point like the logos, and its out
 		// position is half a screen width to the left.
-		backHelpInPosition = MultiresolutionUtility.CalculatePosition (Constant.NINE, new Vector2 (MOVE_HOVER_DURATION, 0.9f), cameraObject.GetComponent <Camera> ());
+		backHelpInPosition = MultiresolutionUtility.CalculatePosition (Constant.NINE, new Vector2 (0.05f, 0.9f), cameraObject.GetComponent <Camera> ());
 		backHelpOutPosition = backHelpInPosition + new Vector3 (-0.5f, Constant.ZERO, Constant.ZERO) * Screen.width;
 		backHelpTransform.localPosition = backHelpOutPosition;
 
@@ -1831,7 +1831,7 @@ public partial class MenuInterface {
 		tempColor.a = 0.0f;
 		galleryLogoMaterial.color = tempColor;
 		
-		galleryLogoInPosition = MultiresolutionUtility.CalculatePosition (0.25f, new Vector2 (MOVE_HOVER_DURATION, 0.9f), cameraObject.GetComponent <Camera> ());
+		galleryLogoInPosition = MultiresolutionUtility.CalculatePosition (0.25f, new Vector2 (0.05f, 0.9f), cameraObject.GetComponent <Camera> ());
 		galleryLogoOutPosition = galleryLogoInPosition + new Vector3 (-0.5f, Constant.ZERO, Constant.ZERO) * Screen.width;
 		galleryLogoTransform.localPosition = galleryLogoOutPosition;
 

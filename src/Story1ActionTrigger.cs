@@ -436,7 +436,7 @@ public class Story1ActionTrigger : MonoBehaviour
 			heroExpression.ChangeExpression(HeroFace.SERIOUS);
 			break;
 		case 22:
-			Transition.Instance.Fade(BLOCK_SHAKE_DELTA_ROTATION, 1.0f, false);
+			Transition.Instance.Fade(2.5f, 1.0f, false);
 			break;
 		case 23:
 			dreamLayer.SetActive(true);
@@ -546,7 +546,7 @@ public class Story1ActionTrigger : MonoBehaviour
 		// The fall begins from the last jittered height, not the original one, so the final height
 		// can differ by up to the shake offset.
 		float sourceHeight = objectTransform.localPosition.y;
-		float targetHeight = sourceHeight - DECORATION_SHAKE_DELTA_ROTATION;
+		float targetHeight = sourceHeight - 1.5f;
 		
 		float fallDuration = UnityEngine.Random.Range(Story1ActionTrigger.MIN_FALL_DURATION, Story1ActionTrigger.MAX_FALL_DURATION);
 		

@@ -314,7 +314,7 @@ public class Story2ActionTrigger : MonoBehaviour {
         }
 
         float sourceHeight = objectTransform.localPosition.y;
-        float targetHeight = sourceHeight - DECORATION_SHAKE_DELTA_ROTATION;
+        float targetHeight = sourceHeight - 1.5f;
         float fallDuration = Random.Range(MIN_FALL_DURATION, MAX_FALL_DURATION);
         for (float i = 0; i < 1.0f; i += Time.deltaTime * (1.0f / fallDuration)) {
             objectTransform.localPosition = new Vector3(objectTransform.localPosition.x,
