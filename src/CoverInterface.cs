@@ -66,7 +66,7 @@ public class CoverInterface
 		tempColor.a = 0f;
 		// Starts fully transparent; ShowToContinue fades it in.
 		toContinueMaterial.color = tempColor;
-		toContinueInPosition = MultiresolutionUtility.CalculatePosition (9.7f, new Vector2 (0.975f, 0.0575f), Camera.main.GetComponent<Camera>());
+		toContinueInPosition = MultiresolutionUtility.CalculatePosition (9.7f, new Vector2 (0.975f, 0.0575f), Camera.main);
 		// The off-screen start point is shifted right by 0.6 times the screen width in local
 		// units, so the text slides in from the right.
 		toContinueOutPosition = toContinueInPosition + new Vector3 (0.6f, 0f, 0f) * Screen.width;

@@ -92,7 +92,7 @@ public class DifficultySettingInterface {
 		// Parenting comes before localPosition and localRotation so those values are read relative
 		// to the camera.
 		chooseDifficultyTransform.parent = Camera.main.transform;
-		chooseDifficultyTransform.localPosition = MultiresolutionUtility.CalculatePosition(0.3f, new Vector2(0.5f, 0.925f), Camera.main.GetComponent<Camera>());
+		chooseDifficultyTransform.localPosition = MultiresolutionUtility.CalculatePosition(0.3f, new Vector2(0.5f, 0.925f), Camera.main);
 		chooseDifficultyTransform.localRotation = Quaternion.identity;
 		chooseDifficultyTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.004f, 0.004f, 1f);
 		chooseDifficulty.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
@@ -129,7 +129,7 @@ public class DifficultySettingInterface {
 		tempColor = easyInfoMaterial.color;
 		tempColor.a = 0f;
 		easyInfoMaterial.color = tempColor;
-		easyInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.175f, 0.725f), Camera.main.GetComponent<Camera>());
+		easyInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.175f, 0.725f), Camera.main);
 		// The out position is the resting place raised by 6% of the screen height. At a height of
 		// 1080 that is 64.8 along local y, so the slide distance scales with resolution.
 		easyInfoOutPosition = easyInfoInPosition + new Vector3(0f, 0.06f, 0f) * Screen.height;
@@ -160,7 +160,7 @@ public class DifficultySettingInterface {
 		tempColor = normalInfoMaterial.color;
 		tempColor.a = 0f;
 		normalInfoMaterial.color = tempColor;
-		normalInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.5f, 0.725f), Camera.main.GetComponent<Camera>());
+		normalInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.5f, 0.725f), Camera.main);
 		normalInfoOutPosition = normalInfoInPosition + new Vector3(0f, 0.06f, 0f) * Screen.height;
 		normalInfoTransform.localPosition = normalInfoOutPosition;
 		normalInfo.SetActive(false);
@@ -187,7 +187,7 @@ public class DifficultySettingInterface {
 		tempColor = hardInfoMaterial.color;
 		tempColor.a = 0f;
 		hardInfoMaterial.color = tempColor;
-		hardInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.825f, 0.725f), Camera.main.GetComponent<Camera>());
+		hardInfoInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.825f, 0.725f), Camera.main);
 		hardInfoOutPosition = hardInfoInPosition + new Vector3(0f, 0.06f, 0f) * Screen.height;
 		hardInfoTransform.localPosition = hardInfoOutPosition;
 		hardInfo.SetActive(false);
@@ -209,7 +209,7 @@ public class DifficultySettingInterface {
 		easyTitleTransform.parent = Camera.main.transform;
 		// Uses the same screen fraction as the easy circle, so the caption is centred on its
 		// button. Only the first argument differs, 8 here and 9 for the circle.
-		easyTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.175f, 0.45f), Camera.main.GetComponent<Camera>());
+		easyTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.175f, 0.45f), Camera.main);
 		easyTitleTransform.localRotation = Quaternion.identity;
 		easyTitleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0045f, 0.0045f, 1f);
 		easyTitle.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
@@ -235,7 +235,7 @@ public class DifficultySettingInterface {
 		normalTitle.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont().material;
 		Transform normalTitleTransform = normalTitle.transform;
 		normalTitleTransform.parent = Camera.main.transform;
-		normalTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.5f, 0.45f), Camera.main.GetComponent<Camera>());
+		normalTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.5f, 0.45f), Camera.main);
 		normalTitleTransform.localRotation = Quaternion.identity;
 		normalTitleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0045f, 0.0045f, 1f);
 		normalTitle.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
@@ -259,7 +259,7 @@ public class DifficultySettingInterface {
 		hardTitle.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont().material;
 		Transform hardTitleTransform = hardTitle.transform;
 		hardTitleTransform.parent = Camera.main.transform;
-		hardTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.825f, 0.45f), Camera.main.GetComponent<Camera>());
+		hardTitleTransform.localPosition = MultiresolutionUtility.CalculatePosition(8f, new Vector2(0.825f, 0.45f), Camera.main);
 		hardTitleTransform.localRotation = Quaternion.identity;
 		hardTitleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0045f, 0.0045f, 1f);
 		hardTitle.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
@@ -279,7 +279,7 @@ public class DifficultySettingInterface {
 		easyCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		easyCircleTransform = easyCircle.transform;
 		easyCircleTransform.parent = Camera.main.transform;
-		easyCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.175f, 0.45f), Camera.main.GetComponent<Camera>());
+		easyCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.175f, 0.45f), Camera.main);
 		easyCircleTransform.localRotation = Quaternion.Euler(0f, 180f, 270f);
 		// The last argument of 0 flattens the plane on z. The fade-in keeps z at 0 as well.
 		easyCircleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.2f, 0.2f, 0f);
@@ -304,7 +304,7 @@ public class DifficultySettingInterface {
 		normalCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		normalCircleTransform = normalCircle.transform;
 		normalCircleTransform.parent = Camera.main.transform;
-		normalCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.5f, 0.45f), Camera.main.GetComponent<Camera>());
+		normalCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.5f, 0.45f), Camera.main);
 		normalCircleTransform.localRotation = Quaternion.Euler(0f, 180f, 270f);
 		normalCircleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.2f, 0.2f, 0f);
 		BoxCollider normalCircleBoxCollider = normalCircle.AddComponent<BoxCollider>();
@@ -324,7 +324,7 @@ public class DifficultySettingInterface {
 		hardCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		hardCircleTransform = hardCircle.transform;
 		hardCircleTransform.parent = Camera.main.transform;
-		hardCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.825f, 0.45f), Camera.main.GetComponent<Camera>());
+		hardCircleTransform.localPosition = MultiresolutionUtility.CalculatePosition(9f, new Vector2(0.825f, 0.45f), Camera.main);
 		hardCircleTransform.localRotation = Quaternion.Euler(0f, 180f, 270f);
 		hardCircleTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.2f, 0.2f, 0f);
 		BoxCollider hardCircleBoxCollider = hardCircle.AddComponent<BoxCollider>();
@@ -355,7 +355,7 @@ public class DifficultySettingInterface {
 		noteInfo.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont().material;
 		Transform noteInfoTransform = noteInfo.transform;
 		noteInfoTransform.parent = Camera.main.transform;
-		noteInfoTransform.localPosition = MultiresolutionUtility.CalculatePosition(0.3f, new Vector2(0.5f, 0.075f), Camera.main.GetComponent<Camera>());
+		noteInfoTransform.localPosition = MultiresolutionUtility.CalculatePosition(0.3f, new Vector2(0.5f, 0.075f), Camera.main);
 		noteInfoTransform.localRotation = Quaternion.identity;
 		noteInfoTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0025f, 0.0025f, 1f);
 		noteInfo.GetComponent<Renderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;

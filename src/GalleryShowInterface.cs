@@ -50,7 +50,7 @@ public class GalleryShowInterface {
 		tempColor.a = 0;
 		toContinueMaterial.color = tempColor;
 		
-		toContinueInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.975f, 0.0625f), Camera.main.GetComponent<Camera>());
+		toContinueInPosition = MultiresolutionUtility.CalculatePosition(0.2f, new Vector2(0.975f, 0.0625f), Camera.main);
 		// Start point is 0.6 screen widths to the right of the rest position, so the slide scales
 		// with resolution.
 		toContinueOutPosition = toContinueInPosition + new Vector3(0.6f, 0, 0) * Screen.width;

@@ -73,11 +73,11 @@ public class GameplayActionTrigger : MonoBehaviour
 		BackgroundEffect backgroundEffect = new BackgroundEffect();
 		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
-			backgroundEffect.CreateEffect(Camera.main.GetComponent<Camera>(), GameObject.FindGameObjectWithTag("CameraBackground").GetComponent<Camera>());
+			backgroundEffect.CreateEffect(Camera.main, GameObject.FindGameObjectWithTag("CameraBackground").GetComponent<Camera>());
 		}
 		else if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE)
 		{
-			backgroundEffect.CreateEffect(Camera.main.GetComponent<Camera>(), GameObject.FindGameObjectWithTag("CameraBackground").GetComponent<Camera>());
+			backgroundEffect.CreateEffect(Camera.main, GameObject.FindGameObjectWithTag("CameraBackground").GetComponent<Camera>());
 			backgroundEffect.CreateEffect(GameObject.FindGameObjectWithTag("CameraHeroOther").GetComponent<Camera>(), GameObject.FindGameObjectWithTag("CameraBackgroundOther").GetComponent<Camera>());
 		}
 		worldShatterController = GameObject.FindGameObjectWithTag("WorldShatterController").GetComponent<WorldShatterController>();

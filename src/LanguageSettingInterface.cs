@@ -130,7 +130,7 @@ public class LanguageSettingInterface
         // the camera and the grid follows it. The grid is 4 columns at x 0.2, 0.4, 0.6 and 0.8 and
         // 3 rows at y 0.75, 0.5 and 0.25; the eleven labels below reuse that grid, so a new label
         // needs a free cell.
-        englishTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.75f), Camera.main.GetComponent<Camera>());
+        englishTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.75f), Camera.main);
         englishTransform.localRotation = Quaternion.identity;
         // Every label gets this same scale. The pressed-scale values at the end of CreateInterface
         // are taken from this label alone, so changing one label's scale makes its press animation
@@ -171,7 +171,7 @@ public class LanguageSettingInterface
         germanTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         germanTransform = german.transform;
         germanTransform.parent = Camera.main.transform;
-        germanTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.75f), Camera.main.GetComponent<Camera>());
+        germanTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.75f), Camera.main);
         germanTransform.localRotation = Quaternion.identity;
         germanTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds germanTextSize = german.GetComponent<Renderer>().bounds;
@@ -198,7 +198,7 @@ public class LanguageSettingInterface
         dutchTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         dutchTransform = dutch.transform;
         dutchTransform.parent = Camera.main.transform;
-        dutchTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.75f), Camera.main.GetComponent<Camera>());
+        dutchTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.75f), Camera.main);
         dutchTransform.localRotation = Quaternion.identity;
         dutchTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds dutchTextSize = dutch.GetComponent<Renderer>().bounds;
@@ -225,7 +225,7 @@ public class LanguageSettingInterface
         frenchTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         frenchTransform = french.transform;
         frenchTransform.parent = Camera.main.transform;
-        frenchTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.75f), Camera.main.GetComponent<Camera>());
+        frenchTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.75f), Camera.main);
         frenchTransform.localRotation = Quaternion.identity;
         frenchTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds frenchTextSize = french.GetComponent<Renderer>().bounds;
@@ -252,7 +252,7 @@ public class LanguageSettingInterface
         italianTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         italianTransform = italian.transform;
         italianTransform.parent = Camera.main.transform;
-        italianTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.5f), Camera.main.GetComponent<Camera>());
+        italianTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.5f), Camera.main);
         italianTransform.localRotation = Quaternion.identity;
         italianTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds italianTextSize = italian.GetComponent<Renderer>().bounds;
@@ -279,7 +279,7 @@ public class LanguageSettingInterface
         spanishTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         spanishTransform = spanish.transform;
         spanishTransform.parent = Camera.main.transform;
-        spanishTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.5f), Camera.main.GetComponent<Camera>());
+        spanishTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.5f), Camera.main);
         spanishTransform.localRotation = Quaternion.identity;
         spanishTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds spanishTextSize = spanish.GetComponent<Renderer>().bounds;
@@ -306,7 +306,7 @@ public class LanguageSettingInterface
         brazilianPortugueseTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLatinFont().material;
         brazilianPortugueseTransform = brazilianPortuguese.transform;
         brazilianPortugueseTransform.parent = Camera.main.transform;
-        brazilianPortugueseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.5f), Camera.main.GetComponent<Camera>());
+        brazilianPortugueseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.5f), Camera.main);
         brazilianPortugueseTransform.localRotation = Quaternion.identity;
         brazilianPortugueseTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds brazilianPortugueseTextSize = brazilianPortuguese.GetComponent<Renderer>().bounds;
@@ -335,7 +335,7 @@ public class LanguageSettingInterface
         russianTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetCyrillicFont().material;
         russianTransform = russian.transform;
         russianTransform.parent = Camera.main.transform;
-        russianTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.5f), Camera.main.GetComponent<Camera>());
+        russianTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.5f), Camera.main);
         russianTransform.localRotation = Quaternion.identity;
         russianTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds russianTextSize = russian.GetComponent<Renderer>().bounds;
@@ -364,7 +364,7 @@ public class LanguageSettingInterface
         japaneseTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLogographicFont().material;
         japaneseTransform = japanese.transform;
         japaneseTransform.parent = Camera.main.transform;
-        japaneseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.25f), Camera.main.GetComponent<Camera>());
+        japaneseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.2f, 0.25f), Camera.main);
         japaneseTransform.localRotation = Quaternion.identity;
         japaneseTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds japaneseTextSize = japanese.GetComponent<Renderer>().bounds;
@@ -391,7 +391,7 @@ public class LanguageSettingInterface
         koreanTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLogographicFont().material;
         koreanTransform = korean.transform;
         koreanTransform.parent = Camera.main.transform;
-        koreanTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.25f), Camera.main.GetComponent<Camera>());
+        koreanTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.4f, 0.25f), Camera.main);
         koreanTransform.localRotation = Quaternion.identity;
         koreanTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds koreanTextSize = korean.GetComponent<Renderer>().bounds;
@@ -418,7 +418,7 @@ public class LanguageSettingInterface
         simplifiedChineseTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLogographicFont().material;
         simplifiedChineseTransform = simplifiedChinese.transform;
         simplifiedChineseTransform.parent = Camera.main.transform;
-        simplifiedChineseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.25f), Camera.main.GetComponent<Camera>());
+        simplifiedChineseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.6f, 0.25f), Camera.main);
         simplifiedChineseTransform.localRotation = Quaternion.identity;
         simplifiedChineseTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds simplifiedChineseTextSize = simplifiedChinese.GetComponent<Renderer>().bounds;
@@ -445,7 +445,7 @@ public class LanguageSettingInterface
         traditionalChineseTextMesh.GetComponent<Renderer>().material = LocalizationManager.Instance.GetLogographicFont().material;
         traditionalChineseTransform = traditionalChinese.transform;
         traditionalChineseTransform.parent = Camera.main.transform;
-        traditionalChineseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.25f), Camera.main.GetComponent<Camera>());
+        traditionalChineseTransform.localPosition = MultiresolutionUtility.CalculatePosition(9, new Vector2(0.8f, 0.25f), Camera.main);
         traditionalChineseTransform.localRotation = Quaternion.identity;
         traditionalChineseTransform.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.WIDTH, 0.0035f, 0.0035f);
         Bounds traditionalChineseTextSize = traditionalChinese.GetComponent<Renderer>().bounds;

@@ -175,7 +175,7 @@ public class PublisherLogoActionTrigger : MonoBehaviour
 
         // The field of view is adjusted to the screen's aspect, with 64 degrees as the upper
         // bound.
-        Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main.GetComponent<Camera>());
+        Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main);
         Camera.main.renderingPath = RenderingPath.Forward;
     }
 }

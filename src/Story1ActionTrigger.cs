@@ -72,7 +72,7 @@ public class Story1ActionTrigger : MonoBehaviour
 		// -------------------- Others --------------------
 		Cursor.visible = false;
 		
-		cameraView = Camera.main.GetComponent<Camera>();
+		cameraView = Camera.main;
 		cameraAnimation = cameraView.GetComponent<Animation>();
 		
 		cameraInterface = ((GameObject)(Instantiate(Resources.Load("Camera/CameraInterface")))).GetComponent<Camera>();
@@ -226,7 +226,7 @@ public class Story1ActionTrigger : MonoBehaviour
 		// Shadows reach as far as the camera can see, so distant crumbling scenery still casts
 		// shadows.
 		QualitySettings.shadowDistance = Camera.main.farClipPlane;
-		Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main.GetComponent<Camera>());
+		Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main);
 	}
 	
 	private void ReadEventTime()

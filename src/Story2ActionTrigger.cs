@@ -126,7 +126,7 @@ public class Story2ActionTrigger : MonoBehaviour {
         Camera.main.renderingPath = RenderingPath.DeferredShading;
         GraphicsEffectManager.Instance.SetEffect(Camera.main);
         QualitySettings.shadowDistance = Camera.main.farClipPlane;
-        Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main.GetComponent<Camera>());
+        Camera.main.fieldOfView = MultiresolutionUtility.CalculateFieldOfView(CAMERA_MAX_FIELD_OF_VIEW, Camera.main);
     }
 
     /// <summary>
