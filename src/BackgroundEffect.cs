@@ -40,7 +40,7 @@ public class BackgroundEffect
 		this.frontCloudPlane.name = "FrontCloudPlane";
 		// Stages come in groups of ten, so index 23 picks entry 2; the asset arrays must hold one
 		// entry for each group.
-		this.frontCloudPlane.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.CLOUD_PLANE[UnityEngine.Mathf.FloorToInt((float)(PlayerState.Instance.indexStage / 10))]);
+		this.frontCloudPlane.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.CLOUD_PLANE[UnityEngine.Mathf.FloorToInt(PlayerState.Instance.indexStage / 10)]);
 		transform = this.frontCloudPlane.transform;
 		transform.parent = gameObject2.transform;
 		// A random horizontal start keeps the clouds from opening at the same place every time.
@@ -51,7 +51,7 @@ public class BackgroundEffect
 		this.frontCloudPlane.SetActive(true);
 		this.backCloudPlane = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(gameObject);
 		this.backCloudPlane.name = "BackCloudPlane";
-		this.backCloudPlane.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.CLOUD_PLANE[UnityEngine.Mathf.FloorToInt((float)(PlayerState.Instance.indexStage / 10))]);
+		this.backCloudPlane.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.CLOUD_PLANE[UnityEngine.Mathf.FloorToInt(PlayerState.Instance.indexStage / 10)]);
 		transform = this.backCloudPlane.transform;
 		transform.parent = gameObject2.transform;
 		// Sitting slightly behind the front plane and turned the other way, this plane moves in
@@ -63,6 +63,6 @@ public class BackgroundEffect
 		this.backCloudPlane.SetActive(true);
 		// The hero camera must have a ParticleSystem child, or this line and the next will fail.
 		this.fireflyParticle = cameraHero.GetComponentInChildren<UnityEngine.ParticleSystem>();
-		this.fireflyParticle.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.FIREFLY[UnityEngine.Mathf.FloorToInt((float)(PlayerState.Instance.indexStage / 10))]);
+		this.fireflyParticle.GetComponent<UnityEngine.Renderer>().material = (UnityEngine.Material)UnityEngine.Resources.Load(AssetLibrary.FIREFLY[UnityEngine.Mathf.FloorToInt(PlayerState.Instance.indexStage / 10)]);
 	}
 }

@@ -66,7 +66,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
 
         //-- backdrop
 
-        backdropTalsazoLogo = (GameObject)Instantiate(modifiedPlane);
+        backdropTalsazoLogo = Instantiate(modifiedPlane);
         backdropTalsazoLogo.name = "BackdropTalsazoLogo";
 
         backdropTalsazoLogo.GetComponent<Renderer>().material = (Material)Resources.Load("Opening/BackdropTalsazoLogo");
@@ -94,7 +94,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
         }
         chocorettoAnimation = chocoretto.GetComponent<Animation>();
 
-        chocorettoShadow = (GameObject)Instantiate(modifiedPlane);
+        chocorettoShadow = Instantiate(modifiedPlane);
         chocorettoShadow.name = "ChocorettoShadow";
 
         // Each shadow instantiates its own material copy so changes to one shadow's material do
@@ -117,7 +117,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
         plantsportationTargetAnimation = plantsportationTarget.GetComponent<Animation>();
         plantsportationTarget.SetActive(false);
 
-        plantsportationTargetShadow = (GameObject)Instantiate(modifiedPlane);
+        plantsportationTargetShadow = Instantiate(modifiedPlane);
         plantsportationTargetShadow.name = "PlantsportationTargetShadow";
 
         plantsportationTargetShadow.GetComponent<Renderer>().material = (Material)Instantiate(Resources.Load("Effect/Shadow"));
@@ -140,7 +140,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
         plantsportationSourceAnimation = plantsportationSource.GetComponent<Animation>();
         plantsportationSource.SetActive(false);
 
-        plantsportationSourceShadow = (GameObject)Instantiate(modifiedPlane);
+        plantsportationSourceShadow = Instantiate(modifiedPlane);
         plantsportationSourceShadow.name = "PlantsportationSourceShadow";
 
         plantsportationSourceShadow.GetComponent<Renderer>().material = (Material)Instantiate(Resources.Load("Effect/Shadow"));
@@ -169,7 +169,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
         talsazoLogoBigMaterial.color = tempColor;
         talsazoLogoBig.SetActive(false);
 
-        talsazoLogoBigShadow = (GameObject)Instantiate(modifiedPlane);
+        talsazoLogoBigShadow = Instantiate(modifiedPlane);
         talsazoLogoBigShadow.name = "TalsazoLogoBigShadow";
 
         talsazoLogoBigShadow.GetComponent<Renderer>().material = (Material)Instantiate(Resources.Load("Effect/Shadow"));

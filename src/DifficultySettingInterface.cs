@@ -274,7 +274,7 @@ public class DifficultySettingInterface {
 
 		
 		// easy circle
-		easyCircle = (GameObject)GameObject.Instantiate(planeReference);
+		easyCircle = GameObject.Instantiate(planeReference);
 		easyCircle.name = "EasyCircle";
 		easyCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		easyCircleTransform = easyCircle.transform;
@@ -299,7 +299,7 @@ public class DifficultySettingInterface {
 		
 		
 		// normal circle
-		normalCircle = (GameObject)GameObject.Instantiate(planeReference);
+		normalCircle = GameObject.Instantiate(planeReference);
 		normalCircle.name = "NormalCircle";
 		normalCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		normalCircleTransform = normalCircle.transform;
@@ -319,7 +319,7 @@ public class DifficultySettingInterface {
 
 
 		// hard circle
-		hardCircle = (GameObject)GameObject.Instantiate(planeReference);
+		hardCircle = GameObject.Instantiate(planeReference);
 		hardCircle.name = "HardCircle";
 		hardCircle.GetComponent<Renderer>().material = (Material) Resources.Load("Opening/DifficultyCircle");
 		hardCircleTransform = hardCircle.transform;

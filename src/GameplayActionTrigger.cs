@@ -1249,7 +1249,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		{
 			// The challenge entries are shown unlocked only when the stage has been passed before
 			// and was finished on HARD. Otherwise the locked panel is shown.
-			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] != Difficulty.HARD)
+			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[PlayerState.Instance.indexStage] != Difficulty.HARD)
 			{
 				StartCoroutine(gameplayInterface.ShowChallengeLocked());
 			}
@@ -1304,7 +1304,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		gameplayInterface.HideHoverRight();
 		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
-			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] != Difficulty.HARD)
+			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[PlayerState.Instance.indexStage] != Difficulty.HARD)
 			{
 				StartCoroutine(gameplayInterface.HideChallengeLocked());
 			}
@@ -1464,7 +1464,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		yield return StartCoroutine(gameplayInterface.ShowDeathTitle());
 		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
-			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] != Difficulty.HARD)
+			if (PlayerState.Instance.stageCompleted <= PlayerState.Instance.indexStage || PlayerState.Instance.stageDifficultyCompleted[PlayerState.Instance.indexStage] != Difficulty.HARD)
 			{
 				StartCoroutine(gameplayInterface.ShowChallengeLocked());
 			}
@@ -1572,7 +1572,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		yield return StartCoroutine(gameplayInterface.ShowWinTitle(false, playerIndex));
 		if (PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER)
 		{
-			if (PlayerState.Instance.stageDifficultyCompleted[(int)PlayerState.Instance.indexStage] == Difficulty.HARD)
+			if (PlayerState.Instance.stageDifficultyCompleted[PlayerState.Instance.indexStage] == Difficulty.HARD)
 			{
 				// The padlock unlock animation plays only on the first clear of the frontier
 				// stage, where the completed count equals this index.

@@ -817,7 +817,7 @@ public partial class GameplayInterface {
 			helpInfo.SetActive(false);
 			
 			
-			swipeArrowLeft = (GameObject)GameObject.Instantiate(tempPlane);
+			swipeArrowLeft = GameObject.Instantiate(tempPlane);
 			swipeArrowLeft.name = "SwipeArrowLeft";
 			swipeArrowLeft.GetComponent<Renderer>().material = (Material)Resources.Load("MenuInterface/SwipeArrowFade");
 			swipeArrowLeft.transform.parent = tempCameraInterface.transform;
@@ -837,7 +837,7 @@ public partial class GameplayInterface {
 			swipeArrowLeft.SetActive(false);
 			
 			
-			swipeArrowRight = (GameObject)GameObject.Instantiate(tempPlane);
+			swipeArrowRight = GameObject.Instantiate(tempPlane);
 			swipeArrowRight.name = "SwipeArrowRight";
 			swipeArrowRight.GetComponent<Renderer>().material = (Material)Resources.Load("MenuInterface/SwipeArrowFade");
 			swipeArrowRight.transform.parent = tempCameraInterface.transform;

@@ -57,7 +57,7 @@ public partial class GameplayInterface {
 
     // currentPhase / 5 is integer division before the cast, so the pause before the slot frees up
     // grows in 0.5 s bands: phases 0 to 4 wait 0 to 0.5 s, and phase 7 waits 0.5 to 1.0 s.
-    yield return new WaitForSeconds(UnityEngine.Random.Range(0.5f * Mathf.FloorToInt((float) (currentPhase / 5)), 0.5f * (Mathf.FloorToInt((float) (currentPhase / 5)) + 1)));
+    yield return new WaitForSeconds(UnityEngine.Random.Range(0.5f * Mathf.FloorToInt(currentPhase / 5), 0.5f * (Mathf.FloorToInt(currentPhase / 5) + 1)));
 
     isEnableFallRandomMiniBlock[index] = true;
 	}

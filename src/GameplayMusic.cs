@@ -43,7 +43,7 @@ public class GameplayMusic
 		musicSource = new AudioSource[4];
 		for(int i = 0; i < musicSource.Length; i++)
 		{
-			musicSource[i] = new GameObject("MusicSource" + (i + 1)).AddComponent<AudioSource>() as AudioSource;
+			musicSource[i] = new GameObject("MusicSource" + (i + 1)).AddComponent<AudioSource>();
 		}
 		
 		musicSource[0].clip = musicClip[0];

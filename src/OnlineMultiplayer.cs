@@ -75,7 +75,7 @@ public class OnlineMultiplayer : MonoBehaviour
 		this.mPrevious = Vector3.zero;
 		this.mSpeed = Vector3.zero;
 		this.mCells = null;
-		this.mHero = GameObject.FindGameObjectWithTag("Hero") as GameObject;
+		this.mHero = GameObject.FindGameObjectWithTag("Hero");
 
 		GameObject actions = GameObject.Find(OBJECT_NAME);
 		if (actions != null)

@@ -585,7 +585,7 @@ public partial class OptionsPopupInterface
 		
 		// Graphics Resolution Arrow Left
 		
-		graphicsArrowLeft = (GameObject)UnityEngine.Object.Instantiate (modifiedPlane);
+		graphicsArrowLeft = UnityEngine.Object.Instantiate (modifiedPlane);
 		graphicsArrowLeft.name = "GraphicsArrowLeft";
 		// Both arrows use the same material and share one plane asset. Only their rotation
 		// differs.
@@ -615,7 +615,7 @@ public partial class OptionsPopupInterface
 				
 		// Graphics Resolution Arrow Right
 		
-		graphicsArrowRight = (GameObject)UnityEngine.Object.Instantiate (modifiedPlane);
+		graphicsArrowRight = UnityEngine.Object.Instantiate (modifiedPlane);
 		graphicsArrowRight.name = "GraphicsArrowRight";
 		graphicsArrowRight.GetComponent<Renderer> ().material = (Material)Resources.Load ("MenuInterface/SwipeArrow");
 		

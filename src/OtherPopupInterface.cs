@@ -126,7 +126,7 @@ public class OtherPopupInterface
         hoverCenterTransform.localScale = Vector3.zero;
         hoverCenter.layer = 5;
         hoverCenter.SetActive(false);
-        blackLayer = (GameObject)Object.Instantiate(modifiedPlanePrefab);
+        blackLayer = Object.Instantiate(modifiedPlanePrefab);
         blackLayer.name = "BlackLayer";
         blackLayer.GetComponent<Renderer>().material = (Material)Resources.Load("Effect/BlackLayer");
         Transform blackLayerTransform = blackLayer.transform;

@@ -41,7 +41,7 @@ public class PacketStage : NetworkPacket
 
 	public int GetStage()
 	{
-		return (int)mStage;
+		return mStage;
 	}
 
 	public int GetPreviousStagesCount()

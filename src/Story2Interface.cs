@@ -180,7 +180,7 @@ public class Story2Interface
 		subtitleOutline.GetComponent<Renderer>().reflectionProbeUsage = UnityEngine.Rendering.ReflectionProbeUsage.Off;
 		subtitleOutline.SetActive(true);
 
-		blackLayer = UnityEngine.Object.Instantiate(planePrefab) as GameObject;
+		blackLayer = UnityEngine.Object.Instantiate(planePrefab);
 		blackLayer.name = "BlackLayer";
 		blackLayer.GetComponent<Renderer>().material = (Material)Resources.Load("Effect/BlackLayerSide");
 		transform = blackLayer.transform;

@@ -241,7 +241,7 @@ public class TitlePopupInterface
 		gameModeInfoOutlineMaterial.color     = tempColor;
 		gameModeInfoOutline.SetActive(false);
 
-		blackDockGameModeInfo               = (GameObject)Object.Instantiate(planePrefab);
+		blackDockGameModeInfo               = Object.Instantiate(planePrefab);
 		blackDockGameModeInfo.name          = "BlackDockGameModeInfo";
 		Renderer blackDockRenderer          = blackDockGameModeInfo.GetComponent<Renderer>();
 		blackDockRenderer.material          = (Material)Resources.Load("Effect/BlackDockGameModeInfo");
