@@ -395,7 +395,7 @@ public partial class GameplayInterface {
 		toContinueMaterial.color = tempColor;
 		
 		// The continue prompt can be pressed only on the last page, matching its visibility.
-		toContinueCollider.enabled = (currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1 ? true : false);
+		toContinueCollider.enabled = currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1;
 	}
 	
 	/// <summary>
@@ -626,7 +626,7 @@ public partial class GameplayInterface {
 		tempColor.a = (currentAlignIndex < StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1 ? 0 : currentAlpha);
 		toContinueMaterial.color = tempColor;
 		
-		toContinueCollider.enabled = (currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1 ? true : false);
+		toContinueCollider.enabled = currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1;
 		
 		// currentAlignIndex has been clamped above, so it is in range here when the string arrays
 		// hold one entry per part.
@@ -711,7 +711,7 @@ public partial class GameplayInterface {
 			tempColor.a = (currentAlignIndex < StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1 ? 0 : currentAlpha);
 			toContinueMaterial.color = tempColor;
 			
-			toContinueCollider.enabled = (currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1 ? true : false);
+			toContinueCollider.enabled = currentAlignIndex == StageSetting.Instance.helpData[PlayerState.Instance.indexStage].GetPartCount () - 1;
 			
 			helpTitleTextMesh.text = helpTitleString [currentAlignIndex];
 			helpInfoTextMesh.text = helpInfoString [currentAlignIndex];

@@ -434,13 +434,13 @@ public class HeroAction : MonoBehaviour {
 	
 	private bool IsReverseDirection(Direction direction1, Direction direction2) {
 		if(direction1 == Direction.NORTH) {
-			return direction2 == Direction.SOUTH ? true : false;
+			return direction2 == Direction.SOUTH;
 		} else if(direction1 == Direction.EAST) {
-			return direction2 == Direction.WEST ? true : false;
+			return direction2 == Direction.WEST;
 		} else if(direction1 == Direction.SOUTH) {
-			return direction2 == Direction.NORTH ? true : false;
+			return direction2 == Direction.NORTH;
 		} else if(direction1 == Direction.WEST) {
-			return direction2 == Direction.EAST ? true : false;
+			return direction2 == Direction.EAST;
 		}
 		
 		return false;

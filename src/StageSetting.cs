@@ -113,7 +113,7 @@ public class StageSetting {
             stageMusicIndex[i] = int.Parse(stringReader.ReadLine());
             stringReader.ReadLine();
             // Only an exact 1 means true; any other integer means false.
-            isStartTired[i] = (int.Parse(stringReader.ReadLine()) == 1 ? true : false);
+            isStartTired[i] = int.Parse(stringReader.ReadLine()) == 1;
             stringReader.ReadLine();
             tokenizer = new StringTokenizer(stringReader.ReadLine(), "|");
             // Y is raised by 1, so for a line of 3|0|4 the target is (3, 1, 4).
