@@ -14,8 +14,7 @@ public class ChallengeData
 	/// </summary>
 	public ChallengeData(string type, int targetValue)
 	{
-		string text = type;
-		switch (text)
+		switch (type)
 		{
 			case "TIME":
 				this.challengeType = ChallengeType.TIME;

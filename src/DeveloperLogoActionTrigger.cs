@@ -81,15 +81,15 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
 
         chocoretto = (GameObject)Instantiate(Resources.Load("Opening/Chocoretto"));
         chocoretto.name = "Chocoretto";
-        // This local shadows the field of the same name; only the loop below assigns the field.
-        Transform chocorettoTransform = chocoretto.transform;
-        chocorettoTransform.localPosition = new Vector3(1.5f, 0f, 5f);
-        chocorettoTransform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-        chocorettoTransform.localScale = Vector3.one * 0.75f;
+        // The root's transform; only the loop below assigns the field.
+        Transform chocorettoRootTransform = chocoretto.transform;
+        chocorettoRootTransform.localPosition = new Vector3(1.5f, 0f, 5f);
+        chocorettoRootTransform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+        chocorettoRootTransform.localScale = Vector3.one * 0.75f;
         // The field keeps the last child of the root, not the root; the shadow code reads this
         // child's position, so the animated motion must live on the last child for the shadow to
         // follow it.
-        foreach(Transform child in chocorettoTransform) {
+        foreach(Transform child in chocorettoRootTransform) {
             this.chocorettoTransform = child;
         }
         chocorettoAnimation = chocoretto.GetComponent<Animation>();

@@ -591,17 +591,17 @@ public partial class GameplayInterface {
 		beginningStageNameTextMesh.text = StageSetting.Instance.stageName[PlayerState.Instance.indexStage];
 		beginningStageNameTextMesh.color = Color.white;
 		beginningStageName.GetComponent<Renderer>().material = LocalizationManager.Instance.GetSelectedLanguageFont().material;
-		Transform transformtBeginningStageName = beginningStageName.transform;
-		transformtBeginningStageName.parent = tempCameraInterface.transform;
+		Transform transformBeginningStageName = beginningStageName.transform;
+		transformBeginningStageName.parent = tempCameraInterface.transform;
 		
 		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE){
-			transformtBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.975f, 0.325f), tempCameraInterface.GetComponent<Camera>());
+			transformBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.975f, 0.325f), tempCameraInterface.GetComponent<Camera>());
 		} else if(PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE){
-			transformtBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.5f, 0.325f), tempCameraInterface.GetComponent<Camera>());
+			transformBeginningStageName.localPosition = MultiresolutionUtility.CalculatePosition(395, new Vector2(0.5f, 0.325f), tempCameraInterface.GetComponent<Camera>());
 		}
 		
-		transformtBeginningStageName.localRotation = Quaternion.identity;
-		transformtBeginningStageName.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.HEIGHT, 0.01f, 0.01f, 1.0f);
+		transformBeginningStageName.localRotation = Quaternion.identity;
+		transformBeginningStageName.localScale = MultiresolutionUtility.CalculateScaleOneScreenReference(MultiresolutionUtility.ScreenReference.HEIGHT, 0.01f, 0.01f, 1.0f);
 		
 		beginningStageName.layer = TagLibrary.LAYER_INTERFACE;
 		

@@ -72,11 +72,11 @@ public class GraphicsState {
     /// written back to PlayerPrefs.
     /// </summary>
     public bool LoadGraphicsData() {
-        bool returnBool = false;
+        bool hasSavedGraphicsData = false;
 
         if (PlayerPrefs.HasKey("isFullScreen")) {
             isFullScreen = PlayerPrefs.GetInt("isFullScreen") == 1;
-            returnBool = true;
+            hasSavedGraphicsData = true;
         } else {
             PlayerPrefs.SetInt("isFullScreen", 1);
             isFullScreen = true;
@@ -122,7 +122,7 @@ public class GraphicsState {
             isAmbientOcclusionOn = true;
         }
 
-        return returnBool;
+        return hasSavedGraphicsData;
     }
 
     public void SaveGraphicsData() {

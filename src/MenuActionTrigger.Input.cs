@@ -291,19 +291,19 @@ public partial class MenuActionTrigger : MonoBehaviour {
 						}
 						else if (isInLobby) {
 							if (touchHit.collider.GetInstanceID() == titlePopupInterface.GetOnlineSpeedraceBackInstanceID()) {
-								IEnumerator Back;
+								IEnumerator backTransition;
 								
 								// The back target depends on how the lobby was entered. An invited
 								// player returns to the title, and anyone else returns to the
 								// online versus choice.
 								if (isInvited) {
-									Back = LobbyToTitle();
+									backTransition = LobbyToTitle();
 								}
 								else {
-									Back = LobbyToOnlineVersus();
+									backTransition = LobbyToOnlineVersus();
 								}
 								
-								StartCoroutine(Back);
+								StartCoroutine(backTransition);
 							}
 							else if (touchHit.collider.GetInstanceID() == titlePopupInterface.GetRetryOnlineInstanceID()) {
 								StartCoroutine(RetryOnlineVersus());

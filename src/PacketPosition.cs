@@ -102,7 +102,7 @@ public class PacketPosition : NetworkPacket
 		byte[] yBytes = BitConverter.GetBytes (mY);
 		byte[] zBytes = BitConverter.GetBytes (mZ);
 
-		byte[] time = BitConverter.GetBytes (mTime);
+		byte[] timeBytes = BitConverter.GetBytes (mTime);
 
 		byte cellData = 0;
 
@@ -122,24 +122,24 @@ public class PacketPosition : NetworkPacket
 
 		mData = new byte[DATA_SIZE];
 
-		for (int i = 0; i < time.Length; i++) 
+		for (int i = 0; i < timeBytes.Length; i++) 
 		{
-			mData [3 + i] = time [i];
+			mData [3 + i] = timeBytes [i];
 		}
 
 		for (int i = 0; i < xBytes.Length; i++) 
 		{
-			mData [3 + time.Length + i] = xBytes [i];
+			mData [3 + timeBytes.Length + i] = xBytes [i];
 		}
 
 		for (int i = 0; i < yBytes.Length; i++) 
 		{
-			mData [3 + time.Length + xBytes.Length + i] = yBytes [i];
+			mData [3 + timeBytes.Length + xBytes.Length + i] = yBytes [i];
 		}
 
 		for (int i = 0; i < zBytes.Length; i++) 
 		{
-			mData [3 + time.Length + xBytes.Length + zBytes.Length + i] = zBytes [i];
+			mData [3 + timeBytes.Length + xBytes.Length + zBytes.Length + i] = zBytes [i];
 		}
 
 		mData [0] = TYPE_POSITION;

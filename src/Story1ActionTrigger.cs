@@ -342,9 +342,9 @@ public class Story1ActionTrigger : MonoBehaviour
 		}
 	}
 	
-	private void TriggerEvent(int currentEventCounter)
+	private void TriggerEvent(int eventIndex)
 	{
-		switch (currentEventCounter)
+		switch (eventIndex)
 		{
 		// Queues the 36 matching clips on the hero and the camera so that they play back to back
 		// in sync. Both objects need every clip from Action1 to Action36.

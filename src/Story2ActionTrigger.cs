@@ -220,10 +220,10 @@ public class Story2ActionTrigger : MonoBehaviour {
     }
 
     // Trigger event.
-    private void TriggerEvent(int currentEventCounter) {
+    private void TriggerEvent(int eventIndex) {
         // Case numbers are indexes into the config's event times. Adding or reordering lines in
         // the config shifts which action fires when.
-        switch (currentEventCounter) {
+        switch (eventIndex) {
 
             /* Cutscene: New Age. */
             case 0:

@@ -47,8 +47,8 @@ public class Transition : MonoBehaviour {
 		StartCoroutine (FadeProcedure (length, delay, isBlackColor));
 	}
 
-	public void FadeLoad (string sceneName, float length1, float length2, float delay) {
-		StartCoroutine (FadeLoadProcedure (sceneName, length1, length2, delay));
+	public void FadeLoad (string sceneName, float fadeOutLength, float fadeInLength, float delay) {
+		StartCoroutine (FadeLoadProcedure (sceneName, fadeOutLength, fadeInLength, delay));
 	}
 
 	private IEnumerator FadeProcedure (float length, float delay, bool isBlackColor) {
@@ -85,10 +85,10 @@ public class Transition : MonoBehaviour {
 		yield break;
 	}
 
-	private IEnumerator FadeLoadProcedure (string sceneName, float length1, float length2, float delay) {
+	private IEnumerator FadeLoadProcedure (string sceneName, float fadeOutLength, float fadeInLength, float delay) {
 		transitionLayer.GetComponent<GUITexture> ().texture = blackLayerTexture;
 		tempColor = transitionLayer.GetComponent<GUITexture> ().color;
-		for (float i = 0; i < 1; i += Time.deltaTime * (1 / length1)) {
+		for (float i = 0; i < 1; i += Time.deltaTime * (1 / fadeOutLength)) {
 			tempColor.a = Mathfx.Linear (0, 1, i);
 			transitionLayer.GetComponent<GUITexture> ().color = tempColor;
 			yield return new WaitForSeconds (0.01F);
@@ -116,7 +116,7 @@ public class Transition : MonoBehaviour {
 		yield return new WaitForSeconds (0.5F + delay);
 
 		tempColor = transitionLayer.GetComponent<GUITexture> ().color;
-		for (float i = 0; i < 1; i += Time.deltaTime * (1 / length2)) {
+		for (float i = 0; i < 1; i += Time.deltaTime * (1 / fadeInLength)) {
 			tempColor.a = Mathfx.Linear (1, 0, i);
 			transitionLayer.GetComponent<GUITexture> ().color = tempColor;
 			yield return new WaitForSeconds (0.01F);
