@@ -1252,7 +1252,6 @@ public class TitlePopupInterface
 	{
 		onlineStatus.SetActive(true);
 
-		Material backMaterial = null;
 		Material statusMaterial = null;
 
 		Renderer statusRenderer = onlineStatus.GetComponent<Renderer>();
@@ -1541,7 +1540,6 @@ public class TitlePopupInterface
 	/// </summary>
 	public IEnumerator TwitchRetryOnline()
 	{
-		Vector3 original = retryOnline.transform.localScale;
 		for (float time = 0.0f; time < 1.0f; time += Time.deltaTime * 12.5f)
 		{
 			retryOnline.transform.localScale = Vector3.one * Mathfx.EaseOutCubic(titlePopupButtonScale, titlePopupButtonPressedScale, time);
