@@ -347,7 +347,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
 
         talsazoLogoBig.SetActive(true);
 
-        for(float t = 0f; t < 1f; t += Time.deltaTime * (1f / 1.5f)) {
+        for(float t = 0f; t < 1f; t += Time.deltaTime * (1f / LOGO_FADE_IN_DURATION)) {
 
             chocorettoShadowTransform.localScale = Vector3.one * Mathfx.EaseInCubic(1.6f, 0f, t);
             // Shadow grows unevenly, ending at 9.25 by 2.5 by 2, in step with the logo's alpha

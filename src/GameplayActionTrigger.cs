@@ -794,7 +794,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		{
 			// With no direction held, the run delay goes back to 0.125 s, so the next press starts
 			// with the initial delay and not a repeat rate.
-			GameplayState.Instance.currentRunDurationDelay[(int)Hero.CURRENT] = 0.125f;
+			GameplayState.Instance.currentRunDurationDelay[(int)Hero.CURRENT] = Constant.RUN_DELAY_DURATION;
 			heroAction[(int)Hero.CURRENT].HandleIdle();
 		}
 	}
@@ -1006,7 +1006,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			}
 			else
 			{
-				GameplayState.Instance.currentRunDurationDelay[(int)Hero.CURRENT] = 0.125f;
+				GameplayState.Instance.currentRunDurationDelay[(int)Hero.CURRENT] = Constant.RUN_DELAY_DURATION;
 				heroAction[(int)Hero.CURRENT].HandleIdle();
 			}
 		}
@@ -1059,7 +1059,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			}
 			else
 			{
-				GameplayState.Instance.currentRunDurationDelay[(int)Hero.OTHER] = 0.125f;
+				GameplayState.Instance.currentRunDurationDelay[(int)Hero.OTHER] = Constant.RUN_DELAY_DURATION;
 				heroAction[(int)Hero.OTHER].HandleIdle();
 			}
 		}

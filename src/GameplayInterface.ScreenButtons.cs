@@ -150,7 +150,7 @@ public partial class GameplayInterface {
 	/// This animation and HideResume have no pause check, so they run while the game is paused.
 	/// </summary>
 	public IEnumerator ShowResume() {
-		float tempDuration = 0.35f;
+		float tempDuration = RESUME_DURATION;
     if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {
     	// Local speed race uses a shorter 0.25 s slide in place of 0.35 s.
     	tempDuration -= .1f;
@@ -172,7 +172,7 @@ public partial class GameplayInterface {
 	}
 	
 	public IEnumerator HideResume() {
-		float tempDuration = 0.35f;
+		float tempDuration = RESUME_DURATION;
     if (PlayerState.Instance.gameMode == GameMode.LOCAL_SPEEDRACE) {
     	tempDuration -= .1f;
     }
@@ -193,7 +193,7 @@ public partial class GameplayInterface {
 	
 	public IEnumerator ShowRestartStage() {
 		restartStage.SetActive(true);
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.45f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / RESTART_STAGE_DURATION)) {
 			restartStageTransform.localPosition = new Vector3(Mathfx.EaseOutCubic(restartStageOutPosition.x, restartStageInPosition.x, t), Mathfx.EaseOutCubic(restartStageOutPosition.y, restartStageInPosition.y, t), Mathfx.EaseOutCubic(restartStageOutPosition.z, restartStageInPosition.z, t));
 			tempColor = restartStageMaterial.color;
 			tempColor.a = Mathfx.EaseInCubic(0, 1, t);
@@ -207,7 +207,7 @@ public partial class GameplayInterface {
 	}
 	
 	public IEnumerator HideRestartStage() {
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.45f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / RESTART_STAGE_DURATION)) {
 			restartStageTransform.localPosition = new Vector3(Mathfx.EaseInCubic(restartStageInPosition.x, restartStageOutPosition.x, t), Mathfx.EaseInCubic(restartStageInPosition.y, restartStageOutPosition.y, t), Mathfx.EaseInCubic(restartStageInPosition.z, restartStageOutPosition.z, t));
 			tempColor = restartStageMaterial.color;
 			tempColor.a = Mathfx.EaseOutCubic(1, 0, t);
@@ -223,7 +223,7 @@ public partial class GameplayInterface {
 	
 	public IEnumerator ShowExitToMenu() {
 		exitToMenu.SetActive(true);
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.55f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / EXIT_TO_MENU_DURATION)) {
 			exitToMenuTransform.localPosition = new Vector3(Mathfx.EaseOutCubic(exitToMenuOutPosition.x, exitToMenuInPosition.x, t), Mathfx.EaseOutCubic(exitToMenuOutPosition.y, exitToMenuInPosition.y, t), Mathfx.EaseOutCubic(exitToMenuOutPosition.z, exitToMenuInPosition.z, t));
 			tempColor = exitToMenuMaterial.color;
 			tempColor.a = Mathfx.EaseInCubic(0, 1, t);
@@ -252,7 +252,7 @@ public partial class GameplayInterface {
   }
 	
 	public IEnumerator HideExitToMenu() {
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.55f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / EXIT_TO_MENU_DURATION)) {
 			exitToMenuTransform.localPosition = new Vector3(Mathfx.EaseInCubic(exitToMenuInPosition.x, exitToMenuOutPosition.x, t), Mathfx.EaseInCubic(exitToMenuInPosition.y, exitToMenuOutPosition.y, t), Mathfx.EaseInCubic(exitToMenuInPosition.z, exitToMenuOutPosition.z, t));
 			tempColor = exitToMenuMaterial.color;
 			tempColor.a = Mathfx.EaseOutCubic(1, 0, t);
@@ -268,7 +268,7 @@ public partial class GameplayInterface {
 	
 	public IEnumerator ShowNextStage() {
 		nextStage.SetActive(true);
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.35f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / NEXT_STAGE_DURATION)) {
 			nextStageTransform.localPosition = new Vector3(Mathfx.EaseOutCubic(nextStageOutPosition.x, nextStageInPosition.x, t), Mathfx.EaseOutCubic(nextStageOutPosition.y, nextStageInPosition.y, t), Mathfx.EaseOutCubic(nextStageOutPosition.z, nextStageInPosition.z, t));
 			tempColor = nextStageMaterial.color;
 			tempColor.a = Mathfx.EaseInCubic(0, 1, t);
@@ -282,7 +282,7 @@ public partial class GameplayInterface {
 	}
 	
 	public IEnumerator HideNextStage() {
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.35f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / NEXT_STAGE_DURATION)) {
 			nextStageTransform.localPosition = new Vector3(Mathfx.EaseInCubic(nextStageInPosition.x, nextStageOutPosition.x, t), Mathfx.EaseInCubic(nextStageInPosition.y, nextStageOutPosition.y, t), Mathfx.EaseInCubic(nextStageInPosition.z, nextStageOutPosition.z, t));
 			tempColor = nextStageMaterial.color;
 			tempColor.a = Mathfx.EaseOutCubic(1, 0, t);
@@ -304,7 +304,7 @@ public partial class GameplayInterface {
 		nextStage.SetActive(true);
     // Snaps to the start point before the first frame, so it never shows at its previous position.
     nextStageTransform.localPosition = restartStageOutPosition;
-		for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.35f)) {
+		for (float t = 0; t < 1; t += Time.deltaTime * (1 / NEXT_STAGE_DURATION)) {
 			nextStageTransform.localPosition = new Vector3(Mathfx.EaseOutCubic(restartStageOutPosition.x, restartStageInPosition.x, t), Mathfx.EaseOutCubic(restartStageOutPosition.y, restartStageInPosition.y, t), Mathfx.EaseOutCubic(restartStageOutPosition.z, restartStageInPosition.z, t));
 			tempColor = nextStageMaterial.color;
 			tempColor.a = Mathfx.EaseInCubic(0, 1, t);
@@ -322,7 +322,7 @@ public partial class GameplayInterface {
   /// shown.
   /// </summary>
   public IEnumerator HideOnlineNextStage() {
-    for (float t = 0; t < 1; t += Time.deltaTime * (1 / 0.35f)) {
+    for (float t = 0; t < 1; t += Time.deltaTime * (1 / NEXT_STAGE_DURATION)) {
       nextStageTransform.localPosition = new Vector3(Mathfx.EaseInCubic(restartStageInPosition.x, restartStageOutPosition.x, t), Mathfx.EaseInCubic(restartStageInPosition.y, restartStageOutPosition.y, t), Mathfx.EaseInCubic(restartStageInPosition.z, restartStageOutPosition.z, t));
       tempColor = nextStageMaterial.color;
       tempColor.a = Mathfx.EaseOutCubic(1, 0, t);

@@ -645,7 +645,7 @@ public partial class GameplayInterface {
 			// A flick counts when the distance passes SWIPE_MIN_DISTANCE within 0.4 s, or when the
 			// drag is long at any speed: squared distance above 40 * 40 * 10 = 16000, about 126
 			// units.
-			if (((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && (finishSwipeTime - startSwipeTime) < 0.400f) || (newSwipePosition - startSwipePosition).sqrMagnitude > 40f*40f*10.0f) {
+			if (((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && (finishSwipeTime - startSwipeTime) < SWIPE_MAX_TIME) || (newSwipePosition - startSwipePosition).sqrMagnitude > 40f*40f*10.0f) {
 				if ((newSwipePosition - startSwipePosition).x < 0.0f) {
 					// Steps only when dragging has not already rounded to a different page.
 					// Otherwise a long swipe would advance two pages.

@@ -457,7 +457,7 @@ public class HeroAction : MonoBehaviour {
 			// running continues on every frame.
 			GameplayState.Instance.currentRunDurationDelay[playerIndex] += Time.deltaTime;
 			if(GameplayState.Instance.stage.IsValidRun(heroTransform.position, newDirection)
-				&& GameplayState.Instance.currentRunDurationDelay[playerIndex] >= 0.125f) {
+				&& GameplayState.Instance.currentRunDurationDelay[playerIndex] >= Constant.RUN_DELAY_DURATION) {
 				
 				GameplayState.Instance.cameraGameplayFollow[playerIndex].SubtleRotate(cameraSubtleRotateDirection);
 				

@@ -202,8 +202,8 @@ public class HeroEffectGameplay {
 		plantsportationTargetAura.SetActive(true);
 		plantsportationTargetAuraParticle[0].Play();
 		// Grows the aura from 0 to 1.25 while spinning. The step scales with frame time, so the
-		// ramp lasts about 1 / 3.3333333 = 0.3 s of frame time, matching AURA_SCALE_SHOW_DURATION.
-		for(float i=0; i<1; i+=Time.deltaTime*3.3333333f) {
+		// ramp lasts AURA_SCALE_SHOW_DURATION, 0.3 s of frame time.
+		for(float i=0; i<1; i+=Time.deltaTime*(1f / AURA_SCALE_SHOW_DURATION)) {
 			// While the game is paused, the loop parks here and polls every 0.01 s. isAlreadyPause
 			// is shared by both coroutines, so PauseAnimation runs once per pause however many
 			// loops are waiting.
@@ -333,7 +333,7 @@ public class HeroEffectGameplay {
 		plantsportationSourceAura.SetActive(true);
 		plantsportationSourceAuraParticle[0].Play();
 		// The grow phase lasts about 0.3 s of frame time, the same as the target's.
-		for(float i=0; i<1; i+=Time.deltaTime*3.3333333f) {
+		for(float i=0; i<1; i+=Time.deltaTime*(1f / AURA_SCALE_SHOW_DURATION)) {
 			while(GameplayState.Instance.isGamePause) {
 				if(!isAlreadyPause) {
 					PauseAnimation();
@@ -447,8 +447,7 @@ public class HeroEffectGameplay {
 	}
 	
 	public void ShowArmPlant() {
-		// AURA_SCALE_HIDE_DURATION, 0.1 s, is used as the cross-fade time for both Grow and
-		// Shrink.
+		// Both Grow and Shrink cross-fade over 0.1 s.
 		armPlant1Animation.CrossFade("Grow", 0.1f);
 		armPlant2Animation.CrossFade("Grow", 0.1f);
 	}

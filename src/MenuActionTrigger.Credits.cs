@@ -28,11 +28,11 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuInterface.FadeInCredits());
 		// The camera crossfade runs alongside the title fade-out and credits fade-in; only the
 		// wait below gates the next step.
-		cameraAnimation.CrossFade("TitleToCredits", 0.3f);
+		cameraAnimation.CrossFade("TitleToCredits", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(TITLE_CREDITS_DURATION);
 
 		// After the move, switch to the idle loop so the camera holds on the credits view.
-		cameraAnimation.CrossFade("IdleCredits", 0.3f);
+		cameraAnimation.CrossFade("IdleCredits", CAMERA_CROSS_FADE_TIME);
 		menuInterface.ShowHoverInCredits();
 		// Hover starts on the rate-us item, so the first input in credits acts from there.
 		currentHoverInstanceID = menuInterface.GetRateUsInstanceID();
@@ -56,13 +56,13 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuInterface.FadeOutCredits());
 		menuInterface.HideHoverCenter();
 		// Lets the credits fade-out and hover hide begin before the camera starts moving back.
-		yield return new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(HOLD_TO_TITLE_DURATION);
 
-		cameraAnimation.CrossFade("CreditsToTitle", 0.3f);
+		cameraAnimation.CrossFade("CreditsToTitle", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(TITLE_CREDITS_DURATION);
 
 		//-- show title
-		cameraAnimation.CrossFade("IdleTitle", 0.3f);
+		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		// Game mode info is reset to mode 1 each time the title is re-entered.
 		titlePopupInterface.ChangeGameModeInfo(1);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(true));

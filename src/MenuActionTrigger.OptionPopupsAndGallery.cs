@@ -580,9 +580,9 @@ public partial class MenuActionTrigger : MonoBehaviour {
 		menuInterface.HideHoverCenter();
 		StartCoroutine(menuInterface.FadeInGallery());
 		
-		cameraAnimation.CrossFade("TitleToGallery", 0.3F);
+		cameraAnimation.CrossFade("TitleToGallery", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(TITLE_GALLERY_DURATION);
-		cameraAnimation.CrossFade("IdleGallery", 0.3F);
+		cameraAnimation.CrossFade("IdleGallery", CAMERA_CROSS_FADE_TIME);
 		
 		isInGallery = true;
 		isEnableInput = true;
@@ -599,11 +599,11 @@ public partial class MenuActionTrigger : MonoBehaviour {
 		SoundManager.Instance.PlayNormal(SoundEffect.INTERFACE_TAP, Camera.main.transform.localPosition, 0.0F, 0);
 		yield return StartCoroutine(menuInterface.TwitchBackGallery());
 		StartCoroutine(menuInterface.FadeOutGallery());
-		yield return new WaitForSeconds(0.3F);
+		yield return new WaitForSeconds(HOLD_TO_TITLE_DURATION);
 		
-		cameraAnimation.CrossFade("GalleryToTitle", 0.3F);
+		cameraAnimation.CrossFade("GalleryToTitle", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(TITLE_GALLERY_DURATION);
-		cameraAnimation.CrossFade("IdleTitle", 0.3F);
+		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		titlePopupInterface.ChangeGameModeInfo(1);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(true));
 		yield return StartCoroutine(menuInterface.FadeInTitle());

@@ -119,11 +119,11 @@ public partial class MenuActionTrigger : MonoBehaviour
 		menuInterface.HideHoverCenter();
 		StartCoroutine(menuInterface.FadeInSelection());
 		StartCoroutine(menuMusic.CrossFadeToSelection());
-		cameraAnimation.CrossFade("TitleToSelection", 0.3f);
+		cameraAnimation.CrossFade("TitleToSelection", CAMERA_CROSS_FADE_TIME);
 		// This wait covers the TitleToSelection camera crossfade before the idle camera clip is
 		// started.
-		yield return new WaitForSeconds(1.5f);
-		cameraAnimation.CrossFade("IdleSelection", 0.3f);
+		yield return new WaitForSeconds(TITLE_SELECTION_DURATION);
+		cameraAnimation.CrossFade("IdleSelection", CAMERA_CROSS_FADE_TIME);
 		isInSelection = true;
 		isEnableInput = true;
 	}
@@ -142,7 +142,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		heroAnimation.CrossFade("Wake", 0.1f);
 		// The loop ends once i reaches 1 and i grows by deltaTime × 0.3846154 per step, so the
 		// wake lasts about 1 / 0.3846154 = 2.6 seconds of game time, whatever the frame rate.
-		for (float i = 0.0f; i < 1.0f; i += (Time.deltaTime * 0.3846154f))
+		for (float i = 0.0f; i < 1.0f; i += (Time.deltaTime * (1f / HERO_WAKE_DURATION)))
 		{
 			// The wake time stops counting once a stage is being entered. SelectionToStage reads
 			// it to work out how long the fade must wait.
@@ -166,10 +166,10 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuMusic.CrossFadeToTitle());
 		StartCoroutine(menuInterface.FadeOutSelection());
 		// The selection fades out for 0.3 seconds before the camera starts moving back.
-		yield return new WaitForSeconds(0.3f);
-		cameraAnimation.CrossFade("SelectionToTitle", 0.3f);
-		yield return new WaitForSeconds(1.5f);
-		cameraAnimation.CrossFade("IdleTitle", 0.3f);
+		yield return new WaitForSeconds(HOLD_TO_TITLE_DURATION);
+		cameraAnimation.CrossFade("SelectionToTitle", CAMERA_CROSS_FADE_TIME);
+		yield return new WaitForSeconds(TITLE_SELECTION_DURATION);
+		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(isInTitle:true));
 		yield return StartCoroutine(menuInterface.FadeInTitle());
@@ -195,7 +195,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		heroAnimation.CrossFade("Rest", 0.1f);
 		// The 2-second wait covers the rest animation before the idle loop starts. The sleep face
 		// is only set after that.
-		yield return new WaitForSeconds(2.0f);
+		yield return new WaitForSeconds(HERO_REST_DURATION);
 		heroAnimation.CrossFade("IdleRest", 0.1f);
 		heroExpression.ChangeExpression(HeroFace.SLEEP);
 		isHeroAnimationPlaying = false;
@@ -444,9 +444,9 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuInterface.FadeOutTitle());
 		menuInterface.HideHoverCenter();
 		StartCoroutine(menuInterface.FadeInHelp());
-		cameraAnimation.CrossFade("TitleToHelp", 0.3f);
-		yield return new WaitForSeconds(1.5f);
-		cameraAnimation.CrossFade("IdleHelp", 0.3f);
+		cameraAnimation.CrossFade("TitleToHelp", CAMERA_CROSS_FADE_TIME);
+		yield return new WaitForSeconds(TITLE_HELP_DURATION);
+		cameraAnimation.CrossFade("IdleHelp", CAMERA_CROSS_FADE_TIME);
 		isInHelp = true;
 		isEnableInput = true;
 	}
@@ -459,10 +459,10 @@ public partial class MenuActionTrigger : MonoBehaviour
 		yield return StartCoroutine(menuInterface.TwitchBackHelp());
 
 		StartCoroutine(menuInterface.FadeOutHelp());
-		yield return new WaitForSeconds(0.3f);
-		cameraAnimation.CrossFade("HelpToTitle", 0.3f);
-		yield return new WaitForSeconds(1.5f);
-		cameraAnimation.CrossFade("IdleTitle", 0.3f);
+		yield return new WaitForSeconds(HOLD_TO_TITLE_DURATION);
+		cameraAnimation.CrossFade("HelpToTitle", CAMERA_CROSS_FADE_TIME);
+		yield return new WaitForSeconds(TITLE_HELP_DURATION);
+		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(isInTitle:true));
 		yield return StartCoroutine(menuInterface.FadeInTitle());
@@ -485,11 +485,11 @@ public partial class MenuActionTrigger : MonoBehaviour
 		StartCoroutine(menuInterface.FadeOutTitle());
 		menuInterface.HideHoverCenter();
 		StartCoroutine(menuInterface.FadeInOptions());
-		cameraAnimation.CrossFade("TitleToOptions", 0.3f);
+		cameraAnimation.CrossFade("TitleToOptions", CAMERA_CROSS_FADE_TIME);
 		// The wait uses TITLE_OPTIONS_DURATION rather than the 1.5 seconds used by the other title
 		// transitions.
 		yield return new WaitForSeconds(TITLE_OPTIONS_DURATION);
-		cameraAnimation.CrossFade("IdleOptions", 0.3f);
+		cameraAnimation.CrossFade("IdleOptions", CAMERA_CROSS_FADE_TIME);
 		menuInterface.ShowHoverInOptions(menuInterface.GetMusicInstanceID());
 		currentHoverInstanceID = menuInterface.GetMusicInstanceID();
 		isInOptions = true;
@@ -506,10 +506,10 @@ public partial class MenuActionTrigger : MonoBehaviour
 		// The right-side hover is hidden with the options screen, so it doesn't stay over the
 		// title.
 		menuInterface.HideHoverRight();
-		yield return new WaitForSeconds(0.3f);
-		cameraAnimation.CrossFade("OptionsToTitle", 0.3f);
+		yield return new WaitForSeconds(HOLD_TO_TITLE_DURATION);
+		cameraAnimation.CrossFade("OptionsToTitle", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(1.5f);
-		cameraAnimation.CrossFade("IdleTitle", 0.3f);
+		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(isInTitle:true));
 		yield return StartCoroutine(menuInterface.FadeInTitle());

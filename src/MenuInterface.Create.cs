@@ -335,7 +335,7 @@ public partial class MenuInterface {
 			mapStageTransform.parent = mapStageRoot.transform;
 			// Stages sit 8 units apart along x. For example, stage 0 is at -4.5 and stage 1 at
 			// 3.5, so mapStageRoot can be shifted by multiples of 8 to centre one stage.
-			mapStageTransform.localPosition = new Vector3 (-4.5f + a * 8.0f, -8.1f, -2.4f);
+			mapStageTransform.localPosition = new Vector3 (-4.5f + a * SELECTION_DISTANCE, -8.1f, -2.4f);
 			mapStageTransform.localRotation = Quaternion.Euler (270.0f, 90.0f, 270.0f);
 			mapStageTransform.localScale = Vector3.one * Constant.ONEPOINTFOUR;
 

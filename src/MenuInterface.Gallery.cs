@@ -8,7 +8,7 @@ public partial class MenuInterface
     {
         // Wait half a second before showing anything, so this overlay does not start while the
         // previous screen is still animating.
-        yield return new WaitForSeconds (0.5f);
+        yield return new WaitForSeconds (HOLD_GALLERY_DURATION);
 
         // Objects are enabled before the loop. On the first pass, with i = 0, their alpha is set
         // to 0, so they do not flash at full opacity.
@@ -304,7 +304,7 @@ public partial class MenuInterface
             // tests compare squared lengths, so SWIPE_MIN_DISTANCE is a squared distance too, and
             // 128f * 125f = 16000 is about 126.5 squared. A gesture that passes neither test just
             // snaps back to the page the drag ended nearest.
-            if ((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && finishSwipeTime - startSwipeTime < 0.4f || (newSwipePosition - startSwipePosition).sqrMagnitude > 128f * 125f)
+            if ((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && finishSwipeTime - startSwipeTime < SWIPE_MAX_TIME || (newSwipePosition - startSwipePosition).sqrMagnitude > 128f * 125f)
             {
                 if ((newSwipePosition - startSwipePosition).x < 0)
                 {
@@ -402,7 +402,7 @@ public partial class MenuInterface
     /// </summary>
     public System.Collections.IEnumerator FadeInCredits ()
     {
-        yield return new WaitForSeconds (0.6f);
+        yield return new WaitForSeconds (HOLD_CREDITS_DURATION);
 
         // Each item and its outline are enabled together, because both are faded in the loop
         // below.

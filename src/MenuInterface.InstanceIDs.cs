@@ -685,7 +685,7 @@ public partial class MenuInterface : MonoBehaviour
 	{
 		// Waits 1.25 s first, presumably so the title fade-out and the black layer can finish;
 		// this start is time-based only and not tied to those coroutines.
-		yield return new WaitForSeconds (1.25f);
+		yield return new WaitForSeconds (HOLD_SELECTION_DURATION);
 		// Show selection elements
 		selectionLogo.SetActive (true);
 		selectionLogoOutline.SetActive (true);

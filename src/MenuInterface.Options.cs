@@ -20,7 +20,7 @@ public partial class MenuInterface
 			// swipe counts if it is longer than the threshold and released within 0.4 s, or if it
 			// is longer than twice the threshold whatever its speed. Shorter drags fall through
 			// and snap back to the current page.
-			if((((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE) && ((finishSwipeTime - startSwipeTime) < 0.4f)) || ((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE * 2.0f))
+			if((((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE) && ((finishSwipeTime - startSwipeTime) < SWIPE_MAX_TIME)) || ((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE * 2.0f))
 			{
 				// A leftward swipe (negative x) moves to the next page and a rightward one to the
 				// previous page. The step is only taken when current still equals previous; if the
@@ -140,7 +140,7 @@ public partial class MenuInterface
 	public IEnumerator FadeInOptions()
 	{
 		// The one-second wait delays the entrance; the elements stay inactive until it ends.
-		yield return new WaitForSeconds(1.0f);
+		yield return new WaitForSeconds(HOLD_OPTIONS_DURATION);
 		
 		// Objects are activated before the loop so they render from the first frame.
 		optionsLogo.SetActive(true);

@@ -188,7 +188,7 @@ public partial class MenuInterface
 		// Outside the first to last stop range, alpha stays at 1 so an overscrolled carousel keeps
 		// full visibility instead of fading.
 		if (mapStageRootTransform.localPosition.x < 0 &&
-		   mapStageRootTransform.localPosition.x > (StageSetting.Instance.stageCount - 1) * -8f)
+		   mapStageRootTransform.localPosition.x > (StageSetting.Instance.stageCount - 1) * -SELECTION_DISTANCE)
 		{
 			// Alpha peaks at 1 on each stop and reaches 0 midway between stops: x * 22.5 degrees
 			// gives a 180-degree period over 16 units, so |cos| has period 8 to match the stop
@@ -202,7 +202,7 @@ public partial class MenuInterface
 
 		// Rounds to the nearest stop, 8 units apart; adding 4 moves the switch point to halfway.
 		// Example: x = -11 gives floor(15 / 8) = 1, x = -13 gives floor(17 / 8) = 2.
-		currentAlignIndex[0] = Mathf.Clamp(Mathf.FloorToInt((-mapStageRootTransform.localPosition.x + 4f) / 8f),
+		currentAlignIndex[0] = Mathf.Clamp(Mathf.FloorToInt((-mapStageRootTransform.localPosition.x + 4f) / SELECTION_DISTANCE),
 												0,
 												StageSetting.Instance.stageCount - 1);
 
@@ -290,7 +290,7 @@ public partial class MenuInterface
 			// 16000, about 126 units) steps the selection. The step only applies when the drag has
 			// not already moved the index off previousAlignIndex, so one gesture never advances
 			// two stages.
-			if (((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && finishSwipeTime - startSwipeTime < 0.4f) ||
+			if (((newSwipePosition - startSwipePosition).sqrMagnitude > SWIPE_MIN_DISTANCE && finishSwipeTime - startSwipeTime < SWIPE_MAX_TIME) ||
 			   (newSwipePosition - startSwipePosition).sqrMagnitude > 16000f)
 			{
 				if (newSwipePosition.x - startSwipePosition.x < 0)
@@ -320,7 +320,7 @@ public partial class MenuInterface
 		}
 
 		sourceAlignPosition = mapStageRootTransform.localPosition.x;
-		targetAlignPosition = currentAlignIndex[0] * -8f;
+		targetAlignPosition = currentAlignIndex[0] * -SELECTION_DISTANCE;
 
 		float loop = 0;
 
@@ -338,7 +338,7 @@ public partial class MenuInterface
 														  0);
 
 			if (mapStageRootTransform.localPosition.x < 0 &&
-			   mapStageRootTransform.localPosition.x > (StageSetting.Instance.stageCount - 1) * -8f)
+			   mapStageRootTransform.localPosition.x > (StageSetting.Instance.stageCount - 1) * -SELECTION_DISTANCE)
 			{
 				currentAlpha = Mathf.Abs(Mathf.Cos(mapStageRootTransform.localPosition.x * 22.5f * Mathf.Deg2Rad));
 			}
@@ -349,7 +349,7 @@ public partial class MenuInterface
 
 			// Recomputed from position each frame, so the labels follow the stage passing under
 			// the center during the ease.
-			currentAlignIndex[0] = Mathf.Clamp(Mathf.FloorToInt((-mapStageRootTransform.localPosition.x + 4f) / 8f),
+			currentAlignIndex[0] = Mathf.Clamp(Mathf.FloorToInt((-mapStageRootTransform.localPosition.x + 4f) / SELECTION_DISTANCE),
 												0,
 												StageSetting.Instance.stageCount - 1);
 
@@ -431,7 +431,7 @@ public partial class MenuInterface
 	public IEnumerator FadeInHelp()
 	{
 		// Waits before showing help so it does not overlap an earlier transition.
-		yield return new WaitForSeconds(1.25f);
+		yield return new WaitForSeconds(HOLD_HELP_DURATION);
 
 		float loop = 0;
 

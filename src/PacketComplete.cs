@@ -14,7 +14,7 @@ public class PacketComplete : NetworkPacket
 	{
 		mData = data;
 
-		if (data != null && data.Length >= 7 && data[0] == TYPE_COMPLETE) 
+		if (data != null && data.Length >= DATA_SIZE && data[0] == TYPE_COMPLETE) 
 		{
 			// Duration is not checked for NaN or infinity, unlike position packets.
 			mDuration = BitConverter.ToSingle (data, 3);

@@ -20,7 +20,7 @@ public class PacketSignal : NetworkPacket
 	{
 		mData = data;
 
-		if (data != null && data.Length >= 4 && data[0] == TYPE_SIGNAL) 
+		if (data != null && data.Length >= DATA_SIZE && data[0] == TYPE_SIGNAL) 
 		{
 			// Signal code 0 is rejected, matching the unset state of the counter-only constructor.
 			if (data [2] != 0) 

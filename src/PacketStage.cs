@@ -14,7 +14,7 @@ public class PacketStage : NetworkPacket
 	{
 		mData = data;
 
-		if (data != null && data.Length >= 4 && data[0] == TYPE_STAGE) 
+		if (data != null && data.Length >= DATA_SIZE && data[0] == TYPE_STAGE) 
 		{
 			mStage = mData [2];
 			mPreviousCount = mData [3];
