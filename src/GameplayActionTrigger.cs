@@ -1523,8 +1523,7 @@ public class GameplayActionTrigger : MonoBehaviour
 		StartCoroutine(gameplayInterface.ShowOnlineNextStage());
 		yield return StartCoroutine(gameplayInterface.ShowExitToMenu());
 		SoundManager.Instance.StopAll();
-		int hover = gameplayInterface.ShowHoverInDeath();
-		currentHoverInstanceID = hover;
+		currentHoverInstanceID = gameplayInterface.ShowHoverInDeath();
 		isInDeath = true;
 		GameplayState.Instance.isEnableInputScreenInterface = true;
 	}
@@ -1692,8 +1691,7 @@ public class GameplayActionTrigger : MonoBehaviour
 			PlayerState.Instance.SaveOnlineSpeedraceGameplayData();
 		}
 		SoundManager.Instance.StopAll();
-		int hover = gameplayInterface.ShowHoverInVictory();
-		currentHoverInstanceID = hover;
+		currentHoverInstanceID = gameplayInterface.ShowHoverInVictory();
 		isInVictory = true;
 		GameplayState.Instance.isEnableInputScreenInterface = true;
 	}

@@ -64,7 +64,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		//-- show title
 		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
 		// Game mode info is reset to mode 1 each time the title is re-entered.
-		titlePopupInterface.ChangeGameModeInfo(1);
+		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(true));
 		// Waits for the title fade-in to finish so the hover never appears over a half-faded
 		// title.

@@ -157,17 +157,17 @@ public partial class MenuActionTrigger : MonoBehaviour {
 						// Game-mode info 1, 2 and 3 belong to single player, local speedrace and
 						// online speedrace. Every other title entry passes 0. The controller
 						// branches use the same mapping.
-						titlePopupInterface.ChangeGameModeInfo(1);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 					}
 					else if (touchHit.collider.GetInstanceID() == menuInterface.GetLocalSpeedraceInstanceID() && currentHoverInstanceID != menuInterface.GetLocalSpeedraceInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetLocalSpeedraceInstanceID()));
 						currentHoverInstanceID = menuInterface.GetLocalSpeedraceInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(2);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.LOCAL_SPEEDRACE);
 					}
 					else if (touchHit.collider.GetInstanceID() == menuInterface.GetOnlineSpeedraceInstanceID() && currentHoverInstanceID != menuInterface.GetOnlineSpeedraceInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetOnlineSpeedraceInstanceID()));
 						currentHoverInstanceID = menuInterface.GetOnlineSpeedraceInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(3);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.ONLINE_SPEEDRACE);
 					}
 					else if (touchHit.collider.GetInstanceID() == menuInterface.GetHelpInstanceID() && currentHoverInstanceID != menuInterface.GetHelpInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetHelpInstanceID()));
@@ -1149,12 +1149,12 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					if (currentHoverInstanceID == menuInterface.GetLocalSpeedraceInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetSinglePlayerInstanceID()));
 						currentHoverInstanceID = menuInterface.GetSinglePlayerInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(1);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 					}
 					else if (currentHoverInstanceID == menuInterface.GetOnlineSpeedraceInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetLocalSpeedraceInstanceID()));
 						currentHoverInstanceID = menuInterface.GetLocalSpeedraceInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(2);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.LOCAL_SPEEDRACE);
 					}
 					else if (currentHoverInstanceID == menuInterface.GetOptionsInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetHelpInstanceID()));
@@ -1641,12 +1641,12 @@ public partial class MenuActionTrigger : MonoBehaviour {
 					if (currentHoverInstanceID == menuInterface.GetSinglePlayerInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetLocalSpeedraceInstanceID()));
 						currentHoverInstanceID = menuInterface.GetLocalSpeedraceInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(2);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.LOCAL_SPEEDRACE);
 					}
 					else if (currentHoverInstanceID == menuInterface.GetLocalSpeedraceInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetOnlineSpeedraceInstanceID()));
 						currentHoverInstanceID = menuInterface.GetOnlineSpeedraceInstanceID();
-						titlePopupInterface.ChangeGameModeInfo(3);
+						titlePopupInterface.ChangeGameModeInfo(GameModeInfo.ONLINE_SPEEDRACE);
 					}
 					else if (currentHoverInstanceID == menuInterface.GetHelpInstanceID()) {
 						StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetOptionsInstanceID()));
@@ -1903,7 +1903,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 				else if (currentHoverInstanceID == menuInterface.GetHelpInstanceID() || currentHoverInstanceID == menuInterface.GetOptionsInstanceID() || currentHoverInstanceID == menuInterface.GetGalleryInstanceID() || currentHoverInstanceID == menuInterface.GetCreditsInstanceID()) {
 					StartCoroutine(menuInterface.MoveHoverInTitle(menuInterface.GetSinglePlayerInstanceID()));
 					currentHoverInstanceID = menuInterface.GetSinglePlayerInstanceID();
-					titlePopupInterface.ChangeGameModeInfo(1);
+					titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 				}
 			}
 			else if (isInSelection && menuInterface.IsSwipeAligned()) {

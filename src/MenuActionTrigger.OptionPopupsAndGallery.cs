@@ -604,7 +604,7 @@ public partial class MenuActionTrigger : MonoBehaviour {
 		cameraAnimation.CrossFade("GalleryToTitle", CAMERA_CROSS_FADE_TIME);
 		yield return new WaitForSeconds(TITLE_GALLERY_DURATION);
 		cameraAnimation.CrossFade("IdleTitle", CAMERA_CROSS_FADE_TIME);
-		titlePopupInterface.ChangeGameModeInfo(1);
+		titlePopupInterface.ChangeGameModeInfo(GameModeInfo.SINGLE_PLAYER);
 		StartCoroutine(titlePopupInterface.ShowGameModeInfo(true));
 		yield return StartCoroutine(menuInterface.FadeInTitle());
 		menuInterface.ShowHoverInTitle(menuInterface.GetSinglePlayerInstanceID());
