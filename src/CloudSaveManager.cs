@@ -95,8 +95,8 @@ public class CloudSaveManager
 			{
 				this.saveGameData = System.Text.Encoding.Default.GetBytes(this.jsonObject.print(false));
 				GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate.Builder builder = new GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate.Builder();
-				GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate.Builder builder2 = builder.WithUpdatedPlayedTime(this.playedTime).WithUpdatedDescription(this.lastSaveTime.ToString());
-				GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate update = builder2.Build();
+				GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate.Builder updatedBuilder = builder.WithUpdatedPlayedTime(this.playedTime).WithUpdatedDescription(this.lastSaveTime.ToString());
+				GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate update = updatedBuilder.Build();
 				((GooglePlayGames.PlayGamesPlatform)UnityEngine.Social.Active).SavedGame.CommitUpdate(gameData, update, this.saveGameData, delegate(GooglePlayGames.BasicApi.SavedGame.SavedGameRequestStatus statusInner, GooglePlayGames.BasicApi.SavedGame.ISavedGameMetadata gameDataInner)
 				{
 					if (statusInner == GooglePlayGames.BasicApi.SavedGame.SavedGameRequestStatus.Success)

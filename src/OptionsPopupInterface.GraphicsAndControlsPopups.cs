@@ -246,43 +246,43 @@ public partial class OptionsPopupInterface {
             controlsMoveUpTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.moveUpKeyCode[i]);
             // The same local Bounds variable is reused for every action row below; only the target
             // transform changes.
-            UnityEngine.Bounds controlsMoveUpBounds = controlsMoveUpTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            UnityEngine.Bounds keyBounds = controlsMoveUpTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
             // Abs keeps the width and height non-negative. For example, bounds from x = -0.3 to x
             // = 0.5 give a width of 0.8.
-            controlsMoveUpWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsMoveUpHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            controlsMoveUpWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsMoveUpHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
             
             // Each row follows the same order: set the text, read the renderer bounds, then store
             // width and height at this slot's index.
             controlsMoveRightTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.moveRightKeyCode[i]);
-            controlsMoveUpBounds = controlsMoveRightTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsMoveRightWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsMoveRightHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsMoveRightTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsMoveRightWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsMoveRightHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
             
             controlsMoveDownTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.moveDownKeyCode[i]);
-            controlsMoveUpBounds = controlsMoveDownTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsMoveDownWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsMoveDownHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsMoveDownTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsMoveDownWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsMoveDownHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
             
             controlsMoveLeftTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.moveLeftKeyCode[i]);
-            controlsMoveUpBounds = controlsMoveLeftTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsMoveLeftWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsMoveLeftHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsMoveLeftTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsMoveLeftWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsMoveLeftHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
         
             controlsPlantsportationTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.plantsportationKeyCode[i]);
-            controlsMoveUpBounds = controlsPlantsportationTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsPlantsportationWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsPlantsportationHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsPlantsportationTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsPlantsportationWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsPlantsportationHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
             
             controlsPlantsportationCancelTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.plantsportationCancelKeyCode[i]);
-            controlsMoveUpBounds = controlsPlantsportationCancelTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsPlantsportationCancelWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsPlantsportationCancelHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsPlantsportationCancelTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsPlantsportationCancelWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsPlantsportationCancelHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
             
             controlsPlantsportationUndoTextMesh[i].text = ControlsManager.Instance.GetKeyCodeString(ControlsState.Instance.plantsportationUndoKeyCode[i]);
-            controlsMoveUpBounds = controlsPlantsportationUndoTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
-            controlsPlantsportationUndoWidth[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.x - controlsMoveUpBounds.min.x);
-            controlsPlantsportationUndoHeight[i] = UnityEngine.Mathf.Abs(controlsMoveUpBounds.max.y - controlsMoveUpBounds.min.y);
+            keyBounds = controlsPlantsportationUndoTransform[i].GetComponent<UnityEngine.Renderer>().bounds;
+            controlsPlantsportationUndoWidth[i] = UnityEngine.Mathf.Abs(keyBounds.max.x - keyBounds.min.x);
+            controlsPlantsportationUndoHeight[i] = UnityEngine.Mathf.Abs(keyBounds.max.y - keyBounds.min.y);
         }
         
         // The objects are activated before the fade starts so the fade-in has something visible to
