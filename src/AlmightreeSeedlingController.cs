@@ -114,10 +114,10 @@ public class AlmightreeSeedlingController : MonoBehaviour
 					// These waits ignore the pause flag, so the rise timing keeps running while
 					// the game is paused.
 					yield return new WaitForSeconds(HOLD_RISE_DURATION);
-					plantAnimation.CrossFade("Rise", 0.1f);
+					plantAnimation.CrossFade("Rise", Constant.CROSS_FADE_TIME);
 					lightParticle.Play();
 					yield return new WaitForSeconds(RISE_DURATION);
-					plantAnimation.CrossFade("IdleAlive", 0.1f);
+					plantAnimation.CrossFade("IdleAlive", Constant.CROSS_FADE_TIME);
 
 					yield break;
 				}

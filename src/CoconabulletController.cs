@@ -179,7 +179,7 @@ public class CoconabulletController : MonoBehaviour
 
 		// -Vector3.left is +x in local space; the nudge shifts the break effect slightly.
 		bulletTransform.Translate(0.1f * -Vector3.left);
-		bulletAnimation.CrossFade("Break", 0.1f);
+		bulletAnimation.CrossFade("Break", Constant.CROSS_FADE_TIME);
 
 		// Shrinks from 1 to 0 over about 0.5 s; it is set to zero after the loop since t can stop
 		// short of 1.

@@ -140,7 +140,7 @@ public class CoconacannonController : MonoBehaviour
 				currentTime			= 0.0f;
 				SoundManager.Instance.PlayNormal(SoundEffect.COCONACANNON_SHOOT, plantTransform.position, 0.0f, playerIndex);
 
-				plantAnimation.CrossFade("Shoot", 0.1f);
+				plantAnimation.CrossFade("Shoot", Constant.CROSS_FADE_TIME);
 				// Runs on the cannon so the shot stops with it. The 0.6 s wait only paces the
 				// animation; a wait shorter than the flight can restart Shoot on a bullet still in
 				// the air.
@@ -165,7 +165,7 @@ public class CoconacannonController : MonoBehaviour
 					yield return new WaitForSeconds(0.01f);
 				}
 
-				plantAnimation.CrossFade("Idle", 0.1f);
+				plantAnimation.CrossFade("Idle", Constant.CROSS_FADE_TIME);
 			}
 
 			yield return new WaitForSeconds(0.01f);

@@ -45,7 +45,7 @@ public class DandelishockController : MonoBehaviour
 		shockParticle				= GetComponentInChildren<ParticleSystem>();
 
 		// Picks one of two idles at random so nearby plants do not move in step.
-		plantAnimation.CrossFade(Random.Range(0, 100) > 50 ? "Idle1" : "Idle2", 0.1f);
+		plantAnimation.CrossFade(Random.Range(0, 100) > 50 ? "Idle1" : "Idle2", Constant.CROSS_FADE_TIME);
 
 		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
@@ -114,7 +114,7 @@ public class DandelishockController : MonoBehaviour
 				currentTime			= 0.0f;
 				SoundManager.Instance.PlayNormal(SoundEffect.DANDELISHOCK_ZAP, plantTransform.position, 0.0f, playerIndex);
 
-				plantAnimation.CrossFade("Shock", 0.1f);
+				plantAnimation.CrossFade("Shock", Constant.CROSS_FADE_TIME);
 				shockParticle.Play();
 
 				// The cell flag marks the shock window; it is cleared again after the loop, as
@@ -142,7 +142,7 @@ public class DandelishockController : MonoBehaviour
 					yield return new WaitForSeconds(0.01f);
 				}
 
-				plantAnimation.CrossFade(Random.Range(0, 100) > 50 ? "Idle1" : "Idle2", 0.1f);
+				plantAnimation.CrossFade(Random.Range(0, 100) > 50 ? "Idle1" : "Idle2", Constant.CROSS_FADE_TIME);
 				shockParticle.Stop();
 				// Clear removes particles still in flight, so no sparks linger after the cell goes
 				// safe.

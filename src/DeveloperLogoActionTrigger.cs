@@ -261,7 +261,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
     private IEnumerator ShowPlantsportationTarget() {
 
         plantsportationTarget.SetActive(true);
-        plantsportationTargetAnimation.CrossFade("Wrap", 0.1f);
+        plantsportationTargetAnimation.CrossFade("Wrap", Constant.CROSS_FADE_TIME);
 
         yield return new WaitForSeconds(0.1f);
 
@@ -287,7 +287,7 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
     private IEnumerator ShowPlantsportationSource() {
 
         plantsportationSource.SetActive(true);
-        plantsportationSourceAnimation.CrossFade("WrapBig", 0.1f);
+        plantsportationSourceAnimation.CrossFade("WrapBig", Constant.CROSS_FADE_TIME);
 
         yield return new WaitForSeconds(0.1f);
 
@@ -308,8 +308,8 @@ public class DeveloperLogoActionTrigger : MonoBehaviour {
 
     private IEnumerator PlantsportationBreak() {
 
-        plantsportationTargetAnimation.CrossFade("Break", 0.1f);
-        plantsportationSourceAnimation.CrossFade("BreakBig", 0.1f);
+        plantsportationTargetAnimation.CrossFade("Break", Constant.CROSS_FADE_TIME);
+        plantsportationSourceAnimation.CrossFade("BreakBig", Constant.CROSS_FADE_TIME);
 
         // Rate 10 shrinks both effect shadows in about 0.1 seconds.
         for(float t = 0f; t < 1f; t += Time.deltaTime * 10f) {

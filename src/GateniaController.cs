@@ -34,7 +34,7 @@ public class GateniaController : MonoBehaviour
 			plantAnimationState[index++] = state;
 		}
 		
-		plantAnimation.CrossFade("Idle", 0.1f);
+		plantAnimation.CrossFade("Idle", Constant.CROSS_FADE_TIME);
 
 		if(PlayerState.Instance.gameMode == GameMode.SINGLE_PLAYER || PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE)
 		{
@@ -84,7 +84,7 @@ public class GateniaController : MonoBehaviour
 			{
 				GameplayState.Instance.isPlantsportationSourceTurn[playerIndex]	= !GameplayState.Instance.isPlantsportationSourceTurn[playerIndex];
 
-				plantAnimation.CrossFade("Active", 0.1f);
+				plantAnimation.CrossFade("Active", Constant.CROSS_FADE_TIME);
 
 				// Blocks new triggers for about 1 s of unpaused play while the Active animation
 				// runs.
@@ -107,7 +107,7 @@ public class GateniaController : MonoBehaviour
 					yield return new WaitForSeconds(0.01f);
 				}
 
-				plantAnimation.CrossFade("Idle", 0.1f);
+				plantAnimation.CrossFade("Idle", Constant.CROSS_FADE_TIME);
 			}
 
 			yield return new WaitForSeconds(0.01f);

@@ -316,10 +316,10 @@ public class HeroAction : MonoBehaviour {
 	
 		if(StageSetting.Instance.isStartTired[PlayerState.Instance.indexStage]) {
 			heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
-			heroAnimation.CrossFade("RunTired", 0.1f);
+			heroAnimation.CrossFade("RunTired", Constant.CROSS_FADE_TIME);
 			yield return new WaitForSeconds(RUN_TIRED_DURATION);
 		} else if(PlayerState.Instance.gameMode == GameMode.ONLINE_SPEEDRACE) {
-			heroAnimation.CrossFade("RunIdleNormal", 0.1f);
+			heroAnimation.CrossFade("RunIdleNormal", Constant.CROSS_FADE_TIME);
 			yield return new WaitForSeconds(0.01f);
 		}
 		
@@ -520,10 +520,10 @@ public class HeroAction : MonoBehaviour {
 			
 			if(currentCell.IsShake()) {
 				heroExpression.ChangeExpression(HeroFace.PITIFUL);
-				heroAnimation.CrossFade("RunShakeBow", 0.1f);
+				heroAnimation.CrossFade("RunShakeBow", Constant.CROSS_FADE_TIME);
 			} else {
 				heroExpression.ChangeExpression(HeroFace.RUN);
-				heroAnimation.CrossFade("RunBow", 0.1f);
+				heroAnimation.CrossFade("RunBow", Constant.CROSS_FADE_TIME);
 			}
 		} else {
 			moveSpeed = RUN_NORMAL_SPEED * Time.deltaTime;
@@ -535,10 +535,10 @@ public class HeroAction : MonoBehaviour {
 			
 			if(currentCell.IsShake() || GameplayState.Instance.isAutoStartAction) {
 				heroExpression.ChangeExpression(HeroFace.PITIFUL);
-				heroAnimation.CrossFade("RunShakeNormal", 0.1f);
+				heroAnimation.CrossFade("RunShakeNormal", Constant.CROSS_FADE_TIME);
 			} else {
 				heroExpression.ChangeExpression(HeroFace.RUN);
-				heroAnimation.CrossFade(isRunNormal2 ? "RunNormal2" : "RunNormal1", 0.1f);
+				heroAnimation.CrossFade(isRunNormal2 ? "RunNormal2" : "RunNormal1", Constant.CROSS_FADE_TIME);
 			}
 		}
 		
@@ -666,9 +666,9 @@ public class HeroAction : MonoBehaviour {
 		GameplayState.Instance.targetDirectionForAlphaAction = newDirection;
 		
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunOrientBow", 0.1f);
+			heroAnimation.CrossFade("RunOrientBow", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunOrientNormal", 0.1f);
+			heroAnimation.CrossFade("RunOrientNormal", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -730,7 +730,7 @@ public class HeroAction : MonoBehaviour {
 		GameplayState.Instance.targetPositionForAlphaAction = targetPosition;
 		
 		SoundManager.Instance.PlayNormal(SoundEffect.HERO_CLIMB, heroSoundTransform.localPosition);
-		heroAnimation.CrossFade(isRunClimb2 ? "RunClimb2" : "RunClimb1", 0.1f);
+		heroAnimation.CrossFade(isRunClimb2 ? "RunClimb2" : "RunClimb1", Constant.CROSS_FADE_TIME);
 		
 		// Alpha-Omega Easing
 		for(float i = 0f; i < 1f; i += Time.deltaTime * (1f / RUN_CLIMB_DURATION)) {
@@ -799,7 +799,7 @@ public class HeroAction : MonoBehaviour {
 		GameplayState.Instance.targetPositionForAlphaAction = targetPosition;
 		
 		SoundManager.Instance.PlayNormal(SoundEffect.HERO_DROP, heroSoundTransform.localPosition, 0.32f);
-		heroAnimation.CrossFade(isRunDrop2 ? "RunDrop2" : "RunDrop1", 0.1f);
+		heroAnimation.CrossFade(isRunDrop2 ? "RunDrop2" : "RunDrop1", Constant.CROSS_FADE_TIME);
 		
 		// Alpha-Omega Easing
 		for(float i = 0f; i < 1f; i += Time.deltaTime * (1f / RUN_DROP_DURATION)) {
@@ -838,18 +838,18 @@ public class HeroAction : MonoBehaviour {
 			if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
 				if(currentCell != null && currentCell.IsShake()) {
 					heroExpression.ChangeExpression(HeroFace.PITIFUL);
-					heroAnimation.CrossFade("RunIdleShakeBow", 0.1f);
+					heroAnimation.CrossFade("RunIdleShakeBow", Constant.CROSS_FADE_TIME);
 				} else {
 					heroExpression.ChangeExpression(HeroFace.NORMAL);
-					heroAnimation.CrossFade("RunIdleBow", 0.1f);
+					heroAnimation.CrossFade("RunIdleBow", Constant.CROSS_FADE_TIME);
 				}
 			} else {
 				if(currentCell != null && currentCell.IsShake()) {
 					heroExpression.ChangeExpression(HeroFace.PITIFUL);
-					heroAnimation.CrossFade("RunIdleShakeNormal", 0.1f);
+					heroAnimation.CrossFade("RunIdleShakeNormal", Constant.CROSS_FADE_TIME);
 				} else {
 					heroExpression.ChangeExpression(HeroFace.NORMAL);
-					heroAnimation.CrossFade("RunIdleNormal", 0.1f);
+					heroAnimation.CrossFade("RunIdleNormal", Constant.CROSS_FADE_TIME);
 				}
 			}
 		} else {
@@ -912,9 +912,9 @@ public class HeroAction : MonoBehaviour {
 		SoundManager.Instance.PlayNormal(SoundEffect.PLANTSPORTATION_TARGET, heroSoundTransform.localPosition);
 		
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunActionBow1", 0.1f);
+			heroAnimation.CrossFade("RunActionBow1", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunActionNormal1", 0.1f);
+			heroAnimation.CrossFade("RunActionNormal1", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -963,9 +963,9 @@ public class HeroAction : MonoBehaviour {
 		SoundManager.Instance.PlayNormal(SoundEffect.PLANTSPORTATION_SOURCE, heroSoundTransform.localPosition);
 		
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunActionBow2", 0.1f);
+			heroAnimation.CrossFade("RunActionBow2", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunActionNormal2", 0.1f);
+			heroAnimation.CrossFade("RunActionNormal2", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -1025,9 +1025,9 @@ public class HeroAction : MonoBehaviour {
 		SoundManager.Instance.PlayNormal(SoundEffect.PLANTSPORTATION_UNABLE, heroSoundTransform.localPosition);
 		
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunActionUnableBow", 0.1f);
+			heroAnimation.CrossFade("RunActionUnableBow", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunActionUnableNormal", 0.1f);
+			heroAnimation.CrossFade("RunActionUnableNormal", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -1200,7 +1200,7 @@ public class HeroAction : MonoBehaviour {
 		if(!isHeroDeath && currentCell.IsFall()) {
 			isHeroDeath = true;
 			heroExpression.ChangeExpression(HeroFace.BAD_DREAM);
-			heroAnimation.CrossFade("RunFall", 0.1f);
+			heroAnimation.CrossFade("RunFall", Constant.CROSS_FADE_TIME);
 			if(GameplayState.Instance.isPlantsportationSourceTurn[playerIndex]) {
 				heroEffectGameplay.HideArmPlant();
 				heroEffectGameplay.BreakPlantsportationTarget();
@@ -1234,11 +1234,11 @@ public class HeroAction : MonoBehaviour {
 		}
 		
 		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
-		heroAnimation.CrossFade("RunTired", 0.1f);
+		heroAnimation.CrossFade("RunTired", Constant.CROSS_FADE_TIME);
 		yield return new WaitForSeconds(RUN_TIRED_DURATION);
 		
 		heroExpression.ChangeExpression(HeroFace.SLEEP);
-		heroAnimation.CrossFade("RunResurrect", 0.1f);
+		heroAnimation.CrossFade("RunResurrect", Constant.CROSS_FADE_TIME);
 		yield return new WaitForSeconds(HOLD_ARM_PLANT_VICTORY_DURATION);
 		
 		SoundManager.Instance.PlayPriority(SoundEffect.ALMIGHTREE_SEEDLING_RESURRECT, heroSoundTransform.localPosition);
@@ -1248,7 +1248,7 @@ public class HeroAction : MonoBehaviour {
 		
 		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.SERIOUS : HeroFace.NORMAL);
 		heroEffectGameplay.HideArmPlant();
-		heroAnimation.CrossFade("RunIdleTired", 0.1f);
+		heroAnimation.CrossFade("RunIdleTired", Constant.CROSS_FADE_TIME);
 	}
 	
 	private void TriggerTime() {
@@ -1313,9 +1313,9 @@ public class HeroAction : MonoBehaviour {
 				yield break;
 			}
 			if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-				heroAnimation.CrossFade("RunShockBow", 0.1f);
+				heroAnimation.CrossFade("RunShockBow", Constant.CROSS_FADE_TIME);
 			} else {
-				heroAnimation.CrossFade("RunShockNormal", 0.1f);
+				heroAnimation.CrossFade("RunShockNormal", Constant.CROSS_FADE_TIME);
 			}
 			yield return new WaitForSeconds(0.01f);
 		}
@@ -1323,9 +1323,9 @@ public class HeroAction : MonoBehaviour {
 		heroExpression.ChangeExpression(HeroFace.LOOK_BEHIND);
 		SoundManager.Instance.StopPriority(SoundEffect.DANDELISHOCK_HIT);
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunRecoverBow", 0.1f);
+			heroAnimation.CrossFade("RunRecoverBow", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunRecoverNormal", 0.1f);
+			heroAnimation.CrossFade("RunRecoverNormal", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -1375,9 +1375,9 @@ public class HeroAction : MonoBehaviour {
 		heroExpression.ChangeExpression(HeroFace.HIGH_PAIN);
 		SoundManager.Instance.PlayPriority(SoundEffect.COCONACANNON_HIT, heroSoundTransform.localPosition);
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunDizzyBow", 0.1f);
+			heroAnimation.CrossFade("RunDizzyBow", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunDizzyNormal", 0.1f);
+			heroAnimation.CrossFade("RunDizzyNormal", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing
@@ -1397,9 +1397,9 @@ public class HeroAction : MonoBehaviour {
 		
 		heroExpression.ChangeExpression((Random.Range(0, 2) == 0) ? HeroFace.CONFUSED : HeroFace.MEDIUM_PAIN);
 		if(GameplayState.Instance.stage.IsValidBow(heroTransform.position, currentDirection)) {
-			heroAnimation.CrossFade("RunRecoverBow", 0.1f);
+			heroAnimation.CrossFade("RunRecoverBow", Constant.CROSS_FADE_TIME);
 		} else {
-			heroAnimation.CrossFade("RunRecoverNormal", 0.1f);
+			heroAnimation.CrossFade("RunRecoverNormal", Constant.CROSS_FADE_TIME);
 		}
 		
 		// Alpha-Omega Easing

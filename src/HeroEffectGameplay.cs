@@ -448,13 +448,13 @@ public class HeroEffectGameplay {
 	
 	public void ShowArmPlant() {
 		// Both Grow and Shrink cross-fade over 0.1 s.
-		armPlant1Animation.CrossFade("Grow", 0.1f);
-		armPlant2Animation.CrossFade("Grow", 0.1f);
+		armPlant1Animation.CrossFade("Grow", Constant.CROSS_FADE_TIME);
+		armPlant2Animation.CrossFade("Grow", Constant.CROSS_FADE_TIME);
 	}
 	
 	public void HideArmPlant() {
-		armPlant1Animation.CrossFade("Shrink", 0.1f);
-		armPlant2Animation.CrossFade("Shrink", 0.1f);
+		armPlant1Animation.CrossFade("Shrink", Constant.CROSS_FADE_TIME);
+		armPlant2Animation.CrossFade("Shrink", Constant.CROSS_FADE_TIME);
 	}
 
 	public Vector3 GetPlantsportationTargetPosition() {

@@ -323,15 +323,15 @@ public class HeroEffectStory1
 	{
 		// Cross-fades rather than playing outright so a running Shrink blends into Grow instead of
 		// snapping.
-		armPlant1Animation.CrossFade ("Grow", 0.1f);
-		armPlant2Animation.CrossFade ("Grow", 0.1f);
+		armPlant1Animation.CrossFade ("Grow", Constant.CROSS_FADE_TIME);
+		armPlant2Animation.CrossFade ("Grow", Constant.CROSS_FADE_TIME);
 	}
 	#endregion ShowArmPlant
 	#region HideArmPlant
 	public void HideArmPlant ()
 	{
-		armPlant1Animation.CrossFade ("Shrink", 0.1f);
-		armPlant2Animation.CrossFade ("Shrink", 0.1f);
+		armPlant1Animation.CrossFade ("Shrink", Constant.CROSS_FADE_TIME);
+		armPlant2Animation.CrossFade ("Shrink", Constant.CROSS_FADE_TIME);
 	}
 	#endregion HideArmPlant
 	#endregion HeroEffectStory1

@@ -139,7 +139,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		heroExpression.ChangeExpression(HeroFace.NORMAL);
 		isHeroAnimationPlaying = true;
 		currentHeroWakeTime = 0.0f;
-		heroAnimation.CrossFade("Wake", 0.1f);
+		heroAnimation.CrossFade("Wake", Constant.CROSS_FADE_TIME);
 		// The loop ends once i reaches 1 and i grows by deltaTime × 0.3846154 per step, so the
 		// wake lasts about 1 / 0.3846154 = 2.6 seconds of game time, whatever the frame rate.
 		for (float i = 0.0f; i < 1.0f; i += (Time.deltaTime * (1f / HERO_WAKE_DURATION)))
@@ -152,7 +152,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 			}
 			yield return new WaitForSeconds(0.01f);
 		}
-		heroAnimation.CrossFade("IdleWake", 0.1f);
+		heroAnimation.CrossFade("IdleWake", Constant.CROSS_FADE_TIME);
 		isHeroWake = true;
 		isHeroAnimationPlaying = false;
 	}
@@ -192,11 +192,11 @@ public partial class MenuActionTrigger : MonoBehaviour
 		isHeroAnimationPlaying = true;
 		isHeroWake = false;
 		currentHeroWakeTime = 0.0f;
-		heroAnimation.CrossFade("Rest", 0.1f);
+		heroAnimation.CrossFade("Rest", Constant.CROSS_FADE_TIME);
 		// The 2-second wait covers the rest animation before the idle loop starts. The sleep face
 		// is only set after that.
 		yield return new WaitForSeconds(HERO_REST_DURATION);
-		heroAnimation.CrossFade("IdleRest", 0.1f);
+		heroAnimation.CrossFade("IdleRest", Constant.CROSS_FADE_TIME);
 		heroExpression.ChangeExpression(HeroFace.SLEEP);
 		isHeroAnimationPlaying = false;
 	}
@@ -236,7 +236,7 @@ public partial class MenuActionTrigger : MonoBehaviour
 		{
 			yield return new WaitForSeconds(0.01f);
 		}
-		heroAnimation.CrossFade("Run", 0.1f);
+		heroAnimation.CrossFade("Run", Constant.CROSS_FADE_TIME);
 	}
 	#endregion
 

@@ -422,12 +422,12 @@ public class Story1ActionTrigger : MonoBehaviour
 			break;
 		case 18:
 			heroExpression.ChangeExpression(HeroFace.MEDIUM_PAIN);
-			almightreeSeedlingAnimation.CrossFade("Rise", 0.1f);
+			almightreeSeedlingAnimation.CrossFade("Rise", Constant.CROSS_FADE_TIME);
 			almightreeSeedlingParticle.Play();
 			break;
 		case 19:
 			heroExpression.ChangeExpression(HeroFace.LOW_PAIN_RIGHT);
-			almightreeSeedlingAnimation.CrossFade("IdleAlive", 0.1f);
+			almightreeSeedlingAnimation.CrossFade("IdleAlive", Constant.CROSS_FADE_TIME);
 			break;
 		case 20:
 			heroEffectStory1.HideArmPlant();
@@ -454,7 +454,7 @@ public class Story1ActionTrigger : MonoBehaviour
 			}
 			break;
 		case 26:
-			almightreeAnimation.CrossFade("LeafFall", 0.1f);
+			almightreeAnimation.CrossFade("LeafFall", Constant.CROSS_FADE_TIME);
 			// Events 27 to 34 turn both cameras off and on in pairs, with the dream layer toggled
 			// between them, to make the blackout flashes.
 			break;

@@ -46,7 +46,7 @@ public class SunroseController : MonoBehaviour {
         // Starts at 1 because the child sphere already exists at spawn, so a value of maxSunsphere
         // 1 means no regrowth at all.
         currentSunsphere = 1;
-        plantAnimation.CrossFade("Relax", 0.1f);
+        plantAnimation.CrossFade("Relax", Constant.CROSS_FADE_TIME);
     }
 
     public void Start() {
@@ -86,7 +86,7 @@ public class SunroseController : MonoBehaviour {
                 // 3, about 3 seconds of unpaused play pass before a new sphere rises.
                 if (currentSunsphere < maxSunsphere) {
                     currentTime += Time.deltaTime;
-                    plantAnimation.CrossFade("Regenerate", 0.1f);
+                    plantAnimation.CrossFade("Regenerate", Constant.CROSS_FADE_TIME);
                     if (!lightParticle.IsAlive() && !isAlreadyPause) {
                         lightParticle.Play();
                     }
@@ -94,7 +94,7 @@ public class SunroseController : MonoBehaviour {
                         currentTime = 0;
                         currentSunsphere++;
 
-                        plantAnimation.CrossFade("Produce", 0.1f);
+                        plantAnimation.CrossFade("Produce", Constant.CROSS_FADE_TIME);
                         lightParticle.Stop();
 
                         // Uprise runs in parallel on the sphere; the loop below only holds the
@@ -116,11 +116,11 @@ public class SunroseController : MonoBehaviour {
                             }
                             yield return new WaitForSeconds(0.01f);
                         }
-                        plantAnimation.CrossFade("Relax", 0.1f);
+                        plantAnimation.CrossFade("Relax", Constant.CROSS_FADE_TIME);
                     }
                 }
                 else {
-                    plantAnimation.CrossFade("Wither", 0.1f);
+                    plantAnimation.CrossFade("Wither", Constant.CROSS_FADE_TIME);
                     for (float t = 0; t < 1; t += Time.deltaTime * (1 / WITHER_DURATION)) {
                         while (GameplayState.Instance.isGamePause) {
                             if (!isAlreadyPause) {
@@ -133,12 +133,12 @@ public class SunroseController : MonoBehaviour {
                         }
                         yield return new WaitForSeconds(0.01f);
                     }
-                    plantAnimation.CrossFade("IdleWither", 0.1f);
+                    plantAnimation.CrossFade("IdleWither", Constant.CROSS_FADE_TIME);
                     yield break;
                 }
             }
             else {
-                plantAnimation.CrossFade("Relax", 0.1f);
+                plantAnimation.CrossFade("Relax", Constant.CROSS_FADE_TIME);
             }
             yield return new WaitForSeconds(0.01f);
         }

@@ -89,12 +89,12 @@ public class SunsphereController : MonoBehaviour {
             sunroseTransform = sphereTransform.parent;
             fromSunrosePosition = sphereTransform.position;
 
-            sphereAnimation.CrossFade("Wiggle", 0.1f);
+            sphereAnimation.CrossFade("Wiggle", Constant.CROSS_FADE_TIME);
         }
         else {
             cell = GameplayState.Instance.stage.GetCell(sphereTransform.parent.position);
 
-            sphereAnimation.CrossFade("Spin", 0.1f);
+            sphereAnimation.CrossFade("Spin", Constant.CROSS_FADE_TIME);
         }
 
         cell.SetSunsphereAbove(true);
@@ -138,7 +138,7 @@ public class SunsphereController : MonoBehaviour {
             // spheres keep wiggling.
             if (!isFromSunrose && currentTime > waitDuration) {
                 currentTime = 0;
-                sphereAnimation.CrossFade("UpDown", 0.1f);
+                sphereAnimation.CrossFade("UpDown", Constant.CROSS_FADE_TIME);
                 for (float t = 0; t < 1; t += Time.deltaTime * (1 / UP_DOWN_DURATION)) {
                     while (GameplayState.Instance.isGamePause) {
                         if (!isAlreadyPause) {
@@ -156,7 +156,7 @@ public class SunsphereController : MonoBehaviour {
                     }
                     yield return new WaitForSeconds(0.01f);
                 }
-                sphereAnimation.CrossFade("Spin", 0.1f);
+                sphereAnimation.CrossFade("Spin", Constant.CROSS_FADE_TIME);
             }
 
             // Clearing the flag first stops a second pickup on a later tick, and for a sunrose it
@@ -169,7 +169,7 @@ public class SunsphereController : MonoBehaviour {
                 // independent of the cell.
                 sphereTransform.parent = null;
 
-                sphereAnimation.CrossFade("Received", 0.1f);
+                sphereAnimation.CrossFade("Received", Constant.CROSS_FADE_TIME);
 
                 SoundManager.Instance.PlayPriority(SoundEffect.SUNSPHERE_GET, sphereTransform.localPosition, 0, false, playerIndex);
 
@@ -257,7 +257,7 @@ public class SunsphereController : MonoBehaviour {
     public IEnumerator Uprise() {
         sphereTransform.parent = sunroseTransform;
         sphereTransform.position = fromSunrosePosition;
-        sphereAnimation.CrossFade("Uprise", 0.1f);
+        sphereAnimation.CrossFade("Uprise", Constant.CROSS_FADE_TIME);
         for (float t = 0; t < 1; t += Time.deltaTime * (1 / UPRISE_HOLD_DURATION)) {
             while (GameplayState.Instance.isGamePause) {
                 if (!isAlreadyPause) {
@@ -291,7 +291,7 @@ public class SunsphereController : MonoBehaviour {
         // Skipping Wiggle when the hero is already above keeps it from overriding the Received
         // crossfade that Control starts.
         if (!cell.IsHeroAbove()) {
-            sphereAnimation.CrossFade("Wiggle", 0.1f);
+            sphereAnimation.CrossFade("Wiggle", Constant.CROSS_FADE_TIME);
         }
     }
 

@@ -100,7 +100,7 @@ public class VampirethornController : MonoBehaviour {
             if (IsSurroundingGarlicBlock()) {
                 if (!cell.IsVampirethornDownward()) {
                     SoundManager.Instance.PlayNormal(SoundEffect.VAMPIRETHORN_UP_DOWN, plantTransform.position, 0, playerIndex);
-                    plantAnimation.CrossFade("Downward", 0.1f);
+                    plantAnimation.CrossFade("Downward", Constant.CROSS_FADE_TIME);
                     // The cell flag is set before the animation finishes, so other code sees the
                     // thorns as down for the whole transition.
                     cell.SetVampirethornDownward(true);
@@ -116,12 +116,12 @@ public class VampirethornController : MonoBehaviour {
                         }
                         yield return new WaitForSeconds(0.01f);
                     }
-                    plantAnimation.CrossFade("IdleDownward", 0.1f);
+                    plantAnimation.CrossFade("IdleDownward", Constant.CROSS_FADE_TIME);
                 }
             }
             else if (cell.IsVampirethornDownward() && !belowCell.IsHeroAbove()) {
                 SoundManager.Instance.PlayNormal(SoundEffect.VAMPIRETHORN_UP_DOWN, plantTransform.position, 0, playerIndex);
-                plantAnimation.CrossFade("Upward", 0.1f);
+                plantAnimation.CrossFade("Upward", Constant.CROSS_FADE_TIME);
                 cell.SetVampirethornDownward(false);
                 for (float t = 0; t < 1; t += Time.deltaTime * (1 / UP_DOWN_DURATION)) {
                     while (GameplayState.Instance.isGamePause) {
@@ -135,7 +135,7 @@ public class VampirethornController : MonoBehaviour {
                     }
                     yield return new WaitForSeconds(0.01f);
                 }
-                plantAnimation.CrossFade("IdleUpward", 0.1f);
+                plantAnimation.CrossFade("IdleUpward", Constant.CROSS_FADE_TIME);
             }
             yield return new WaitForSeconds(0.01f);
         }
