@@ -203,14 +203,9 @@ public class WorldShatterController : MonoBehaviour {
                     foreach (Cell objectCell in shatteringObjectCell) {
                         StartCoroutine(Shatter(objectCell.GetTransform(), objectCell));
                     }
-                    foreach (Transform objectTransform in shatteringObject) {
-                        StartCoroutine(Shatter(objectTransform));
-                    }
                 }
-                else {
-                    foreach(Transform objectTransform in shatteringObject) {
-                        StartCoroutine(Shatter(objectTransform));
-                    }
+                foreach(Transform objectTransform in shatteringObject) {
+                    StartCoroutine(Shatter(objectTransform));
                 }
                 
                 SoundManager.Instance.PlayPriority(SoundEffect.SHATTER_QUAKE_1, Camera.main.transform.localPosition, 0f, true);
