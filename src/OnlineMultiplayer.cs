@@ -312,7 +312,10 @@ public class OnlineMultiplayer : MonoBehaviour
 					Direction direction = Direction.NORTH;
 					HeroAction heroAction = this.mHero.GetComponent<HeroAction>();
 					if (heroAction != null)
+					{
 						direction = heroAction.GetCurrentDirection();
+						input = PacketPosition.DirectionToByte(direction);
+					}
 
 					// Get position & cells.
 					Vector3 position = this.mHero.transform.localPosition;

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 public class OnlineTests
@@ -54,6 +55,19 @@ public class OnlineTests
         Assert.Contains("onlineSpeedraceWin\t1", first.Prefs);
         Assert.Contains("onlineSpeedraceRound\t1", second.Prefs);
         Assert.Contains("onlineSpeedraceWin\t0", second.Prefs);
+    }
+
+    [Fact]
+    public void PositionPacketsCarryTheRunnersDirection()
+    {
+        // The second leaves while the first runs; the first's packets stay in the second's inbox.
+        string shared = Directory.CreateTempSubdirectory("steam-shared").FullName;
+        GameRun.Together(shared,
+            (Player(), ToOnlinePopup + "press Return\nwait 10\ndown UpArrow\nwait 8\nup UpArrow\n", new[] { "--steam-user", "1001" }),
+            (Player(), ToOnlinePopup + "wait 3\npress Return\nwait 11\n", new[] { "--steam-user", "1002" }));
+        var positions = Directory.GetFiles(Path.Combine(shared, "p2p", "1002"), "*.bin").Select(File.ReadAllBytes).Where(data => data[0] == 1).ToList();
+        Assert.NotEmpty(positions);
+        Assert.All(positions, data => Assert.NotEqual(0, data[1]));
     }
 
     [Fact]
