@@ -35,9 +35,9 @@ public class OnlineTests
 
     // Both at the menu's online popup: the first makes a quick game, the second joins it; both race some ten
     // seconds after the first pressed.
-    private static string[] Race(GameRun first, string firstCommands, GameRun second, string secondCommands)
+    private static string[] Race(GameRun first, string firstCommands, GameRun second, string secondCommands, string shared = null)
     {
-        return GameRun.Together(Directory.CreateTempSubdirectory("steam-shared").FullName,
+        return GameRun.Together(shared ?? Directory.CreateTempSubdirectory("steam-shared").FullName,
             (first, ToOnlinePopup + "press Return\nwait 10\n" + firstCommands, new[] { "--steam-user", "1001" }),
             (second, ToOnlinePopup + "wait 3\npress Return\nwait 7\n" + secondCommands, new[] { "--steam-user", "1002" }));
     }
@@ -62,9 +62,7 @@ public class OnlineTests
     {
         // The second leaves while the first runs; the first's packets stay in the second's inbox.
         string shared = Directory.CreateTempSubdirectory("steam-shared").FullName;
-        GameRun.Together(shared,
-            (Player(), ToOnlinePopup + "press Return\nwait 10\ndown UpArrow\nwait 8\nup UpArrow\n", new[] { "--steam-user", "1001" }),
-            (Player(), ToOnlinePopup + "wait 3\npress Return\nwait 11\n", new[] { "--steam-user", "1002" }));
+        Race(Player(), "down UpArrow\nwait 8\nup UpArrow\n", Player(), "wait 4\n", shared);
         var positions = Directory.GetFiles(Path.Combine(shared, "p2p", "1002"), "*.bin").Select(File.ReadAllBytes).Where(data => data[0] == 1).ToList();
         Assert.NotEmpty(positions);
         Assert.All(positions, data => Assert.NotEqual(0, data[1]));
